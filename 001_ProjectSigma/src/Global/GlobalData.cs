@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Drawing;
+using System.Threading.Tasks;
+using ObroBex.ProjectEngine;
+using System.IO;
+using System.Data;
+using System.IO.Compression;
+using System.Windows.Forms;
+using System.Security.Cryptography.X509Certificates;
+using ObroBex.Properties;
+using System.Diagnostics;
+using ICSharpCode.SharpZipLib.Core;
+
+namespace ObroBex
+{
+    class GlobalData
+    {
+        public static bool IsFullVersion()
+        {
+            return IsFullVersion(true);
+        }
+
+        public static bool IsFullVersion(bool Show)
+        {
+            bool Overdue = Settings.Default.Overdue;
+            if (Show && Overdue !=false)
+            {
+                if (MessageBox.Show("this function is Only available in professional version. Do you want to order a full version", "Not in free version", System.Windows.Forms.MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
+                {
+                    Process.Start("http://www.vendor-shop.example/buynow.aspx");
+                }
+            }
+            return Overdue;
+        }
+        public static void Compress(FileInfo fi)
+        {
+            // Get the stream of the source file.
+            using (FileStream inFile = fi.OpenRead())
+            {
+                // Prevent compressing hidden and already compressed files.
+                if ((File.GetAttributes(fi.FullName) & FileAttributes.Hidden)
+                    != FileAttributes.Hidden & fi.Extension != ".gz")
+                {
+                    // Create the compressed file.
+                    using (FileStream outFile =
+                                File.Create(fi.FullName + ".gz"))
+                    {
+                        using (GZipStream Compress =
+                            new GZipStream(outFile,
+                            CompressionMode.Compress))
+                        {
+                            // Copy the source file into 
+                            // the compression stream.
+                            inFile.CopyTo(Compress);
+                        }
+                    }
+                }
+            }
+        }
+
+        public static void CopyTo(GZipStream input, Stream output)
+        {
+            byte[] buffer = new byte[16 * 1024];
+            int len;
+            while ((len = input.Read(buffer, 0, buffer.Length)) > 0)
+            {
+                output.Write(buffer, 0, len);
+            }
+        }
+        public static void CleanUpSetupFiles()
+        {
+            string FileUpdatePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            if (Directory.Exists(FileUpdatePath + "\\SampleVendor\\UpdateZip"))
+            {
+                string[] files = Directory.GetFiles(FileUpdatePath + "\\SampleVendor\\UpdateZip");
+                foreach (string file in files)
+                {
+                    try
+                    {
+                        System.IO.File.Delete(file);
+                    }
+                    catch (Exception ex)
+                    {
+                    }
+                }
+                Directory.Delete(FileUpdatePath + "\\SampleVendor\\UpdateZip");
+            }
+        }
+        public static bool ExtractZipFile(string archiveFilenameIn, string password, string outFolder)
+        {
+            bool retvalue = false;
+            ICSharpCode.SharpZipLib.Zip.ZipFile zf = null;
+            try
+            {
+                FileStream fs = File.OpenRead(archiveFilenameIn);
+                zf = new ICSharpCode.SharpZipLib.Zip.ZipFile(fs);
+                if (!String.IsNullOrEmpty(password))
+                {
+                    zf.Password = password;		// optional.
+                }
+                foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry zipEntry in zf)
+                {
+                    if (!zipEntry.IsFile)
+                    {
+                        continue;			// Ignore directories
+                    }
+                    String entryFileName = zipEntry.Name;
+                    String fullZipToPath = Path.GetFullPath(Path.Combine(outFolder, entryFileName));
+                    if (!IsInsideFolder(fullZipToPath, outFolder))
+                    {
+                        continue;			// Ignore entries outside the output folder
+                    }
+                    byte[] buffer = new byte[4096];
+                    Stream zipStream = zf.GetInputStream(zipEntry);
+                    string directoryName = Path.GetDirectoryName(fullZipToPath);
+                    if (directoryName.Length > 0)
+                        Directory.CreateDirectory(directoryName);
+                    using (FileStream streamWriter = File.Create(fullZipToPath))
+                    {
+                        StreamUtils.Copy(zipStream, streamWriter, buffer);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                retvalue = true;
+            }
+            finally
+            {
+                if (zf != null)
+                {
+                    zf.IsStreamOwner = true; // Makes close also shut the underlying stream
+                    zf.Close(); // Ensure we release resources
+                }
+            } // end try
+
+            return retvalue;
+        }
+        private static bool IsInsideFolder(string fullPath, string folder)
+        {
+            string baseFolder = Path.GetFullPath(String.IsNullOrEmpty(folder) ? Directory.GetCurrentDirectory() : folder);
+            if (!baseFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                baseFolder += Path.DirectorySeparatorChar;
+            return fullPath.StartsWith(baseFolder, StringComparison.OrdinalIgnoreCase);
+        }
+        public static void Decompress(FileInfo fi)
+        {
+            using (FileStream inFile = fi.OpenRead())
+            {
+                string curFile = fi.FullName;
+                string origName = curFile.Remove(curFile.Length - fi.Extension.Length);
+                using (FileStream outFile = File.Create(origName))
+                {
+                    using (GZipStream Decompress =
+                        new GZipStream(inFile,
+                        CompressionMode.Decompress))
+                    {
+                        CopyTo(Decompress, outFile);
+                    }
+                }
+            }
+        }
+        public static bool MatchFound(bool MachCaseWholeWordChecked, string thevalue, string thetext)
+        {
+            bool retvalue = false;
+            if (!MachCaseWholeWordChecked && thevalue.Contains(thetext))
+            {
+                retvalue = true;
+
+            }
+            else
+                if (MachCaseWholeWordChecked)
+                {
+                    string[] tsxsplit = thevalue.Split(' ');
+                    if (tsxsplit.Any(tsx => tsx.Equals(thetext)))
+                    {
+                        retvalue = true;
+                    }
+                }
+            return retvalue;
+        }
+
+        public static object GetValue(string item, ProjectBase basedata)
+        {
+            return GetValue(item, basedata, false);
+        }
+
+        public static DataTable GetDataSetBurnDownChart(ProjectBase basedata,bool sprintdata)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Serie", typeof(string));
+            dt.Columns.Add("date", typeof(DateTime));
+            dt.Columns.Add("Value", typeof(decimal));
+            DateTime Start = basedata.Start.Date;
+            DateTime Finish = basedata.Finish.Date;
+            TimeSpan span = Finish - Start;
+            decimal origineSpeed=basedata.Work;
+            decimal ProjectedSpeed = basedata.ProjectedSpeed;
+            decimal ActualSpeed = basedata.ActualSpeed;
+            decimal ETC = origineSpeed;
+            decimal EstimatedFinish = origineSpeed;
+            int days=span.Days+1;
+            DateTime current = DateTime.Now;
+            dt.Rows.Add("ETC", Start.Date,ETC);
+            dt.Rows.Add("Projected", Start.Date, origineSpeed);
+            dt.Rows.Add("Trend", Start.Date, EstimatedFinish);
+            for (int i = 1; i <= days; i++)
+            {
+                DateTime d = Start.AddDays(i);
+                decimal actualnumber = basedata.GetActualPerDay(d);
+                if (d.Date <= current.Date)
+                {
+                    ETC = ETC - actualnumber;
+                    dt.Rows.Add("ETC", d.Date, ETC);
+                }
+                origineSpeed = origineSpeed - ProjectedSpeed;
+                dt.Rows.Add("Projected", d.Date, origineSpeed);
+                if (EstimatedFinish > 0)
+                EstimatedFinish = EstimatedFinish - ActualSpeed;
+                if (EstimatedFinish <= 0)
+                    EstimatedFinish = 0;
+                dt.Rows.Add("Trend", d.Date, EstimatedFinish);
+            }
+            return dt;
+        }
+        /// <summary>
+        /// Burn down chart of the resoucre
+        /// </summary>
+        public static DataTable GetDataSetBurnDownChart(User user)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Serie", typeof(string));
+            dt.Columns.Add("date", typeof(DateTime));
+            dt.Columns.Add("Value", typeof(decimal));
+            List<Assignments> allass = Project.ActiveProject.GetAllAssignments().Where(assignment => assignment.UserID == user.Userid).ToList();
+            DateTime Start = allass.OrderBy(ass => ass.Start).First().Start;
+            DateTime Finish = allass.OrderBy(ass => ass.Start).Last().Finish;
+            TimeSpan span = Finish - Start;
+            decimal origineSpeed = allass.Sum(ass => ass.WorkBaselineWork) == 0 ? allass.Sum(ass => ass.Work) : allass.Sum(ass => ass.WorkBaselineWork);
+            decimal ProjectedSpeed = origineSpeed / (span.Days + 1);
+            decimal ActualSpeed = allass.Sum(ass => ass.ActualWork)/(span.Days + 1); 
+            decimal ETC = origineSpeed;
+            decimal EstimatedFinish = origineSpeed;
+            int days = span.Days + 1;
+            DateTime current = DateTime.Now;
+            for (int i = 0; i < days; i++)
+            {
+                dt.Rows.Add("Projected", Start.Date, origineSpeed);
+                origineSpeed = origineSpeed - ProjectedSpeed;
+                 if (Start.Date <= current.Date)
+                {
+                    dt.Rows.Add("ETC", Start.Date, ETC);
+                    decimal actualnumber=allass.Sum(ass => ass.TimeScaleData.Where(tsd => tsd.WorkingDate.Date == Start.Date).Sum(tsd => tsd.Hours));
+                    ETC = ETC - actualnumber;
+                }
+                dt.Rows.Add("Trend", Start.Date, EstimatedFinish);
+                EstimatedFinish = EstimatedFinish - ActualSpeed;
+                Start = Start.AddDays(1);
+                
+            }
+            return dt;
+        }
+        public static object GetValue(string item, ProjectBase basedata, bool unit)
+        {
+            string unittext = "";
+            if (item.ToLower().StartsWith("base line"))
+            {
+                unittext = item.Replace("Base line ", "");
+                item = "BaseLine";
+            }
+            object value = null;
+            switch (item)
+            {
+
+                case "BaseLine":
+                    DateTime thedate = Convert.ToDateTime(unittext);
+                    BaseLine bl=basedata.GetBaseLineByDate(thedate);
+                    if (bl != null)
+                    {
+                        var retvalue = Math.Round(bl.Work, 2);
+                        if (unit)
+                            unittext = "h";
+                        else unittext = "";
+                        value = retvalue + unittext;
+                    }
+                    break;
+                case "Resource":
+
+                    if (basedata.TypeName == TransationType.TASK)
+                        value = ((Task)basedata).Resources;
+                    else
+                        value = ((Assignments)basedata).Name;
+                    break;
+                case "Task Name":
+                    Assignments basedata1 = (Assignments)basedata;
+                    value = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.EUID == basedata1.TaskEUID).First().Name;
+                    break;
+                case "Name":
+                    value = basedata.Name;
+                    break;
+                case "Start":
+                    value = basedata.Start;
+                    break;
+                case "Early Start":
+                    value = ((Task)basedata).EarlyStart;
+                    break;
+                case "Early Finish":
+                    value = ((Task)basedata).EarlyFinish;
+                    break;
+                case "Late Start":
+                    value = ((Task)basedata).LateStart;
+                    break;
+                case "Late Finish":
+                    value = ((Task)basedata).LateFinish;
+                    break;
+                case "Finish":
+                    value = basedata.Finish;
+                    break;
+                case "Status":
+                    if (!(((Task)basedata).Status == ScrumStatus.NOTSET))
+                        value = ((Task)basedata).Status.ToString();
+                    break;
+                case "Unit":
+                    var s1 = basedata.Unit;
+                    if (unit) unittext = "%";
+                    else unittext = "";
+                    value = s1 + unittext;
+                    break;
+                case "Work":
+                    decimal s2 = Math.Round(basedata.Work, 2);
+                    if (unit) unittext = "h";
+                    value = s2 + unittext;
+                    break;
+                case "Actual Work":
+                    var s3 = Math.Round(basedata.ActualWork, 2);
+                    if (unit) unittext = "h";
+                    value = s3 + unittext;
+                    break;
+                case "Remaining Work":
+                    var s4 = Math.Round(basedata.RemainingWork, 2);
+                    if (unit) unittext = "h";
+                    value = s4 + unittext;
+                    break;
+                case "Work Percent":
+                    decimal s5 = Math.Round(basedata.WorkPercent, 2);
+                    if (unit) unittext = "%";
+                    value = s5 + unittext;
+                    break;
+                case "Duration":
+                    decimal s6 = Math.Round(basedata.DayDuration, 2);
+                    if (unit) unittext = "d";
+                    value = s6 + unittext;
+                    break;
+                case "Budget":
+                    decimal s7 = Math.Round(basedata.Budget, 2);
+                    if (unit) unittext = Project.ActiveProject.Currency;
+                    value = s7 + unittext;
+                    break;
+                case "Remaining Budget":
+                    var s8 = Math.Round(basedata.Budget - basedata.AC_ACWP, 2);
+                    if (unit) unittext = Project.ActiveProject.Currency;
+                    value = s8 + unittext;
+                    break;
+                case "EstimatedCost":
+                    var s9 = Math.Round(basedata.PV_BCWS, 2);
+                    if (unit) unittext = Project.ActiveProject.Currency;
+                    value = s9 + unittext; break;
+                case "Actual Cost":
+                    var s10 = Math.Round(basedata.AC_ACWP, 2);
+                    if (unit) unittext = Project.ActiveProject.Currency;
+                    value = s10 + unittext;
+                    break;
+                case "EarnedValue":
+                    var s11 = Math.Round(basedata.EV_BCWP, 2);
+                    if (unit) unittext = Project.ActiveProject.Currency;
+                    value = s11 + unittext;
+                    break;
+                case "Estimated Finish":
+
+
+                    value = ((Task)basedata).DelayDateFinish;
+                    break;
+                case "Delay %":
+                    var s12 = ((Task)basedata).Delayed_Percent;
+                    if (unit) unittext = "%";
+                    value = s12 + unittext;
+                    break;
+                case "Note":
+
+
+                    value = ((Task)basedata).Note;
+                    break;
+                case "Smily":
+                    Color thecolor = Color.Green;
+
+                    if (((Task)basedata).Smily == 3) thecolor = Color.Red; else
+                        if (((Task)basedata).Smily == 2) thecolor = Color.Orange; else if (((Task)basedata).Smily == 1) thecolor = Color.Yellow;
+                    value = thecolor;
+                    break;
+                default:
+                    if (Project.ActiveProject.TaskCustomFieldsTitle.IsCustomFields(item))
+                    {
+                        value = basedata.GetCustomValue(item);
+
+                        if ((value.GetType().ToString()).EndsWith("Boolean"))
+                            if ((bool)value) value = "Yes";
+                            else value = "No";
+
+                    }
+                    break;
+
+
+
+            }
+            return value;
+        }
+        public static void AddCustomline(ListBox lb)
+        {
+            CustomFiledsTitles cf = new CustomFiledsTitles();
+            cf = Project.ActiveProject.TaskCustomFieldsTitle;
+
+
+            for (int i = 1; i <= 10; i++)
+            {
+                var cfname = "Text" + i.ToString();
+                if (cf.IsCustomFields(cfname))
+                {
+                    string g = cf.GetTextTitle(cfname);
+                    if (g.Length > 0)
+                    {
+                        lb.Items.Add(g);
+                    }
+                }
+            }
+
+            for (int i = 1; i <= 10; i++)
+            {
+                var cfname = "Number" + i.ToString();
+                if (cf.IsCustomFields(cfname))
+                {
+                    string g = cf.GetTextTitle(cfname);
+                    if (g.Length > 0)
+                    {
+                        lb.Items.Add(g);
+                    }
+                }
+            }
+
+            for (int i = 1; i <= 10; i++)
+            {
+                var cfname = "Date" + i.ToString();
+                if (cf.IsCustomFields(cfname))
+                {
+                    string g = cf.GetTextTitle(cfname);
+                    if (g.Length > 0)
+                    {
+                        lb.Items.Add(g);
+                    }
+                }
+            }
+            for (int i = 1; i <= 10; i++)
+            {
+                var cfname = "YesNo" + i.ToString();
+                if (cf.IsCustomFields(cfname))
+                {
+                    string g = cf.GetTextTitle(cfname);
+                    if (g.Length > 0)
+                    {
+                        lb.Items.Add(g);
+                    }
+                }
+            }
+
+        }
+
+        public static void AddBaseline(BaseLine bl, ListBox lb)
+        {
+            if (bl != null)
+            {
+                lb.Items.Add("Base line " + bl.BaseLineDate);
+            }
+        }
+    }
+
+}

@@ -1,0 +1,501 @@
+using Microsoft.Office.Interop.Excel;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using ObroBex.ProjectEngine;
+using System.Drawing;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace ObroBex
+{
+    class ProgressExcelReport : ExcelBase
+    {
+        #region Burndown Chart Report
+        internal void ExportBurndownchart()
+        {
+
+        }
+
+        internal void CreateProgress()
+        {
+
+            int i = 1;
+            object misValue = System.Reflection.Missing.Value;
+            Worksheet ws = null;
+            List<object> allss = new List<object>();
+            i = 1;
+            foreach(var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project))
+            {
+                if(ExcelApp.Worksheets.Count >= i)
+                {
+                    ws = (Worksheet)ExcelApp.Worksheets[i];
+                }
+                else
+                    ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
+                if(Sprint.Name.Length > 15)
+                    ws.Name = Sprint.Name.Substring(0,15);
+                else
+                    ws.Name = Sprint.Name;
+                allss.Add(ws);
+                DefineSheet(ws);
+                 i++;
+                int pos, tstL, teL,
+                    pT, tT, pPr, pDo, pT1;
+                    pos =2;
+                    pT =2;
+                    pPr = 2;
+                    pDo = 5;
+                pT1 = 2;
+                    teL = 8;
+                    tstL = 2;
+                        tT = 11;
+                foreach (var task in Sprint.Children.Where(it => it.Status != ScrumStatus.NotSet && !(it.Status == ScrumStatus.Project)).OrderBy(it => it.Status))
+                {
+                    int step = 0, jump = 0;
+                    switch (task.Status)
+                    {
+                        case ScrumStatus.ToDo:
+                            step = pos;
+                            jump = pT;
+                            break;
+                        case ScrumStatus.InProgress:
+                            step = pPr;
+                            jump = pDo;
+                            break;
+                        case ScrumStatus.Finished:
+                            step = pT1;
+                            jump = teL;
+                            break;
+                        case ScrumStatus.Tested:
+                            step = tstL;
+                            jump = tT;
+                            break;
+                    }
+                    ExportToFullScrumBoards(task, ws, ref step, jump);
+                    
+                    
+                switch (task.Status)
+                {
+                    case ScrumStatus.ToDo:
+                        pos = step;
+                        break;
+                    case ScrumStatus.InProgress:
+                        pPr = step;
+                        break;
+                    case ScrumStatus.Finished:
+                        pT1 = step;
+                        break;
+                    case ScrumStatus.Tested:
+                        tstL = step;
+                        break;
+                }
+                }
+            }
+            ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
+            ExcelApp.ActiveWorkbook.Saved = true;
+            ExcelApp.Quit(); 
+            System.Diagnostics.Process proc = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+
+            foreach (object obj in allss)
+            {
+                while (Helper.releaseObject(obj) != 0)
+                {
+                }
+            }
+        }
+        internal void CreateScrumBoardList()
+        {
+
+            int i = 1;
+            object misValue = System.Reflection.Missing.Value;
+            Worksheet ws = null;
+            List<object> allss = new List<object>();
+            i = 1;
+            foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project))
+            {
+                if (ExcelApp.Worksheets.Count >= i)
+                {
+                    ws = (Worksheet)ExcelApp.Worksheets[i];
+                }
+                else
+                    ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
+                if (Sprint.Name.Length > 15)
+                    ws.Name = Sprint.Name.Substring(0,15);
+                else
+                    ws.Name = Sprint.Name;
+                allss.Add(ws);
+
+                ws.Cells[3, 1] = "ID";
+                ws.Cells[3, 2] = "Sprint Name";
+                ws.Cells[3, 3] = "Start";
+                ws.Cells[3, 4] = "User story";
+                ws.Cells[3, 5] = Project.ActiveProject.ScrumETCShow == 0 ? "ETC hrs." : "% Finished";
+                ws.Cells[3, 6] = "Status";
+               object Start1, Finish1;
+                Start1 = ws.Cells[3, 1];
+                Finish1 = ws.Cells[3, 6];
+                ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
+                ws.get_Range(Start1, Finish1).Cells.Font.Bold = true;
+                (ws.Cells[3,4] as Excel.Range).EntireColumn.ColumnWidth = 80;
+                (ws.Cells[3, 2] as Excel.Range).EntireColumn.ColumnWidth = 80;
+                (ws.Cells[3, 3] as Excel.Range).EntireColumn.ColumnWidth = 20;
+                (ws.Cells[3, 6] as Excel.Range).EntireColumn.ColumnWidth = 20;
+                    i = 4;
+                    foreach (var task in Sprint.Children.Where(it => it.Status != ScrumStatus.Project && it.EUID >0).OrderBy(it => it.Status))
+                    {
+                       
+                        ws.Cells[i, 1] = task.ID;
+                        ws.Cells[i, 2] = task.Name;
+                        ws.Cells[i, 3] = task.Start;
+                        ws.Cells[i, 4] = task.Note;
+                        (ws.Cells[i, 4] as Excel.Range).EntireRow.RowHeight = Project.ActiveProject.ScrumNoteHeight;
+                        ws.Cells[i, 5] = Project.ActiveProject.ScrumETCShow == 0 ? task.RemainingWork.ToString() : task.WorkPercent.ToString() + "%";
+
+
+                        ws.Cells[i, 6] = task.Status.ToString();
+                        Start1 = ws.Cells[i, 2];
+                        Finish1 = ws.Cells[i, 6];
+                    (ws.Cells[i, 1] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+                    (ws.Cells[i, 2] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+                    (ws.Cells[i, 3] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+                    (ws.Cells[i, 4] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+                    (ws.Cells[i, 5] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+                    (ws.Cells[i, 6] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+                    switch (task.Status)
+                    {
+                        case ScrumStatus.ToDo:
+                            ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.Orange);
+                            break;
+                        case ScrumStatus.InProgress:
+                            ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.Yellow);
+                            break;
+                        case ScrumStatus.Finished:
+                            ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.LightYellow);
+                            break;
+                        case ScrumStatus.Tested:
+                            ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.YellowGreen);
+                            break;
+                    }
+                    i++;
+                    }
+            }
+            ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
+            ExcelApp.ActiveWorkbook.Saved = true;
+            ExcelApp.Quit();
+            System.Diagnostics.Process proc = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+
+            foreach (object obj in allss)
+            {
+                while (Helper.releaseObject(obj) != 0)
+                {
+                }
+            }
+        }
+        private void ExportToFullScrumList(Task Sprint, Worksheet ws, ref int x, int y)
+        {
+            x = x + 1;
+
+            object Start1, Finish1;
+
+            Start1 = ws.Cells[x, y];
+            ws.Cells[x, y] = "Sprint:";
+            ws.Cells[x, y + 1] = Sprint.Name;
+            x = x + 1;
+
+            ws.Cells[x, y] = "Start:";
+            ws.Cells[x, y + 1] = Sprint.Start;
+            x = x + 1;
+
+            ws.Cells[x, y] = "User Story:";
+            ws.Cells[x, y + 1] = Sprint.Note;
+            (ws.Cells[x, y] as Excel.Range).EntireRow.RowHeight = Project.ActiveProject.ScrumNoteHeight;
+            (ws.Cells[x, y] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+            (ws.Cells[x, y + 1] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+            (ws.Cells[x, y + 1] as Excel.Range).WrapText = true;
+            x = x + 1;
+
+            ws.Cells[x, y] = "ETC:";
+            ws.Cells[x, y + 1] = Sprint.RemainingWork;
+            x = x + 1;
+
+            ws.Cells[x, y] = "Status:";
+            ws.Cells[x, y + 1] = Sprint.Status.ToString();
+            Finish1 = ws.Cells[x, y + 1];
+
+            ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.LightYellow);
+
+            x = x + 1;
+        }
+
+        private void ExportToFullScrumBoards(Task Sprint, Worksheet ws, ref int x, int y)
+        {
+            x = x + 1;
+
+            object Start1, Finish1;
+
+            Start1 = ws.Cells[x, y];
+            ws.Cells[x, y] = "Sprint:";
+            ws.Cells[x, y + 1] = Sprint.Name;
+            x = x + 1;
+
+            ws.Cells[x, y] = "Start:";
+            ws.Cells[x, y + 1] = Sprint.Start;
+            x = x + 1;
+
+            ws.Cells[x, y] = "User Story:";
+            ws.Cells[x, y + 1] = Sprint.Note;
+            (ws.Cells[x, y] as Excel.Range).EntireRow.RowHeight =  Project.ActiveProject.ScrumNoteHeight;
+            (ws.Cells[x, y] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+            (ws.Cells[x, y + 1] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
+            (ws.Cells[x, y + 1] as Excel.Range).WrapText = true;
+             x = x + 1;
+
+            ws.Cells[x, y] = "ETC:";
+            ws.Cells[x, y + 1] = Sprint.RemainingWork;
+            x = x + 1;
+
+            ws.Cells[x, y] = "Status:";
+            ws.Cells[x, y + 1] = Sprint.Status.ToString();
+            Finish1 = ws.Cells[x, y + 1];
+
+            ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.LightYellow);
+
+            x = x + 1;
+        }
+
+        private void DefineSheet(Worksheet ws)
+        {
+            object Start1, Finish1;
+            ws.Cells[1,2] = "TODO";
+            (ws.Cells[1,2] as Excel.Range).Cells.Interior.Color =ColorTranslator.ToOle(Color.Gray);
+            (ws.Cells[1,2] as Excel.Range).Cells.Font.Bold = true;
+            Start1 = ws.Cells[1,2];
+            Finish1 = ws.Cells[1,3];
+            ws.get_Range(Start1, Finish1).Merge(Type.Missing);
+            ws.get_Range(Start1, Finish1).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+            (ws.Cells[1, 2] as Excel.Range).EntireColumn.ColumnWidth = 10;
+            (ws.Cells[1, 2] as Excel.Range).EntireColumn.Font.Bold = true;
+            (ws.Cells[1, 2] as Excel.Range).EntireColumn.HorizontalAlignment =XlHAlign.xlHAlignRight;
+            (ws.Cells[1, 3] as Excel.Range).EntireColumn.ColumnWidth = 40;
+
+            ws.Cells[1, 5] = "DOING";
+            (ws.Cells[1, 5] as Excel.Range).Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
+            (ws.Cells[1, 5] as Excel.Range).Cells.Font.Bold = true;
+            Start1 = ws.Cells[1, 5];
+            Finish1 = ws.Cells[1, 6];
+            ws.get_Range(Start1, Finish1).Merge(Type.Missing);
+            ws.get_Range(Start1, Finish1).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+            (ws.Cells[1, 5] as Excel.Range).EntireColumn.ColumnWidth = 10;
+            (ws.Cells[1, 5] as Excel.Range).EntireColumn.Font.Bold = true;
+            (ws.Cells[1, 5] as Excel.Range).EntireColumn.HorizontalAlignment = XlHAlign.xlHAlignRight;
+            (ws.Cells[1, 6] as Excel.Range).EntireColumn.ColumnWidth = 40;
+
+            ws.Cells[1, 8] = "DONE";
+            (ws.Cells[1, 8] as Excel.Range).Cells.Interior.Color= ColorTranslator.ToOle(Color.Gray);
+            (ws.Cells[1, 8] as Excel.Range).Cells.Font.Bold = true;
+            Start1 = ws.Cells[1, 8];
+            Finish1 = ws.Cells[1, 9];
+            ws.get_Range(Start1, Finish1).Merge(Type.Missing);
+            ws.get_Range(Start1, Finish1).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+            (ws.Cells[1, 8] as Excel.Range).EntireColumn.ColumnWidth = 10;
+            (ws.Cells[1, 8] as Excel.Range).EntireColumn.Font.Bold = true;
+            (ws.Cells[1, 8] as Excel.Range).EntireColumn.HorizontalAlignment = XlHAlign.xlHAlignRight;
+            (ws.Cells[1, 9] as Excel.Range).EntireColumn.ColumnWidth = 40;
+
+            ws.Cells[1, 11] = "TESTED";
+            Start1 = ws.Cells[1, 11];
+            Finish1 = ws.Cells[1, 12];
+            ws.get_Range(Start1, Finish1).Merge(Type.Missing);
+            ws.get_Range(Start1, Finish1).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+            (ws.Cells[1, 11] as Excel.Range).Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
+            (ws.Cells[1, 11] as Excel.Range).Cells.Font.Bold = true;
+            (ws.Cells[1, 11] as Excel.Range).EntireColumn.ColumnWidth = 10;
+            (ws.Cells[1, 11] as Excel.Range).EntireColumn.Font.Bold = true;
+            (ws.Cells[1, 11] as Excel.Range).EntireColumn.HorizontalAlignment = XlHAlign.xlHAlignRight;
+            (ws.Cells[1, 12] as Excel.Range).EntireColumn.ColumnWidth = 40;
+
+        }
+        internal void CreateBurndownchart()
+        {
+            int i = 1;
+            object misValue = System.Reflection.Missing.Value;
+            ObroBex.ProjectEngine.Task startTask, RealPlan; 
+            startTask = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).OrderBy(scr => scr.Start).FirstOrDefault();
+            RealPlan = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).OrderBy(scr => scr.Finish).FirstOrDefault();
+            List<object> allss = new List<object>();
+            if (startTask != null && RealPlan != null)
+            {
+                decimal totalWorkHurs, totaActualHurs;
+                totalWorkHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).Sum(tsk => tsk.Work);
+                totaActualHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).Sum(tsk => tsk.ActualWork);
+                if (Project.ActiveProject.Name.Length > 15)
+                    wsSHeet.Name = Project.ActiveProject.Name.Substring(0, 15);
+                else
+                    wsSHeet.Name = Project.ActiveProject.Name;
+
+                wsSHeet.Cells[1, 3] = "Burndown chart for project: " + Project.ActiveProject.Name;
+                object name = wsSHeet.Cells[1, 3];
+                object totallengFl = wsSHeet.Cells[1, 3];
+                wsSHeet.get_Range(name, totallengFl).Cells.Font.Size = 20;
+                wsSHeet.get_Range(name, totallengFl).Cells.Font.Bold = true;
+                ExportToFullScrumExcel(startTask.Start, RealPlan.Finish, totalWorkHurs, totaActualHurs, wsSHeet);
+            }
+            i++;
+            Worksheet ws = null;
+
+            foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project))
+            {
+                if (ExcelApp.Worksheets.Count >= i)
+                {
+                    ws = (Worksheet)ExcelApp.Worksheets[i];
+                }
+                else
+                    ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
+                allss.Add(ws);
+                if (Sprint.Name.Length > 15)
+                    ws.Name = Sprint.Name.Substring(0,15);
+                else
+                    ws.Name = Sprint.Name;
+                ws.Cells[1, 3] = "Burndown chart for : " + Sprint.Name;
+                object name = ws.Cells[1, 3];
+                object totallengFl = ws.Cells[1, 3];
+                i++;
+                ws.get_Range(name, totallengFl).Cells.Font.Size = 20;
+                ws.get_Range(name, totallengFl).Cells.Font.Bold = true;
+                ExportToFullScrumExcel(Sprint.Start, Sprint.Finish, Sprint.Work, Sprint.ActualWork, ws);
+            }
+
+            var perperson = from us in Project.ActiveProject.Users
+                          join ass in Project.ActiveProject.GetAllAssignments() on us.Userid equals ass.UserID
+                            join task in Project.ActiveProject.GetAllTasks().Where(ts=>ts.Status != ScrumStatus.NotSet && !(ts.Status == ScrumStatus.Project)) on ass.TaskEUID equals task.EUID
+                            select new
+                            {
+                                tsk = task,
+                                us = us,
+                                ass = ass
+                            };
+
+            
+            int lastuid = 0;
+            foreach (var task in perperson.OrderBy(us => us.us.Userid))
+            { 
+                if(lastuid != task.us.Userid){
+                    lastuid = task.us.Userid;
+                    if (ExcelApp.Worksheets.Count >= i)
+                    {
+                        ws = (Worksheet)ExcelApp.Worksheets[i];
+                    }
+                    else
+                        ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
+                    allss.Add(ws);
+                    if(task.us.Initials.Length > 15)
+                        ws.Name = task.us.Initials.Substring(0, 15);
+                    else
+                        ws.Name = task.us.Initials;
+                    ws.Cells[1, 3] = "Burndown chart for : " + task.us.Name + " " + task.us.LastName;
+                    object name = ws.Cells[1, 3];
+                    object totallengFl = ws.Cells[1, 3];
+                    i++;
+                    ws.get_Range(name, totallengFl).Cells.Font.Size = 20;
+                    ws.get_Range(name, totallengFl).Cells.Font.Bold = true;
+                    DateTime starTime, endTime; decimal TotalT, totDone;
+                    starTime = perperson.Where(asda => asda.ass.UserID == lastuid).OrderBy(asda => asda.ass.Start).First().ass.Start;
+                    endTime = perperson.Where(asda => asda.ass.UserID == lastuid).OrderBy(asda => asda.ass.Finish).Last().ass.Finish;
+                    TotalT = perperson.Where(asda => asda.ass.UserID == lastuid).Sum(asda => asda.ass.Work);
+                    totDone = perperson.Where(asda => asda.ass.UserID == lastuid).Sum(asda => asda.ass.ActualWork);
+                    ExportToFullScrumExcel(starTime, endTime, TotalT, totDone, ws);
+                }
+            }
+
+            ((Worksheet)wsSHeet).Activate();
+            ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
+            ExcelApp.ActiveWorkbook.Saved = true;
+            ExcelApp.Quit();
+            System.Diagnostics.Process proc = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+
+            foreach (object obj in allss)
+            {
+                while (Helper.releaseObject(obj) != 0)
+                {
+                }
+            }
+        }
+        private void ExportToFullScrumExcel(DateTime Start, DateTime Finish, decimal Work, decimal ActualWork, Worksheet ws)
+        {
+            int start1 = 40;
+            int starf1 = start1;
+
+            ws.Cells[start1, 1] = "Dates";
+            ws.Cells[start1, 2] = "Projected";
+            ws.Cells[start1, 3] = "Trend";
+            ws.Cells[start1, 4] = "ETC";
+            start1++;
+
+            DateTime StartD = Start.Date;
+            ws.Cells[start1, 1] = StartD;
+            ws.Cells[start1, 2] = Work;
+            ws.Cells[start1, 3] = Work;
+            ws.Cells[start1, 4] = Work;
+
+            decimal ActualHoursPerDay = ActualWork;
+            decimal ProjectedHoursPerDay = ActualWork / (decimal)(Finish - Start).TotalDays;
+            decimal projectctedHours = Work / (decimal)(Finish - Start).TotalDays;
+            decimal TotalWork = Work;
+
+            decimal HoursDone = Work;
+
+            decimal HourLeft = Work;
+            DateTime TheoriticalFinish, Max;
+
+            TheoriticalFinish = StartD;
+            Max = Finish.Date;
+            while (HourLeft > 0 && ProjectedHoursPerDay > 0)
+            { 
+                HourLeft -=ProjectedHoursPerDay;
+                TheoriticalFinish = TheoriticalFinish.AddDays(1);
+            }
+            HourLeft = Work;
+            if ((TheoriticalFinish - Max).Days > 30)
+            {
+                Max = Max.AddDays(20);
+            }
+            else if((TheoriticalFinish - Max).Days > 0)
+                Max = TheoriticalFinish;
+            StartD = Start.Date;
+            while (StartD != Max)
+            {
+                start1++;
+                StartD = StartD.AddDays(1);
+                ws.Cells[start1, 1] = StartD;
+
+                if (StartD <= Finish.Date)
+                {
+                    HoursDone -= projectctedHours;
+                    ws.Cells[start1, 2] = HoursDone;
+                }
+
+                ActualHoursPerDay -= ProjectedHoursPerDay ;
+
+                if (ProjectedHoursPerDay > 0 && (StartD <= DateTime.Now || StartD <= Finish.Date))
+                {
+                    HourLeft -= ProjectedHoursPerDay;
+                    ws.Cells[start1, 4] = HourLeft;
+
+                }
+
+                TotalWork -= ProjectedHoursPerDay;
+                ws.Cells[start1, 3] = TotalWork;
+            }
+            Excel.Range range;
+            object misValue = System.Reflection.Missing.Value;
+            Excel.ChartObjects xlCharts = (Excel.ChartObjects)ws.ChartObjects(Type.Missing);
+            Excel.ChartObject myChart = (Excel.ChartObject)xlCharts.Add(10, 50, 700, 500);
+            Excel.Chart chartPage = myChart.Chart;
+            range = ws.get_Range("A" + starf1.ToString(), "D" + start1.ToString());
+            chartPage.SetSourceData(range, misValue);
+            chartPage.ChartType = Excel.XlChartType.xlLine;
+        }
+        #endregion
+    }
+}

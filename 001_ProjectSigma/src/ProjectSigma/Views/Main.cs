@@ -1,0 +1,11 @@
+using ObroBex.Controller;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+namespace ObroBex
+{
+    enum TopView
+    {
+        ProjectGantt
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace ObroBex
+{
+    enum ButtonView
+    {
+        ProjectGantt
+    }
+}

@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ObroBex.ProjectEngine
+{
+    public class Scurve
+    {
+        #region Constructor/Destructor
+
+        private DateTime baselinetime;
+        private ProjectBase projectbase;
+
+        private Dictionary<DateTime, decimal> ytdBaseline = new Dictionary<DateTime, Decimal>();
+
+        private Dictionary<DateTime, decimal> ytdCurrent = new Dictionary<DateTime, Decimal>();
+
+        private Dictionary<DateTime, decimal> ytdActual = new Dictionary<DateTime, Decimal>();
+
+        public Dictionary<DateTime, decimal> YtdCurrent
+        {
+            get
+            {
+                return ytdCurrent;
+            }
+            set
+            {
+                ytdCurrent = value;
+            }
+        }
+
+        public Dictionary<DateTime, decimal> YtdActual
+        {
+            get
+            {
+                return ytdActual;
+            }
+            set
+            {
+                ytdActual = value;
+            }
+        }
+
+        public Dictionary<DateTime, decimal> YtdBaseline
+        {
+            get
+            {
+                return ytdBaseline;
+            }
+            set
+            {
+                ytdBaseline = value;
+            }
+        }
+
+        public void CalculateScurve(ProjectBase pb)
+        {
+            projectbase = pb;
+            ytdCurrent.Clear();
+            ytdBaseline.Clear();
+            ytdActual.Clear();
+            CreateCurve(CurveType.Current);
+            CreateCurve(CurveType.Actual);
+            CreateCurve(CurveType.BaseLine);
+        }
+
+        public void CalculateScurveEv(ProjectBase pb)
+        {
+            projectbase = pb;
+            ytdCurrent.Clear();
+            ytdBaseline.Clear();
+            ytdActual.Clear();
+            CreateCurveEV();
+        }
+
+        public bool CreateCurveEV()
+        {
+            DateTime start = projectbase.Start.Date;
+            DateTime finsh = projectbase.Finish.Date.AddDays(1);
+            TimeSpan ts = projectbase.Finish - projectbase.Start;
+
+            decimal Ac_work = projectbase.ActualWork;
+            decimal daymax = projectbase.DayDuration;
+            double duration = ts.TotalHours / 20;
+            var daily_work = daymax > 0 ? projectbase.PV_BCWS / daymax : 0;
+            var daily_baseline = daymax > 0 ? projectbase.EV_BCWP / daymax : 0;
+            var daily_actual = daymax > 0 ? projectbase.AC_ACWP / daymax : 0;
+            int days = ts.Days;
+            ytdActual.Add(start, 0);
+            ytdCurrent.Add(start, 0);
+            ytdBaseline.Add(start, 0);
+            for (int i = 1; i < days; i++)
+            {
+                DateTime dt = start.AddDays(i).Date;
+
+                if (Project.ActiveProject.BaseCalander.IsHolliday(dt))
+                    continue;
+
+                if (Project.ActiveProject.StatusDate.Date >= dt)
+                {
+                    if (!ytdActual.Any(dta => dta.Key == dt))
+                        ytdActual.Add(dt, 0);
+                    ytdActual[dt] = ytdActual[dt] + daily_actual;
+                }
+
+                if (!ytdCurrent.Any(dta => dta.Key == dt))
+                    ytdCurrent.Add(dt, 0);
+                ytdCurrent[dt] = ytdCurrent[dt] + daily_work;
+
+                if (!ytdBaseline.Any(dta => dta.Key == dt))
+                    ytdBaseline.Add(dt, 0);
+                ytdBaseline[dt] = ytdBaseline[dt] + daily_baseline;
+            }
+            return false;
+        }
+
+        public bool CreateCurve(CurveType type)
+        {
+            List<Task> tasks = projectbase.TypeName == ProjectBase.Types.Project
+                ? Project.ActiveProject.GetAllTasks().Where(tsk => tsk.EUID > 0 && !tsk.IsSummary && !tsk.IsMilestone).ToList()
+                : ((Task)projectbase).GetAllChildren().Where(tsk => tsk.EUID > 0 && !tsk.IsSummary && !tsk.IsMilestone).ToList();
+
+            if (tasks.Count == 0)
+                tasks.Add((Task)projectbase);
+
+            foreach (Task tsk in tasks.OrderBy(str => str.Start))
+            {
+                bool stop = false;
+                DateTime start = tsk.Start.Date;
+                DateTime finish = tsk.Finish.Date.AddDays(1);
+                decimal daymax = tsk.Work / tsk.Duration;
+                Dictionary<DateTime, decimal> ytd = ytdCurrent;
+                switch (type)
+                {
+                    case CurveType.Actual:
+                        if (Project.ActiveProject.StatusDate.Date < finish)
+                            finish = Project.ActiveProject.StatusDate.Date;
+                        ytd = ytdActual;
+                        daymax = tsk.Work * (tsk.WorkPercent / 100) / tsk.Duration;
+                        break;
+                    case CurveType.BaseLine:
+                        BaseLine baseline = tsk.LatestBaseline;
+                        ytd = ytdBaseline;
+                        if (baseline == null)
+                        {
+                            ytdBaseline.Clear();
+                            stop = true;
+                            break;
+                        }
+                        start = baseline.Start.Date;
+                        finish = baseline.Finish.Date;
+                        daymax = baseline.Work / Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2);
+                        break;
+                }
+                if (stop)
+                    return true;
+                TimeSpan ts = finish - start;
+                int days = ts.Days + 1;
+                for (int i = 0; i < days; i++)
+                {
+                    DateTime dt = start.AddDays(i).Date;
+
+                    if (Project.ActiveProject.BaseCalander.IsHolliday(dt))
+                        continue;
+
+                    if (!ytd.Any(dta => dta.Key == dt))
+                        ytd.Add(dt, 0);
+                    decimal val = ytd[dt];
+                    ytd[dt] = val + daymax;
+                }
+            }
+            return false;
+        }
+        public enum CurveType
+        {
+            BaseLine,
+            Current,
+            Actual
+        }
+        #endregion Constructor/Destructor
+    }
+
+}

@@ -1,0 +1,5 @@
+namespace ObroBex.ProjectEngine
+{
+    public enum TransationType
+    {  Project, Tasks, Assignment, TimeScale}
+}
