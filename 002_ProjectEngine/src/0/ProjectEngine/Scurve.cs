@@ -93,7 +93,7 @@ namespace ObroBex.ProjectEngine
             {
                 DateTime dt = start.AddDays(i).Date;
 
-                if (Project.ActiveProject.BaseCalander.IsHolliday(dt))
+                if (Project.ActiveProject.BaseCalander.IsHolliday(dt, 0))
                     continue;
 
                 if (Project.ActiveProject.StatusDate.Date >= dt)
@@ -116,7 +116,7 @@ namespace ObroBex.ProjectEngine
 
         public bool CreateCurve(CurveType type)
         {
-            List<Task> tasks = projectbase.TypeName == ProjectBase.Types.Project
+            List<Task> tasks = projectbase.TypeName == TransationType.Project
                 ? Project.ActiveProject.GetAllTasks().Where(tsk => tsk.EUID > 0 && !tsk.IsSummary && !tsk.IsMilestone).ToList()
                 : ((Task)projectbase).GetAllChildren().Where(tsk => tsk.EUID > 0 && !tsk.IsSummary && !tsk.IsMilestone).ToList();
 
@@ -160,7 +160,7 @@ namespace ObroBex.ProjectEngine
                 {
                     DateTime dt = start.AddDays(i).Date;
 
-                    if (Project.ActiveProject.BaseCalander.IsHolliday(dt))
+                    if (Project.ActiveProject.BaseCalander.IsHolliday(dt, 0))
                         continue;
 
                     if (!ytd.Any(dta => dta.Key == dt))
