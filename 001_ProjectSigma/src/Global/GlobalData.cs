@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using System.Threading.Tasks;
 using ObroBex.ProjectEngine;
 using System.IO;
 using System.Data;
@@ -288,7 +287,7 @@ namespace ObroBex
                     break;
                 case "Resource":
 
-                    if (basedata.TypeName == TransationType.TASK)
+                    if (basedata.TypeName == TransationType.Tasks)
                         value = ((Task)basedata).Resources;
                     else
                         value = ((Assignments)basedata).Name;
@@ -319,7 +318,7 @@ namespace ObroBex
                     value = basedata.Finish;
                     break;
                 case "Status":
-                    if (!(((Task)basedata).Status == ScrumStatus.NOTSET))
+                    if (!(((Task)basedata).Status == ScrumStatus.Not_Scrum))
                         value = ((Task)basedata).Status.ToString();
                     break;
                 case "Unit":

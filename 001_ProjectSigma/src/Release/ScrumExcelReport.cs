@@ -31,7 +31,7 @@ namespace ObroBex
             i = 1;
 
             //crate for user stories
-            foreach (Task sprint in Project.ActiveProject.GetAllTasks().Where(tsk => (tsk.IsSummary && tsk.Status == ScrumStatus.UserStory)))
+            foreach (Task sprint in Project.ActiveProject.GetAllTasks().Where(tsk => (tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT)))
             {
                 if (ExcelApp.Worksheets.Count >= i)
                 {
@@ -63,7 +63,7 @@ namespace ObroBex
                 int PointCy = 11;
 
                 //write point on board
-                foreach (Task tsk in sprint.Children.Where(it =>it.Status!=ScrumStatus.NotAssigned && it.Status!=ScrumStatus.UserStory).OrderBy(it => it.Status))
+                foreach (Task tsk in sprint.Children.Where(it =>it.Status!=ScrumStatus.Not_Scrum && it.Status!=ScrumStatus.SPRINT).OrderBy(it => it.Status))
                 {
                     int X = 0;
                     int Y = 0;
@@ -357,7 +357,7 @@ namespace ObroBex
             i = 1;
 
             //crate for user stories
-            foreach (Task sprint in Project.ActiveProject.GetAllTasks().Where(tsk => (tsk.IsSummary && tsk.Status == ScrumStatus.UserStory)))
+            foreach (Task sprint in Project.ActiveProject.GetAllTasks().Where(tsk => (tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT)))
             {
                 if (ExcelApp.Worksheets.Count >= i)
                 {
@@ -396,7 +396,7 @@ namespace ObroBex
 
                 //create colour for elements
                 i = 4;
-                foreach (Task tasks in sprint.Children.Where(it => it.Status != ScrumStatus.UserStory && it.EUID >0).OrderBy(it => it.Status))
+                foreach (Task tasks in sprint.Children.Where(it => it.Status != ScrumStatus.SPRINT && it.EUID >0).OrderBy(it => it.Status))
                 {
                     excelSheet.Cells[i, 1] = tasks.ID;
                     excelSheet.Cells[i, 2] = tasks.Name;
@@ -638,7 +638,7 @@ namespace ObroBex
         {
             int wscurent = 1;
             object missing = System.Reflection.Missing.Value;
-            List<Task> lstask = Project.ActiveProject.GetAllTasks().Where(tsk => (SprintId == 0 || tsk.EUID == SprintId) && tsk.IsSummary && tsk.Status == ScrumStatus.UserStory).ToList();
+            List<Task> lstask = Project.ActiveProject.GetAllTasks().Where(tsk => (SprintId == 0 || tsk.EUID == SprintId) && tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).ToList();
             Task fsk = lstask.OrderBy(scr => scr.Start).FirstOrDefault();
             Task lst = lstask.OrderBy(scr => scr.Finish).FirstOrDefault();
             List<object> ObjList = new List<object>();
@@ -705,7 +705,7 @@ namespace ObroBex
             //List Users
             var Ul = from us in Project.ActiveProject.Users
                      join ass in Project.ActiveProject.GetAllAssignments() on us.Userid equals ass.UserID
-                     join tsk in Project.ActiveProject.GetAllTasks().Where(ts => ((ts.Status != ScrumStatus.NotAssigned || ts.Status != ScrumStatus.UserStory) && (SprintId == 0 || (ts.Parent != null && ts.Parent.EUID == SprintId)))) on ass.TaskEUID equals tsk.EUID
+                     join tsk in Project.ActiveProject.GetAllTasks().Where(ts => ((ts.Status != ScrumStatus.Not_Scrum || ts.Status != ScrumStatus.SPRINT) && (SprintId == 0 || (ts.Parent != null && ts.Parent.EUID == SprintId)))) on ass.TaskEUID equals tsk.EUID
                      select new { us, ass, tsk };
 
             int IDUser = 0;

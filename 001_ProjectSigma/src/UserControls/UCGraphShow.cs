@@ -231,7 +231,7 @@ namespace ObroBex.Usercontrols
 
             tasklist.Items.Add(v);
 
-            foreach (Task tsk in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsMilestone == false && (!checkBox1.Checked || tsk.IsSummary == true) && (!Project.ActiveProject.Settings.ScrumEnabled || Project.ActiveProject.Settings.ScrumEnabled && tsk.Status == ScrumStatus.Confirmed)))
+            foreach (Task tsk in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsMilestone == false && (!checkBox1.Checked || tsk.IsSummary == true) && (!Project.ActiveProject.Settings.ScrumEnabled || Project.ActiveProject.Settings.ScrumEnabled && tsk.Status == ScrumStatus.SPRINT)))
             {
                 v = tsk;
                 tasklist.Items.Add(v);

@@ -125,7 +125,7 @@ namespace ObroBex.Usercontrols
             splitContainer1.SplitterDistance = 50;
             Projectobject.TaskSelected += new Project.TaskIsSelected(projectobject_TaskSelected);
             Projectobject.UserSelected += new Project.UserIsSelected(projectobject_UserSelected);
-            dbTasktype.Items.Add(TaskType.Default);
+            dbTasktype.Items.Add(TaskType.FixedUnit);
             dbTasktype.Items.Add(TaskType.FixedDuration);
             dbTasktype.Items.Add(TaskType.FixedWork);
             Projectobject.UpdateScreen += new Project.LinesUpdated(projectobject_UpdateScreen);

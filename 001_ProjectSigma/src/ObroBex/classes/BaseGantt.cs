@@ -199,7 +199,7 @@ namespace ObroBex.classes
             switch (clickedvalue)
             {
 
-                case Project.TaskColumns.TaskColumns_Name:
+                case Project.TaskColumns.Name:
                     if (Newvalue == null)
                         Newvalue = "";
 
@@ -207,17 +207,17 @@ namespace ObroBex.classes
                         projectobject.ChangeTaskName(Newvalue.ToString(), EUIDx);
 
                     break;
-                case Project.TaskColumns.TaskColumns_Note:
+                case Project.TaskColumns.Note:
                     if (AssignmentID == 0)
                         projectobject.ChangeNote(Newvalue.ToString(), EUIDx);
                     else
                         projectobject.ChangeNote(Newvalue.ToString(), EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_Unit:
+                case Project.TaskColumns.Unit:
                     if (AssignmentID != 0)
                         projectobject.ChangeUnit((int)Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_Work:
+                case Project.TaskColumns.Work:
                     if (AssignmentID == 0)
                         projectobject.ChangeWork(Helper.FilterNumber(Newvalue), EUIDx);
                     else
@@ -226,13 +226,13 @@ namespace ObroBex.classes
                         projectobject.ChangeNote("Test", EUIDx, AssignmentID);
                     }
                     break;
-                case Project.TaskColumns.TaskColumns_CustomTextvalue1:
+                case Project.TaskColumns.Status:
                     if (AssignmentID == 0)
                     {
                         projectobject.ChangeScrumStatus(Task.GetScrumStatus(Newvalue.ToString()), EUIDx);
                     }
                     break;
-                case Project.TaskColumns.TaskColumns_Duration:
+                case Project.TaskColumns.Duration:
 
                     var valueX = Helper.FilterNumber(Newvalue);
                     if (AssignmentID == 0)
@@ -240,37 +240,37 @@ namespace ObroBex.classes
                     else
                         projectobject.ChangeDuration(valueX, EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_WorkPercent:
+                case Project.TaskColumns.Work_Percent:
                     if (AssignmentID == 0)
                         projectobject.ChangeWorkPercent(Helper.FilterNumber(Newvalue), EUIDx);
                     else
                         projectobject.ChangeWorkPercent(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_Start:
+                case Project.TaskColumns.Start:
                     if (AssignmentID == 0)
                         projectobject.ChangeStartDate(Helper.ConvertTodate(Newvalue), EUIDx);
                     else
                         projectobject.ChangeStartDate(Helper.ConvertTodate(Newvalue), EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_Finish:
+                case Project.TaskColumns.Finish:
                     if (AssignmentID == 0)
                         projectobject.ChangeFinishDate(Helper.ConvertTodate(Newvalue), EUIDx);
                     else
                         projectobject.ChangeFinishDate(Helper.ConvertTodate(Newvalue), EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_RemainingWork:
+                case Project.TaskColumns.Remaining_Work:
                     if (AssignmentID == 0)
                         projectobject.ChangeRemaingWork(Helper.FilterNumber(Newvalue), EUIDx);
                     else
                         projectobject.ChangeRemaingWork(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_ActualWork:
+                case Project.TaskColumns.Actual_Work:
                     if (AssignmentID == 0)
                         projectobject.ChangeActualWork(Helper.FilterNumber(Newvalue), EUIDx);
                     else
                         projectobject.ChangeActualWork(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
                     break;
-                case Project.TaskColumns.TaskColumns_Relationships:
+                case Project.TaskColumns.Predecessor:
                     if (AssignmentID == 0)
                     {
                         string temp = Newvalue.ToString() + ";";
@@ -289,7 +289,7 @@ namespace ObroBex.classes
                     }
 
                     break;
-                case Project.TaskColumns.TaskColumns_CustomTextvalue2:
+                case Project.TaskColumns.Budget:
                     string textvalue = Newvalue.ToString();
                     while (!Helper.IsNumeric(textvalue) && textvalue.Length > 0)
                     {
@@ -300,7 +300,7 @@ namespace ObroBex.classes
                         projectobject.ChangeBudget(Convert.ToDecimal(textvalue), EUIDx);
 
                     break;
-                case Project.TaskColumns.TaskColumns_Resources:
+                case Project.TaskColumns.Resources:
                     {
 
                         if (AssignmentID == 0)
@@ -403,7 +403,7 @@ namespace ObroBex.classes
         {
             foreach (GridNode node in nodes)
             {
-                var cell = node.GetCell(Project.ActiveProject.GetCellPosition(Project.TaskColumns.TaskColumns_EUID));
+                var cell = node.GetCell(Project.ActiveProject.GetCellPosition(Project.TaskColumns.EUID));
                 if (cell.Content != null && cell.Content.Value != null && cell.Content.Value.ToString() != "" && (int)cell.Content.Value == EUID)
                 {
                     node.RowSelected = Select;

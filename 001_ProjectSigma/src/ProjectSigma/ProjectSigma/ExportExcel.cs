@@ -67,7 +67,7 @@ namespace ObroBex
                                 if (Helper.IsNumeric(v) && Convert.ToInt16(v) < maxLen)
                                     wsSHeet.get_Range(end, end).EntireColumn.ColumnWidth = maxLen;
 
-                                object outlineLevel = node.GetCell(Project.ActiveProject.GetCellPosition( Project.TaskColumns.OutlineLevel)).Content.Value;
+                                object outlineLevel = node.GetCell(Project.ActiveProject.GetCellPosition( Project.TaskColumns.Outline)).Content.Value;
                                 if (outlineLevel!=null && Helper.IsNumeric( outlineLevel))
                                     wsSHeet.get_Range(end, end).EntireRow.OutlineLevel = Convert.ToInt32(outlineLevel);
                                 ExportCoumn++;

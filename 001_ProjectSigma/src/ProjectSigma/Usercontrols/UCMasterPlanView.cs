@@ -245,7 +245,7 @@ namespace ObroBex.Usercontrols
             {
                 //option 1 = end of day
                 case 1:
-                    TimeSpan tsfinish = TimeSpan.FromHours(Projectobject.WorkFinish);
+                    TimeSpan tsfinish = TimeSpan.FromHours((double)Projectobject.WorkFinish);
                     NewPoint = new DateTime(NewPoint.Year,
                         NewPoint.Month,
                         NewPoint.Day,
@@ -256,7 +256,7 @@ namespace ObroBex.Usercontrols
                     //ok now we need to check what day of the weeks it is and use the option end = 0 
                     int AddDayDiff = 5 - (int)NewPoint.DayOfWeek;
                     NewPoint = NewPoint.AddDays(AddDayDiff);
-                    tsfinish = TimeSpan.FromHours(Projectobject.WorkFinish);
+                    tsfinish = TimeSpan.FromHours((double)Projectobject.WorkFinish);
                     NewPoint = new DateTime(NewPoint.Year,
                         NewPoint.Month,
                         NewPoint.Day,
@@ -292,7 +292,7 @@ namespace ObroBex.Usercontrols
             else
             {
                 ReadyForUndo();
-                ObroBex.classes.BaseGantt.DataChanged(Projectobject, NewPoint, Convert.ToInt32(EUID), (int)ObroBex.ProjectEngine.Task.Fieldnames.Finish);
+                ObroBex.classes.BaseGantt.DataChanged(Projectobject, NewPoint, Convert.ToInt32(EUID), (int)Project.TaskColumns.Finish);
             }
         }
 
@@ -329,7 +329,7 @@ namespace ObroBex.Usercontrols
                 //if you want it to move to the start and endpoints
                 case 1:
                     //option 1 = start of day
-                    TimeSpan tsStart = TimeSpan.FromHours(Projectobject.WorkStart);
+                    TimeSpan tsStart = TimeSpan.FromHours((double)Projectobject.WorkStart);
                     NewPoint = new DateTime(NewPoint.Year,
                         NewPoint.Month,
                         NewPoint.Day,
@@ -340,7 +340,7 @@ namespace ObroBex.Usercontrols
                     //option 2 = start of week
                     int AddDayDiffback = (int)NewPoint.DayOfWeek - 1;
                     NewPoint = NewPoint.AddDays((AddDayDiffback * -1));
-                     tsStart = TimeSpan.FromHours(Projectobject.WorkStart);
+                     tsStart = TimeSpan.FromHours((double)Projectobject.WorkStart);
                     NewPoint = new DateTime(NewPoint.Year,
                         NewPoint.Month,
                         NewPoint.Day,
@@ -349,7 +349,7 @@ namespace ObroBex.Usercontrols
 
             }
             ReadyForUndo();
-            ObroBex.classes.BaseGantt.DataChanged(Projectobject, NewPoint, EUID, (int)ObroBex.ProjectEngine.Task.Fieldnames.Start);
+            ObroBex.classes.BaseGantt.DataChanged(Projectobject, NewPoint, EUID, (int)Project.TaskColumns.Start);
         }
         #endregion MoveEvents
 
@@ -359,13 +359,13 @@ namespace ObroBex.Usercontrols
         //AutoAdjust=2: end-of-week
         private void normalToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Projectobject.Settings.AutoAdjust = (int)Settings.AdjustTime.day;
+            Projectobject.Settings.AutoAdjust = 1;
             UpdateMenuStrip();
         }
 
         private void endOfDayToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Projectobject.Settings.AutoAdjust = (int)Settings.AdjustTime.week;
+            Projectobject.Settings.AutoAdjust = 2;
             UpdateMenuStrip();
         }
 
@@ -491,7 +491,7 @@ namespace ObroBex.Usercontrols
                     "Delete task", MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     ReadyForUndo();
-                     Projectobject.DeleteTask(euid);
+                     Projectobject.DeleteTask(task.ID);
                     Projectobject.RecalculateTasks();
                     update.Start();
                 }
@@ -529,7 +529,7 @@ namespace ObroBex.Usercontrols
         /// <param name="e"></param>
         private void hoursToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Projectobject.Settings.AutoAdjust = (int)Settings.AdjustTime.hour;
+            Projectobject.Settings.AutoAdjust = 0;
             UpdateMenuStrip();
         }
 

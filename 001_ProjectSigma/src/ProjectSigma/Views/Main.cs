@@ -1,4 +1,3 @@
-using ObroBex.Controller;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 

@@ -7,7 +7,6 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using ObroBex.General;
 using ObroBex.Usercontrols;
 using System.Linq;
 using System.Linq.Expressions;
@@ -289,7 +288,7 @@ namespace ObroBex.Usercontrols
             switch (Projectobject.Settings.AutoAdjust)
             {
                 case 1:
-                    TimeSpan Testss = TimeSpan.FromHours(Projectobject.WorkFinish);
+                    TimeSpan Testss = TimeSpan.FromHours((double)Projectobject.WorkFinish);
                     newFinish = new DateTime(newFinish.Year, newFinish.Month, newFinish.Day, Testss.Hours, Testss.Minutes, 0);
 
                     break;
@@ -299,7 +298,7 @@ namespace ObroBex.Usercontrols
 
                     newFinish = newFinish.AddDays(TestDay);
 
-                    TimeSpan Test = TimeSpan.FromHours(Projectobject.WorkFinish);
+                    TimeSpan Test = TimeSpan.FromHours((double)Projectobject.WorkFinish);
                     newFinish = new DateTime(newFinish.Year, newFinish.Month, newFinish.Day, Test.Hours, Test.Minutes, 0);
 
                     break;
@@ -352,7 +351,7 @@ namespace ObroBex.Usercontrols
             switch (Projectobject.Settings.AutoAdjust)
             {
                 case 1:
-                    TimeSpan Test = TimeSpan.FromHours(Projectobject.WorkStart);
+                    TimeSpan Test = TimeSpan.FromHours((double)Projectobject.WorkStart);
                     newStart = new DateTime(newStart.Year, newStart.Month, newStart.Day, Test.Hours, Test.Minutes, 0);
 
 
@@ -365,7 +364,7 @@ namespace ObroBex.Usercontrols
                     var DayDiff = (int)newStart.DayOfWeek - 1;
                     newStart = newStart.AddDays(-DayDiff);
 
-                    TimeSpan Test2 = TimeSpan.FromHours(Projectobject.WorkStart);
+                    TimeSpan Test2 = TimeSpan.FromHours((double)Projectobject.WorkStart);
                     newStart = new DateTime(newStart.Year, newStart.Month, newStart.Day, Test2.Hours, Test2.Minutes, 0);
                     break;
             }

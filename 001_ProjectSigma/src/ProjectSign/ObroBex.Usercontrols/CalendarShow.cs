@@ -2,15 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ObroBex.Model;
 using ObroBex.ProjectEngine;
-using ObroBex.AppCode;
-using ObroBex.Forms;
 using ObroBex.Properties;
 using ObroBex.Usercontrols;
-using ObroBex.PsTimeline;
 using PlexityHide.GTP;
-using ObroBex.Schedule;
 
 namespace ObroBex.Usercontrols
 {

@@ -8,13 +8,11 @@ using System.Windows.Forms;
 
 using ObroBex.ProjectEngine;
 
-using ObroBex.Views;
-using ObroBex.Overviews;
 using ObroBex.classes;
 using PlexityHide.GTP;
 namespace ObroBex.Usercontrols
 {
-    public partial class UCProjectBaseline : ObroBex.BaseControl
+    public partial class UCProjectBaseline : ObroBex.Usercontrols.BaseControl
     {
         List<GridColumn> Columnsordering = new List<GridColumn>();
         int level = 1;
@@ -42,7 +40,7 @@ namespace ObroBex.Usercontrols
 
         private void Grid_OnNodeExpandStatus(PlexityHide.GTP.GridNode node)
         {
-            Projectobject.GetAllTasks().Single(tsk=>tsk.ID==Convert.ToInt32(node.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Content.Value)).Expanded=node.Expanded;
+            Projectobject.GetAllTasks().Single(tsk=>tsk.ID==Convert.ToInt32(node.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Content.Value)).Expanded=node.Expanded;
         }
         CellType GetCellType(string name)
         {
@@ -121,9 +119,9 @@ namespace ObroBex.Usercontrols
             GridNode aNode = null;
             foreach (GridNode item in nodes)
             {
-                if (item.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Content.Value != null)
+                if (item.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Content.Value != null)
                 {
-                    int aid = (int)item.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Content.Value;
+                    int aid = (int)item.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Content.Value;
                     if (aid == ID)
                     {
                         aNode = item;
@@ -181,7 +179,7 @@ namespace ObroBex.Usercontrols
         }
         CellLayout AddLayout(bool summary)
         {
-            return AddLayout(summary, Project.TaskColumns.IsEmpty);
+            return AddLayout(summary, Project.TaskColumns.ISEmpty);
         }
         CellLayout AddLayout(bool summary, ObroBex.ProjectEngine.Project.TaskColumns pos)
         {
@@ -192,7 +190,7 @@ namespace ObroBex.Usercontrols
             else
                 aLayout.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
             aLayout.FontColor = Color.Black;
-            if (pos == Project.TaskColumns.ID)
+            if (pos == Project.TaskColumns.Id)
             {
                 aLayout.BackgroundColor = Color.LightGray;
                 aLayout.BackgroundUse = true;
@@ -216,7 +214,7 @@ namespace ObroBex.Usercontrols
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Name)).Layout = AddLayout(item.IsSummary);
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Name)).Content.Value = (item.IsEmpty ? null : item.Name);
             if (item.Note != null && item.Note.Length>0)
-                currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Notes)).Content.Value = (item.IsEmpty ? null : item.Note);
+                currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Note)).Content.Value = (item.IsEmpty ? null : item.Note);
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Start)).Layout = AddLayout(item.IsSummary);            
             if (!item.IsEmpty)
                 currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Start)).Content.Value =(DateTime?)item.Start;
@@ -231,35 +229,35 @@ namespace ObroBex.Usercontrols
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Duration)).Content.Value = (item.IsEmpty ? null : Math.Round((item.Duration / Projectobject.WorkingHours), 2).ToString() + "d");
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work)).Layout = AddLayout(item.IsSummary);
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work)).Content.Value = (item.IsEmpty ? null : Math.Round((item.Work), 2).ToString() + "h");
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ActualWork)).Layout = AddLayout(item.IsSummary);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ActualWork)).Content.Value = (item.IsEmpty ? null : Math.Round((item.ActualWork), 2).ToString() + "h");
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.RemainingWork)).Layout = AddLayout(item.IsSummary);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.RemainingWork)).Content.Value = (item.IsEmpty ? null : Math.Round((item.RemainingWork), 2).ToString() + "h");
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.WorkPercent)).Layout = AddLayout(item.IsSummary);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.WorkPercent)).Content.Value = (item.IsEmpty ? null : Math.Round(item.WorkPercent).ToString());
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Actual_Work)).Layout = AddLayout(item.IsSummary);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Actual_Work)).Content.Value = (item.IsEmpty ? null : Math.Round((item.ActualWork), 2).ToString() + "h");
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Remaining_Work)).Layout = AddLayout(item.IsSummary);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Remaining_Work)).Content.Value = (item.IsEmpty ? null : Math.Round((item.RemainingWork), 2).ToString() + "h");
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work_Percent)).Layout = AddLayout(item.IsSummary);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work_Percent)).Content.Value = (item.IsEmpty ? null : Math.Round(item.WorkPercent).ToString());
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.WBS)).Layout = AddLayout(item.IsSummary);
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.WBS)).Content.Value = (item.IsEmpty ? null : item.WBS);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.IsMilestone)).Layout = AddLayout(item.IsSummary);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.IsMilestone)).Content.Value = (!item.IsEmpty && item.IsMilestone);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Milestone)).Layout = AddLayout(item.IsSummary);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Milestone)).Content.Value = (!item.IsEmpty && item.IsMilestone);
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Outline)).Layout = AddLayout(item.IsSummary);
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Outline)).Content.Value = (item.IsEmpty ? null : item.Outline.ToString());
 
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.IsEmpty)).Content.Value = item.IsEmpty;
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ISEmpty)).Content.Value = item.IsEmpty;
 
 
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Resources)).Layout = AddLayout(item.IsSummary);
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Resources)).Content.Value = (item.IsEmpty ? null : item.Resources);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Predecessors)).Layout = AddLayout(item.IsSummary);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Predecessors)).Content.Value = (item.IsEmpty ? null : item.Predecessor);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Predecessor)).Layout = AddLayout(item.IsSummary);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Predecessor)).Content.Value = (item.IsEmpty ? null : item.Predecessor);
 
         }
 
         private void UpdateGridData(ObroBex.ProjectEngine.Task item, GridNode currentNode)
         {
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Content.Value = item.ID;
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Layout = AddLayout(item.IsSummary, ObroBex.ProjectEngine.Project.TaskColumns.ID);
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Layout.BackgroundUse=true;
-            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Layout.BackgroundColor=Color.FromKnownColor(KnownColor.LightGray);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Content.Value = item.ID;
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Layout = AddLayout(item.IsSummary, ObroBex.ProjectEngine.Project.TaskColumns.Id);
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Layout.BackgroundUse=true;
+            currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Layout.BackgroundColor=Color.FromKnownColor(KnownColor.LightGray);
 
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Outline)).Content.Value = item.Outline;
             currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Outline)).Layout = AddLayout(item.IsSummary);
@@ -286,10 +284,10 @@ namespace ObroBex.Usercontrols
                     alayout.BackgroundColor = Color.FromKnownColor(KnownColor.LightBlue);
                     alayout.BackgroundUse = false;
                     alayout.VertAlign = StringAlignment.Near;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Content.Value = item.ID;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Layout = AddLayout(item.IsSummary, ObroBex.ProjectEngine.Project.TaskColumns.ID);
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Layout.BackgroundUse = true;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Layout.BackgroundColor = Color.FromKnownColor(KnownColor.LightGray);
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Content.Value = item.ID;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Layout = AddLayout(item.IsSummary, ObroBex.ProjectEngine.Project.TaskColumns.Id);
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Layout.BackgroundUse = true;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Layout.BackgroundColor = Color.FromKnownColor(KnownColor.LightGray);
 
                     currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Status)).Content.Value = item.Smily;
                     currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Outline)).Content.Value = item.Outline;
@@ -304,12 +302,12 @@ namespace ObroBex.Usercontrols
                     currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Finish)).Content.Value = LBaseLine.Finish;
                     currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work)).Layout = alayout;
                     currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work)).Content.Value = LBaseLine.Work.ToString() + "h";
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ActualWork)).Layout = alayout;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ActualWork)).Content.Value = LBaseLine.ActualWork;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.RemainingWork)).Layout = alayout;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.RemainingWork)).Content.Value = LBaseLine.RemainingWork;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.WorkPercent)).Layout = alayout;
-                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.WorkPercent)).Content.Value = LBaseLine.WorkProcent;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Actual_Work)).Layout = alayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Actual_Work)).Content.Value = LBaseLine.ActualWork;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Remaining_Work)).Layout = alayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Remaining_Work)).Content.Value = LBaseLine.RemainingWork;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work_Percent)).Layout = alayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Work_Percent)).Content.Value = LBaseLine.WorkProcent;
 
 
                     TimeItem aTimeItem = tmpRow.Layers[0].AddNewTimeItem();
@@ -395,7 +393,7 @@ namespace ObroBex.Usercontrols
             DateTime time=DateTime.Now;
             GridNode aNode = gantt1.Grid.GridStructure.TopNode;
             Projectobject.UpdateAllocations();            
-            object aaa = aNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.ID)).Content.Value;
+            object aaa = aNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Content.Value;
             gantt1.Grid.GridStructure.RootNodes.Clear();
             CreateNodes(Projectobject.Children.OrderBy(ts => ts.ID).ToList(), gantt1.Grid.GridStructure.RootNodes);
             ZoomToScreen();

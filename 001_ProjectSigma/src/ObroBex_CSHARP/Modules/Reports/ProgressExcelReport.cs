@@ -25,7 +25,7 @@ namespace ObroBex
             Worksheet ws = null;
             List<object> allss = new List<object>();
             i = 1;
-            foreach(var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project))
+            foreach(var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT))
             {
                 if(ExcelApp.Worksheets.Count >= i)
                 {
@@ -50,7 +50,7 @@ namespace ObroBex
                     teL = 8;
                     tstL = 2;
                         tT = 11;
-                foreach (var task in Sprint.Children.Where(it => it.Status != ScrumStatus.NotSet && !(it.Status == ScrumStatus.Project)).OrderBy(it => it.Status))
+                foreach (var task in Sprint.Children.Where(it => it.Status != ScrumStatus.Not_Scrum && !(it.Status == ScrumStatus.SPRINT)).OrderBy(it => it.Status))
                 {
                     int step = 0, jump = 0;
                     switch (task.Status)
@@ -59,11 +59,11 @@ namespace ObroBex
                             step = pos;
                             jump = pT;
                             break;
-                        case ScrumStatus.InProgress:
+                        case ScrumStatus.Doing:
                             step = pPr;
                             jump = pDo;
                             break;
-                        case ScrumStatus.Finished:
+                        case ScrumStatus.Done:
                             step = pT1;
                             jump = teL;
                             break;
@@ -80,10 +80,10 @@ namespace ObroBex
                     case ScrumStatus.ToDo:
                         pos = step;
                         break;
-                    case ScrumStatus.InProgress:
+                    case ScrumStatus.Doing:
                         pPr = step;
                         break;
-                    case ScrumStatus.Finished:
+                    case ScrumStatus.Done:
                         pT1 = step;
                         break;
                     case ScrumStatus.Tested:
@@ -112,7 +112,7 @@ namespace ObroBex
             Worksheet ws = null;
             List<object> allss = new List<object>();
             i = 1;
-            foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project))
+            foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT))
             {
                 if (ExcelApp.Worksheets.Count >= i)
                 {
@@ -142,7 +142,7 @@ namespace ObroBex
                 (ws.Cells[3, 3] as Excel.Range).EntireColumn.ColumnWidth = 20;
                 (ws.Cells[3, 6] as Excel.Range).EntireColumn.ColumnWidth = 20;
                     i = 4;
-                    foreach (var task in Sprint.Children.Where(it => it.Status != ScrumStatus.Project && it.EUID >0).OrderBy(it => it.Status))
+                    foreach (var task in Sprint.Children.Where(it => it.Status != ScrumStatus.SPRINT && it.EUID >0).OrderBy(it => it.Status))
                     {
                        
                         ws.Cells[i, 1] = task.ID;
@@ -167,10 +167,10 @@ namespace ObroBex
                         case ScrumStatus.ToDo:
                             ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.Orange);
                             break;
-                        case ScrumStatus.InProgress:
+                        case ScrumStatus.Doing:
                             ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.Yellow);
                             break;
-                        case ScrumStatus.Finished:
+                        case ScrumStatus.Done:
                             ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.LightYellow);
                             break;
                         case ScrumStatus.Tested:
@@ -321,14 +321,14 @@ namespace ObroBex
             int i = 1;
             object misValue = System.Reflection.Missing.Value;
             ObroBex.ProjectEngine.Task startTask, RealPlan; 
-            startTask = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).OrderBy(scr => scr.Start).FirstOrDefault();
-            RealPlan = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).OrderBy(scr => scr.Finish).FirstOrDefault();
+            startTask = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Start).FirstOrDefault();
+            RealPlan = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Finish).FirstOrDefault();
             List<object> allss = new List<object>();
             if (startTask != null && RealPlan != null)
             {
                 decimal totalWorkHurs, totaActualHurs;
-                totalWorkHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).Sum(tsk => tsk.Work);
-                totaActualHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project).Sum(tsk => tsk.ActualWork);
+                totalWorkHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).Sum(tsk => tsk.Work);
+                totaActualHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).Sum(tsk => tsk.ActualWork);
                 if (Project.ActiveProject.Name.Length > 15)
                     wsSHeet.Name = Project.ActiveProject.Name.Substring(0, 15);
                 else
@@ -344,7 +344,7 @@ namespace ObroBex
             i++;
             Worksheet ws = null;
 
-            foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.Project))
+            foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT))
             {
                 if (ExcelApp.Worksheets.Count >= i)
                 {
@@ -368,7 +368,7 @@ namespace ObroBex
 
             var perperson = from us in Project.ActiveProject.Users
                           join ass in Project.ActiveProject.GetAllAssignments() on us.Userid equals ass.UserID
-                            join task in Project.ActiveProject.GetAllTasks().Where(ts=>ts.Status != ScrumStatus.NotSet && !(ts.Status == ScrumStatus.Project)) on ass.TaskEUID equals task.EUID
+                            join task in Project.ActiveProject.GetAllTasks().Where(ts=>ts.Status != ScrumStatus.Not_Scrum && !(ts.Status == ScrumStatus.SPRINT)) on ass.TaskEUID equals task.EUID
                             select new
                             {
                                 tsk = task,

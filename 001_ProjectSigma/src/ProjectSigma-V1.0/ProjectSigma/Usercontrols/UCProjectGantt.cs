@@ -172,7 +172,7 @@ namespace ObroBex.Usercontrols
         }
         private void Grid_OnNodeExpandStatus(GridNode node)
         {
-            object value = node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+            object value = node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
             List<Task> lt = Projectobject.GetAllTasks();
             lt.Single(tsk => tsk.ID == Convert.ToInt32(value)).Expanded = node.Expanded;
         }
@@ -222,7 +222,7 @@ namespace ObroBex.Usercontrols
                 GridColumn gc = gantt1.Grid.GridStructure.Columns.AddNew(GetCellType(item.CellType));
                 if (IsItemEarnvalue(item.Name))
                     item.Hide = Projectobject.ViewEarnValue;
-                if (item.ColType == Project.TaskColumns.Task_Name)
+                if (item.ColType == Project.TaskColumns.Name)
                     gc.Tree = true;
                 if (Projectobject.Settings.ScrumEnabled && (item.Name == "Status" || item.Name == "ScrumBoard"))
                     item.Hide = false;
@@ -238,7 +238,7 @@ namespace ObroBex.Usercontrols
                         item.Name = str;
                     }
                 }
-                if (item.ColType == Project.TaskColumns.Delayed_Date  || item.ColType == Project.TaskColumns.Delayed_Percent)
+                if (item.ColType == Project.TaskColumns.Estimated_Finish  || item.ColType == Project.TaskColumns.Delay_Percent)
                     gc.ReadOnly = item.ReadOnly;
                 if (IsItemEarnvalueReadOnly(item.Name))
                     item.ReadOnly = true;
@@ -265,18 +265,18 @@ namespace ObroBex.Usercontrols
             if
             (
                     Project.TaskColumns.BAC.ToString().Equals(name)
-                 || Project.TaskColumns.AC_ACWP.ToString().Equals(name)
+                 || Project.TaskColumns.Actual_Cost.ToString().Equals(name)
                  || Project.TaskColumns.EAC.ToString().Equals(name)
-                 || Project.TaskColumns.CostPercentCompleteStatus.ToString().Equals(name)
-                 || Project.TaskColumns.CostPercentComplete.ToString().Equals(name)
-                 || Project.TaskColumns.CV.ToString().Equals(name)
+                 || Project.TaskColumns.Completed_Actual.ToString().Equals(name)
+                 || Project.TaskColumns.Completed_Planned.ToString().Equals(name)
+                 || Project.TaskColumns.Cost_Variance.ToString().Equals(name)
                  || Project.TaskColumns.CPI.ToString().Equals(name)
                  || Project.TaskColumns.CVP.ToString().Equals(name)
                  || Project.TaskColumns.EAC.ToString().Equals(name)
-                 || Project.TaskColumns.EV_BCWP.ToString().Equals(name)
-                 || Project.TaskColumns.EstimateCost.ToString().Equals(name)
+                 || Project.TaskColumns.Earned_Value.ToString().Equals(name)
+                 || Project.TaskColumns.Estimate_Cost.ToString().Equals(name)
                  || Project.TaskColumns.ETC.ToString().Equals(name)
-                 || Project.TaskColumns.PV_BCWS.ToString().Equals(name)
+                 || Project.TaskColumns.Planned_Value.ToString().Equals(name)
                  || Project.TaskColumns.SPI.ToString().Equals(name)
                  || Project.TaskColumns.SV.ToString().Equals(name)
                  || Project.TaskColumns.SVP.ToString().Equals(name)
@@ -295,18 +295,18 @@ namespace ObroBex.Usercontrols
             if
             (
                     Project.TaskColumns.BAC.ToString().Equals(name)
-                 || Project.TaskColumns.AC_ACWP.ToString().Equals(name)
+                 || Project.TaskColumns.Actual_Cost.ToString().Equals(name)
                  || Project.TaskColumns.EAC.ToString().Equals(name)
-                 || Project.TaskColumns.CostPercentCompleteStatus.ToString().Equals(name)
-                 || Project.TaskColumns.CostPercentComplete.ToString().Equals(name)
-                 || Project.TaskColumns.CV.ToString().Equals(name)
+                 || Project.TaskColumns.Completed_Actual.ToString().Equals(name)
+                 || Project.TaskColumns.Completed_Planned.ToString().Equals(name)
+                 || Project.TaskColumns.Cost_Variance.ToString().Equals(name)
                  || Project.TaskColumns.CPI.ToString().Equals(name)
                  || Project.TaskColumns.CVP.ToString().Equals(name)
                  || Project.TaskColumns.EAC.ToString().Equals(name)
-                 || Project.TaskColumns.EV_BCWP.ToString().Equals(name)
-                 || Project.TaskColumns.EstimateCost.ToString().Equals(name)
+                 || Project.TaskColumns.Earned_Value.ToString().Equals(name)
+                 || Project.TaskColumns.Estimate_Cost.ToString().Equals(name)
                  || Project.TaskColumns.ETC.ToString().Equals(name)
-                 || Project.TaskColumns.PV_BCWS.ToString().Equals(name)
+                 || Project.TaskColumns.Planned_Value.ToString().Equals(name)
                  || Project.TaskColumns.SPI.ToString().Equals(name)
                  || Project.TaskColumns.SV.ToString().Equals(name)
                  || Project.TaskColumns.SVP.ToString().Equals(name)
@@ -379,7 +379,7 @@ namespace ObroBex.Usercontrols
             {
                 beforeEdit.editAllowed = false;
             }
-            else if ((beforeEdit.Cell.Content is ComboText) && beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Resource))
+            else if ((beforeEdit.Cell.Content is ComboText) && beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Resources))
             {
                 (beforeEdit.Cell.Content as ComboText).EditBox.Items.Clear();
                 for (int i = 0; i < Projectobject.Users.Count; i++)
@@ -388,7 +388,7 @@ namespace ObroBex.Usercontrols
                     (beforeEdit.Cell.Content as ComboText).EditBox.Items.Add(eu.Initials);
                 }
             }
-            else if ((beforeEdit.Cell.Content is ComboText) && beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.ScrumStatus))
+            else if ((beforeEdit.Cell.Content is ComboText) && beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Status))
             {
                 GridNode nd = beforeEdit.Cell.GridNode;
                 object data = nd.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
@@ -400,9 +400,9 @@ namespace ObroBex.Usercontrols
                     foreach (ScrumStatus tt in values)
                     {
                         string valueName = Enum.GetName(typeof(ScrumStatus), tt);
-                        if(ts.Outline ==1 && ( tt == ScrumStatus.NoSprint || tt == ScrumStatus.Sprint))
+                        if(ts.Outline ==1 && ( tt == ScrumStatus.Not_Scrum || tt == ScrumStatus.SPRINT))
                             (beforeEdit.Cell.Content as ComboText).EditBox.Items.Add(valueName);
-                        else if ( !ts.IsSummary&& ts.Outline == 2 && ts.Parent != null && tt != ScrumStatus.Sprint )
+                        else if ( !ts.IsSummary&& ts.Outline == 2 && ts.Parent != null && tt != ScrumStatus.SPRINT )
                              (beforeEdit.Cell.Content as ComboText).EditBox.Items.Add(valueName);
                     }
                 }
@@ -418,16 +418,16 @@ namespace ObroBex.Usercontrols
                     || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Text8)
                     || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Text9)
                     || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Text10)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag1)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag2)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag3)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag4)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag5)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag6)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag7)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag8)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag9)
-                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag10)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo1)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo2)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo3)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo4)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo5)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo6)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo7)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo8)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo9)
+                    || beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo10)
                     ))
             {
                 (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = null;
@@ -453,26 +453,26 @@ namespace ObroBex.Usercontrols
                 else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Text10))
                     (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Text10);
 
-                if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag1))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag1);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag2))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag2);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag3))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag3);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag4))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag4);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag5))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag5);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag6))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag6);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag7))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag7);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag8))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag8);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag9))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag9);
-                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Flag10))
-                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.Flag10);
+                if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo1))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo1);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo2))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo2);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo3))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo3);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo4))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo4);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo5))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo5);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo6))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo6);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo7))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo7);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo8))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo8);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo9))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo9);
+                else if (beforeEdit.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.YesNo10))
+                    (beforeEdit.Cell.Content as ComboText).EditBox.DataSource = Projectobject.GetTextCustomFieldsCollection(Project.TaskColumns.YesNo10);
 
                 (beforeEdit.Cell.Content as ComboText).EditBox.DisplayMember = "Name";
                 (beforeEdit.Cell.Content as ComboText).EditBox.ValueMember = "Value";
@@ -507,7 +507,7 @@ namespace ObroBex.Usercontrols
             {
                 currentnode.RowSelected = true;
             }
-            int ID = (int)currentnode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+            int ID = (int)currentnode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
             object euid = currentnode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
 
             this.ReadyForUndo();
@@ -534,7 +534,7 @@ namespace ObroBex.Usercontrols
                         if (us != null)
                         {
                             content = us.Initials;
-                            BaseGantt.DataChanged(Projectobject, content, euid2, (int)(Project.TaskColumns.Resource));
+                            BaseGantt.DataChanged(Projectobject, content, euid2, (int)(Project.TaskColumns.Resources));
                         }
                     }
                     break;
@@ -546,9 +546,9 @@ namespace ObroBex.Usercontrols
             GridNode ret = null;
             foreach (GridNode node in nodes)
             {
-                if (node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value != null)
+                if (node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value != null)
                 {
-                    int currentTaskID = (int)node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                    int currentTaskID = (int)node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                     if (currentTaskID == ID)
                     {
                         ret = node;
@@ -616,7 +616,7 @@ namespace ObroBex.Usercontrols
 
         CellLayout AddLayout(Task item)
         {
-            return AddLayout(item, Project.TaskColumns.SummaryColor);
+            return AddLayout(item, Project.TaskColumns.ISEmpty);
         }
         CellLayout AddLayout(Task item, Project.TaskColumns pos)
         {
@@ -631,7 +631,7 @@ namespace ObroBex.Usercontrols
             else
                 newCell.FontColor = Color.FromArgb(Convert.ToInt32(item.ForeColor));
             newCell.BackgroundUse = true;
-            if (pos == Project.TaskColumns.ID || pos == Project.TaskColumns.Note)
+            if (pos == Project.TaskColumns.Id || pos == Project.TaskColumns.Note)
             {
                 newCell.BackgroundColor = Color.LightGray;
             }
@@ -660,8 +660,8 @@ namespace ObroBex.Usercontrols
         }
         void FillGrid(Task item, GridNode currentNode, CellLayout clayout)
         {
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Task_Name)).Layout = clayout;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Task_Name)).Content.Value = item.IsEmpty ? null : item.Name;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Name)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Name)).Content.Value = item.IsEmpty ? null : item.Name;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Layout = clayout;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value = item.EUID;
             if ((item.Note != null && item.Note.Length > 0))
@@ -680,29 +680,29 @@ namespace ObroBex.Usercontrols
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Work)).Layout = clayout;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Work)).Content.Value = item.IsEmpty ? null : Math.Round(item.Work, 2) + "h";
 
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ScrumStatus)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Status)).Layout = clayout;
             if (!item.IsEmpty && Projectobject.Settings.ScrumEnabled)
             {
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ScrumStatus)).Content.Value = item.Status.ToString();
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Status)).Content.Value = item.Status.ToString();
             }
             
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ActWork)).Layout = clayout;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ActWork)).Content.Value = item.IsEmpty ? null : Math.Round(item.ActualWork, 2) + "h";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.RemWork)).Layout = clayout;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.RemWork)).Content.Value = item.IsEmpty ? null : Math.Round(item.RemainingWork, 2) + "h";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.WorkPerc)).Layout = clayout;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.WorkPerc)).Content.Value = item.IsEmpty ? null : Math.Round(item.WorkPercent) + "";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Actual_Work)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Actual_Work)).Content.Value = item.IsEmpty ? null : Math.Round(item.ActualWork, 2) + "h";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Remaining_Work)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Remaining_Work)).Content.Value = item.IsEmpty ? null : Math.Round(item.RemainingWork, 2) + "h";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Work_Percent)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Work_Percent)).Content.Value = item.IsEmpty ? null : Math.Round(item.WorkPercent) + "";
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.WBS)).Layout = clayout;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.WBS)).Content.Value = item.IsEmpty ? null : item.WBS;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.IsMilestone)).Layout = clayout;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.IsMilestone)).Content.Value = !item.IsEmpty && item.IsMilestone;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Milestone)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Milestone)).Content.Value = !item.IsEmpty && item.IsMilestone;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Outline)).Layout = clayout;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Outline)).Content.Value = item.IsEmpty ? null : item.Outline + "";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.SummaryColor)).Content.Value = item.IsEmpty;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Resource)).Layout = clayout;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Resource)).Content.Value = (item.IsEmpty ? null : item.Resources);
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Pred)).Layout = clayout;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Pred)).Content.Value = item.IsEmpty ? null : item.Predecessor;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ISEmpty)).Content.Value = item.IsEmpty;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Resources)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Resources)).Content.Value = (item.IsEmpty ? null : item.Resources);
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Predecessor)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Predecessor)).Content.Value = item.IsEmpty ? null : item.Predecessor;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Text1)).Layout = clayout;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Text1)).Content.Value = item.GetCustomValue(Project.TaskColumns.Text1.ToString());
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Text2)).Layout = clayout;
@@ -763,36 +763,36 @@ namespace ObroBex.Usercontrols
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Date9)).Content.Value = item.GetCustomValue(Project.TaskColumns.Date9.ToString());
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Date10)).Layout = clayout;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Date10)).Content.Value = item.GetCustomValue(Project.TaskColumns.Date10.ToString());
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag1)).Layout = clayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo1)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag1)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag1.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag2)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo1)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo1.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo2)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag2)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag2.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag3)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo2)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo2.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo3)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag3)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag3.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag4)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo3)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo3.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo4)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag4)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag4.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag5)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo4)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo4.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo5)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag5)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag5.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag6)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo5)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo5.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo6)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag6)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag6.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag7)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo6)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo6.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo7)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag7)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag7.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag8)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo7)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo7.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo8)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag8)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag8.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag9)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo8)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo8.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo9)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag9)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag9.ToString()) ? "Yes" : "No";
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag10)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo9)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo9.ToString()) ? "Yes" : "No";
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo10)).Layout = clayout;
             if (!item.IsEmpty)
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Flag10)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.Flag10.ToString()) ? "Yes" : "No";
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.YesNo10)).Content.Value = (bool)item.GetCustomValue(Project.TaskColumns.YesNo10.ToString()) ? "Yes" : "No";
 
             string cur;
             if (Projectobject.ViewEarnValue == false)
@@ -801,15 +801,15 @@ namespace ObroBex.Usercontrols
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Budget)).Layout = clayout;
                 if (!item.IsEmpty)
                     currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Budget)).Content.Value = Math.Round(item.Budget, 2) + cur;
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EV_BCWP)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Earned_Value)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EV_BCWP)).Content.Value = Math.Round(item.EV_BCWP, 2) + cur;
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.AC_ACWP)).Layout = clayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Earned_Value)).Content.Value = Math.Round(item.EV_BCWP, 2) + cur;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Actual_Cost)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.AC_ACWP)).Content.Value = Math.Round(item.AC_ACWP, 2) + cur;
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EstimateCost)).Layout = clayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Actual_Cost)).Content.Value = Math.Round(item.AC_ACWP, 2) + cur;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Estimate_Cost)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EstimateCost)).Content.Value = Math.Round(item.EstimateCost, 2) + cur;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Estimate_Cost)).Content.Value = Math.Round(item.EstimateCost, 2) + cur;
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.SVP)).Layout = clayout;
                 if (!item.IsEmpty)
                     currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.SVP)).Content.Value = Math.Round(item.SVP, 2) + "%";
@@ -825,12 +825,12 @@ namespace ObroBex.Usercontrols
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EAC)).Layout = clayout;
                 if (!item.IsEmpty)
                     currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EAC)).Content.Value = Math.Round(item.EAC, 2) + cur;
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CostPercentComplete)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Completed_Planned)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CostPercentComplete)).Content.Value = Math.Round(item.CompletedPlanned * 100, 2) + "%";
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CostPercentCompleteStatus)).Layout = clayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Completed_Planned)).Content.Value = Math.Round(item.CompletedPlanned * 100, 2) + "%";
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Completed_Actual)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CostPercentCompleteStatus)).Content.Value = Math.Round(item.CompletedActual * 100, 1) + "%";
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Completed_Actual)).Content.Value = Math.Round(item.CompletedActual * 100, 1) + "%";
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.TSPI)).Layout = clayout;
                 if (!item.IsEmpty)
                     currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.TSPI)).Content.Value = Math.Round(item.TSPI, 2);
@@ -846,28 +846,28 @@ namespace ObroBex.Usercontrols
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CPI)).Layout = clayout;
                 if (!item.IsEmpty)
                     currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CPI)).Content.Value = Math.Round(item.CPI, 2);
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CV)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Cost_Variance)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.CV)).Content.Value = Math.Round(item.CV, 2) + cur;
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.PV_BCWS)).Layout = clayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Cost_Variance)).Content.Value = Math.Round(item.CV, 2) + cur;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Planned_Value)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.PV_BCWS)).Content.Value = Math.Round(item.PV_BCWS, 2) + cur;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Planned_Value)).Content.Value = Math.Round(item.PV_BCWS, 2) + cur;
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.BAC)).Layout = clayout;
                 if (!item.IsEmpty)
                     currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.BAC)).Content.Value = Math.Round(item.BAC, 2) + cur;
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Delayed_Percent)).Layout = clayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Delay_Percent)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Delayed_Percent)).Content.Value = Math.Round(item.Delayed_Percent, 2) + "%";
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Delayed_Date)).Layout = clayout;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Delay_Percent)).Content.Value = Math.Round(item.Delayed_Percent, 2) + "%";
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Estimated_Finish)).Layout = clayout;
                 if (!item.IsEmpty)
-                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Delayed_Date)).Content.Value = item.DelayDateFinish;
+                    currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Estimated_Finish)).Content.Value = item.DelayDateFinish;
             }
             bool overAllocated = item.IsOverAllocated;
             if (overAllocated)
             {
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Start)).Layout = OverAllocatelayout;
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Finish)).Layout = OverAllocatelayout;
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Task_Name)).Layout = OverAllocatelayout;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Name)).Layout = OverAllocatelayout;
             }
 
         }
@@ -875,11 +875,11 @@ namespace ObroBex.Usercontrols
         {
             this.start = DateTime.Now;
             if (idclayout == null)
-                idclayout = AddLayout(item, Project.TaskColumns.ID);
+                idclayout = AddLayout(item, Project.TaskColumns.Id);
             CellLayout clayout = AddLayout(item);
             currentNode.UserRowHeight = 15;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value = item.ID;
-            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Layout = idclayout;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value = item.ID;
+            currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Layout = idclayout;
             currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Note)).Layout = idclayout;
             currentNode.Expanded = item.Expanded;
             if (!item.IsEmpty)
@@ -915,7 +915,7 @@ namespace ObroBex.Usercontrols
                         posx += 17;
                         str = "N";
                     }
-                    if (Projectobject.Settings.ScrumEnabled && euid1 > 0 && tsk.Status == ScrumStatus.Sprint )
+                    if (Projectobject.Settings.ScrumEnabled && euid1 > 0 && tsk.Status == ScrumStatus.SPRINT )
                     {
                         str += "S";
                         img = Resources.board_icon;
@@ -992,7 +992,7 @@ namespace ObroBex.Usercontrols
             for (int index = 0; index < nodes.Count; index++)
             {
                 GridNode currentNode = nodes[index];
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value = (int)id;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value = (int)id;
                 Task item = Projectobject.GetAllTasks().First(tsk => tsk.ID == id);
                 UpdateGridData(item, currentNode);
                 id++;
@@ -1024,7 +1024,7 @@ namespace ObroBex.Usercontrols
             this.ReadyForUndo();
             GridNode node = gantt1.Grid.GridStructure.FocusedCell.GridNode;
             int index = node.Index;
-            object data = node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+            object data = node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
             if (data != null)
             {
                 int id2 = Projectobject.AddEmptyLine(Convert.ToInt32(data));
@@ -1041,7 +1041,7 @@ namespace ObroBex.Usercontrols
             
             Projectobject.UpdateAllocations();
 
-            object data = node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+            object data = node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
             gantt1.Grid.GridStructure.RootNodes.Clear();
             stbb.Remove(0, stbb.Length);
             start = DateTime.Now;
@@ -1057,7 +1057,7 @@ namespace ObroBex.Usercontrols
                     found.RowSelected = true;
                 object euid = found.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
                 Projectobject.SelectTask(this, Convert.ToInt32(euid));
-                data = found.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                data = found.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
 
                 SelectedTaskid = Convert.ToInt32(data);
             }
@@ -1105,7 +1105,7 @@ namespace ObroBex.Usercontrols
             {
                 Cell cell = (Cell)gantt1.Grid.GridStructure.SelectedCells[i];
                 GridNode gn = cell.GridNode;
-                int id = (int)gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                int id = (int)gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 if (!nodes.Any(_ => _.ID == id))
                     nodes.Add(Projectobject.GetAllTasks().Single(_ => _.ID == id));
             }
@@ -1132,7 +1132,7 @@ namespace ObroBex.Usercontrols
                     continue;
                 prevIndex = gn.Index;
                 object data = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-                object id = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                object id = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 if (data != null)
                     if (!id_ID.Any(mid => mid.Key == Convert.ToInt32(data)))
                         id_ID.Add(Convert.ToInt32(data), Convert.ToInt32(id));
@@ -1169,7 +1169,7 @@ namespace ObroBex.Usercontrols
             while (nodes.Count > 0)
             {
                 GridNode nd = nodes[0];
-                object data = nd.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                object data = nd.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 if (data != null)
                 {
                     Projectobject.DeleteTask(Convert.ToInt32(data), false);
@@ -1212,7 +1212,7 @@ namespace ObroBex.Usercontrols
                 if (prevIndex == gn.Index)
                     continue;
                 prevIndex = gn.Index;
-                object data = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                object data = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 if (data != null)
                 {
                     if (!EditMode && dr == DialogResult.Yes)
@@ -1246,7 +1246,7 @@ namespace ObroBex.Usercontrols
                         continue;
                     prevIndex = gn.Index;
 
-                    object data = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                    object data = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                     if (data != null)
                         ids.Add(Convert.ToInt32(data));
                 }
@@ -1368,7 +1368,7 @@ namespace ObroBex.Usercontrols
             if (Helper.IsNumeric(data))
             {
                 Projectobject.SelectTask(this, Convert.ToInt32(data));
-                data = gridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                data = gridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 SelectedTaskid = Convert.ToInt32(data);
             }
 
@@ -1403,10 +1403,10 @@ namespace ObroBex.Usercontrols
         private void gantt1_OnTimeItem_LinkCreate(Gantt aGantt, TimeItemEventArgs e)
         {
             object fromROW = e.LinkTargetTimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-            object fromText = e.LinkTargetTimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Pred)).Content.Value;
-            object toROW = e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+            object fromText = e.LinkTargetTimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Predecessor)).Content.Value;
+            object toROW = e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
             this.ReadyForUndo();
-            BaseGantt.DataChanged(Projectobject, fromText + ";" + toROW, Convert.ToInt32(fromROW), (int)(Project.TaskColumns.Pred));
+            BaseGantt.DataChanged(Projectobject, fromText + ";" + toROW, Convert.ToInt32(fromROW), (int)(Project.TaskColumns.Predecessor));
             gantt1.EnterLinkCreateMode(false);
             gantt1.Cursor = System.Windows.Forms.Cursors.Default;
             e.Allow = false;
@@ -1421,8 +1421,8 @@ namespace ObroBex.Usercontrols
             {
                 this.ReadyForUndo();
                 object toROW = tl.Target.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-                string text = tl.Target.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Pred)).Content.Value.ToString();
-                object index = tl.Start.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.ID)).Content.Value;
+                string text = tl.Target.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Predecessor)).Content.Value.ToString();
+                object index = tl.Start.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 text += ";";
                 string[] columns = text.Split(';');
                 text = "";
@@ -1860,7 +1860,7 @@ namespace ObroBex.Usercontrols
                         foreach (ColumnDiff men in Projectobject.MenuList.Where(ali => ali.Hide).OrderBy(ali => ali.Name))
                         {
                             if ((!Projectobject.Settings.ScrumEnabled && (men.Name.Equals("Status") || men.Name.Equals("ScrumBoard")))
-                                || (men.ColType == Project.TaskColumns.SummaryColor || men.ColType == Project.TaskColumns.ResourceColor) || (men.ColType >= Project.TaskColumns.Budget && men.ColType <= Project.TaskColumns.PV_BCWS))
+                                || (men.ColType == Project.TaskColumns.ISEmpty) || (men.ColType >= Project.TaskColumns.Budget && men.ColType <= Project.TaskColumns.Planned_Value))
                                 continue;
                             //Is the column is CustomFields
                             CustomFiledsTitles mh = Projectobject.TaskCustomFieldsTitle;
@@ -1890,7 +1890,7 @@ namespace ObroBex.Usercontrols
                 {
 
                     object value = cell.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-                    object text = cell.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Task_Name)).Content.Value;
+                    object text = cell.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Name)).Content.Value;
 
                     contextMenuStrip1.Items.Clear();
                     ToolStripItem it = contextMenuStrip1.Items.Add("Insert");
@@ -1931,7 +1931,7 @@ namespace ObroBex.Usercontrols
                         it.Tag = task.EUID + ";RESETBACKCOLOR";
                         it.Click += new EventHandler(toolstriptask_Click);
                         it = contextMenuStrip1.Items.Add("-");
-                        if (task.Status != ScrumStatus.NoSprint && task.IsSummary)
+                        if (task.Status != ScrumStatus.Not_Scrum && task.IsSummary)
                         {
                             it = contextMenuStrip1.Items.Add("Go to Scrum Board");
                             it.Tag = task.EUID + ";SCRUMBOARD";
@@ -1994,7 +1994,7 @@ namespace ObroBex.Usercontrols
                 return;
 
             Task tsk = Projectobject.GetAllTasks().Single(_ => _.ID == SelectedTaskid);
-            if (tsk.Status == ScrumStatus.Sprint)
+            if (tsk.Status == ScrumStatus.SPRINT)
             {
                 new ScrumBoard() { TaskEUID = tsk.EUID }.ShowDialog();
             }

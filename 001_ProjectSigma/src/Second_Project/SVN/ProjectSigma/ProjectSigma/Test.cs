@@ -474,13 +474,13 @@ namespace ObroBex
                             prj.ChangeUnit(Convert.ToInt32(cellparse), taskid);
                             break;
                         case "TaskType":
-                            TaskType tt = TaskType.Manual;
-                            if (cellparse.ToString().Equals(TaskType.Auto.ToString()))
-                                tt = TaskType.Auto;
-                            else if (cellparse.ToString().Equals(TaskType.Fixed.ToString()))
-                                tt = TaskType.Fixed;
+                            TaskType tt = TaskType.FixedUnit;
+                            if (cellparse.ToString().Equals(TaskType.FixedDuration.ToString()))
+                                tt = TaskType.FixedDuration;
+                            else if (cellparse.ToString().Equals(TaskType.FixedWork.ToString()))
+                                tt = TaskType.FixedWork;
                             else
-                                tt = TaskType.Manual;
+                                tt = TaskType.FixedUnit;
                             prj.ChangeTaskType(tt, taskid);
                             break;
                         case "Work":
