@@ -1733,7 +1733,7 @@ namespace ObroBex.ProjectEngine
                     Project PrjNew = Helper.XmlDeserializeFromString<Project>(old);
                     if (PrjNew.Name.Equals("Project"))
                     {
-                        PrjNew.Name = path.Substring(path.LastIndexOf("\\"), path.Length - path.LastIndexOf("\\"));
+                        PrjNew.Name = Path.GetFileNameWithoutExtension(path);
                         PrjNew.Name = PrjNew.Name.Replace("\\", "").Replace(".proj", "");
                     }
                     ReloadProject(PrjNew);
