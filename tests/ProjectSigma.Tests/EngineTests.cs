@@ -17,8 +17,15 @@ namespace ObroBex.Tests
             return project.GetAllTasks().Single(task => task.EUID == euid);
         }
 
-        // Rule strings as RuleContainer.Save writes them: conditions, then actions, then the otherwise actions.
-        const string BigRule = "Big_CONDITION_Task\tWork\tIs Greater Than\t16h\tTHEN\t\n_ACTION_Value\tTask\tText1\t=\tBig\t\n";
+        // A rule as RuleContainer.Save writes it, on an enabled custom field named as the rule editor lists it.
+        const string BigRule = "Big_CONDITION_Task\tWork\tIs Greater Than\t16h\tTHEN\t\n_ACTION_Value\tTask\tSize(Text1)\t=\tBig\t\n";
+
+        static Project WithSizeField(Project project)
+        {
+            project.TaskCustomFieldsTitle.Text1 = "Size";
+            project.TaskCustomFieldsTitle.Text1Enabled = true;
+            return project;
+        }
 
         #region Scheduling
 
@@ -137,7 +144,7 @@ namespace ObroBex.Tests
         [Fact]
         public void RuleSetsItsActionWhereItsConditionHolds()
         {
-            Project project = TestProject.New();
+            Project project = WithSizeField(TestProject.New());
             int big = TestProject.AddTask(project, "A", Monday);
             project.ChangeWork(24, big);
             int small = TestProject.AddTask(project, "B", Monday);

@@ -179,7 +179,7 @@ namespace ObroBex.ProjectEngine
             if (IsEnabled(name))
             {
                 List<CustomFiledsDropDown> l = GetTextList(name);
-                CustomFiledsDropDown listitem = l.FirstOrDefault(lst => lst.Name.Equals(Text));
+                CustomFiledsDropDown listitem = l?.FirstOrDefault(lst => lst.Name.Equals(Text));
                 if (listitem != null)
                 {
                     res = listitem.Value;
