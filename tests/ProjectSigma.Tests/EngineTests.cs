@@ -47,6 +47,30 @@ namespace ObroBex.Tests
             Assert.Equal(40, Get(project, euid).Work);
         }
 
+        [Fact]
+        public void WeekendStartMovesToMondayAndCalendarHolidayIsSkipped()
+        {
+            Project project = TestProject.New();
+            project.BaseCalander.CalPeriod.Add(new CalPeriod { Name = "Holiday", From = new DateTime(2024, 3, 12), To = new DateTime(2024, 3, 12), Working = false });
+            int euid = TestProject.AddTask(project, "A", new DateTime(2024, 3, 9, 8, 0, 0)); // Saturday
+
+            project.ChangeWork(16, euid);
+            Assert.Equal(new DateTime(2024, 3, 11, 8, 0, 0), Get(project, euid).Start);
+            Assert.Equal(new DateTime(2024, 3, 13, 16, 0, 0), Get(project, euid).Finish); // Monday, Wednesday
+        }
+
+        [Fact]
+        public void NegativeWorkAndFinishBeforeStartAreIgnored()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Friday);
+
+            project.ChangeWork(-8, euid);
+            project.ChangeFinishDate(Monday, euid);
+            Assert.Equal(8, Get(project, euid).Work);
+            Assert.Equal(Friday.AddHours(8), Get(project, euid).Finish);
+        }
+
         #endregion
         #region Links and outline
 
@@ -67,6 +91,31 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void LinkLagAddsWorkingDays()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "A", Monday);
+            int second = TestProject.AddTask(project, "B", Monday);
+
+            project.AddTasklink("1 + 2d", second);
+            Assert.Equal(new DateTime(2024, 3, 7, 8, 0, 0), Get(project, second).Start);
+            Assert.Equal("1 + 2d", Get(project, second).Predecessor);
+        }
+
+        [Fact]
+        public void LinkClosingALoopIsRefused()
+        {
+            Project project = TestProject.New();
+            int first = TestProject.AddTask(project, "A", Monday);
+            int second = TestProject.AddTask(project, "B", Monday);
+            project.AddTasklink("1", second);
+
+            project.AddTasklink("2", first);
+            Assert.Single(project.TaskLinks);
+            Assert.Equal("", Get(project, first).Predecessor);
+        }
+
+        [Fact]
         public void EngineOutdentMakesChildOfTaskAboveAndIndentTakesItOut()
         {
             Project project = TestProject.New();
@@ -82,6 +131,16 @@ namespace ObroBex.Tests
             Assert.Null(Get(project, second).Parent);
             Assert.Equal("2", Get(project, second).WBS);
             Assert.False(Get(project, first).IsSummary);
+        }
+
+        [Fact]
+        public void FirstTaskHasNoTaskAboveToBecomeChildOf()
+        {
+            Project project = TestProject.New();
+            int first = TestProject.AddTask(project, "A", Monday);
+
+            Assert.Equal(-1, project.Outdent(first));
+            Assert.Null(Get(project, first).Parent);
         }
 
         #endregion
@@ -106,6 +165,39 @@ namespace ObroBex.Tests
             Assert.True(Get(project, first).IsOverAllocated);
         }
 
+        [Fact]
+        public void BackToBackAssignmentsOnOneDayAreNotOverAllocated()
+        {
+            Project project = TestProject.New();
+            User user = project.AddUser("JD", "John", "Doe", 0, 50);
+            int first = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(4, first);
+            int second = TestProject.AddTask(project, "B", Monday);
+            project.ChangeWork(4, second);
+            project.ChangeStartDate(Monday.AddHours(4), second);
+
+            project.AddAssignment(user.Userid, first);
+            project.AddAssignment(user.Userid, second);
+            project.UpdateAllocations();
+
+            Assert.Equal(100, project.UserAllocation.Single(alloc => alloc.Day == Monday.Date).unitTotal);
+            Assert.False(Get(project, first).IsOverAllocated);
+        }
+
+        [Fact]
+        public void UserIsAddedAndAssignedOnce()
+        {
+            Project project = TestProject.New();
+            User user = project.AddUser("JD", "John", "Doe", 0, 50);
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.AddAssignment(user.Userid, euid);
+
+            Assert.Null(project.AddUser("JD", "Jane", "Dane", 0, 60));
+            Assert.Equal(0, project.AddAssignment(user.Userid, euid));
+            Assert.Single(project.Users);
+            Assert.Single(Get(project, euid).AssignemtsList);
+        }
+
         #endregion
         #region Baselines, custom fields, rules, filters
 
@@ -126,6 +218,21 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void AfterTenBaselinesOnlyAForcedSaveOverwritesTheLast()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            for (int i = 0; i < 10; i++)
+                Assert.True(project.SaveAllBaseLines(false));
+
+            project.ChangeWork(16, euid);
+            Assert.False(project.SaveAllBaseLines(false));
+            Assert.True(project.SaveAllBaseLines(true));
+            Assert.Equal(16, Get(project, euid).BaseLine10.Work);
+            Assert.Equal(8, Get(project, euid).BaseLine9.Work);
+        }
+
+        [Fact]
         public void CustomFieldsKeepTheirTypedValues()
         {
             Project project = TestProject.New();
@@ -139,6 +246,23 @@ namespace ObroBex.Tests
             Assert.Equal("High", task.GetCustomValue("Text1"));
             Assert.Equal(12.5m, task.GetCustomValue("Number1"));
             Assert.Equal(true, task.GetCustomValue("YesNo1"));
+        }
+
+        [Fact]
+        public void SummaryNumberFollowsItsRuleOverChildrenAndUnsetNumberTakesTheDefault()
+        {
+            Project project = TestProject.New();
+            project.TaskCustomFieldsTitle.NumberSettings1 = "SUM()";
+            project.TaskCustomFieldsTitle.NumberValue1 = 3;
+            int summary = TestProject.AddTask(project, "A", Monday);
+            int child = TestProject.AddTask(project, "B", Monday);
+            int unset = TestProject.AddTask(project, "C", Monday);
+            project.Outdent(child);
+            project.Outdent(unset);
+
+            project.ChangeCustomField("2", child, Project.TaskColumns.Number1);
+            Assert.Equal(3m, Get(project, unset).GetCustomValue("Number1"));
+            Assert.Equal(5m, Get(project, summary).GetCustomValue("Number1"));
         }
 
         [Fact]
@@ -157,6 +281,19 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void RuleOtherwiseActsWhereAnAndJoinedConditionFails()
+        {
+            Project project = WithSizeField(TestProject.New());
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, euid);
+            project.Settings.Rules.Add("Both_CONDITION_Task\tWork\tIs Greater Than\t16h\tAND\t\nTask\tFinish\tIs Less Than\t2024-03-05\tTHEN\t"
+                + "\n_ACTION_Value\tTask\tSize(Text1)\t=\tBig\t\n_OTHERWISE_Value\tTask\tSize(Text1)\t=\tOther\t\n");
+
+            project.ExcecuteRules();
+            Assert.Equal("Other", Get(project, euid).GetCustomValue("Text1"));
+        }
+
+        [Fact]
         public void FilterEntryMarksTheTasksItMatches()
         {
             Project project = TestProject.New();
@@ -167,6 +304,23 @@ namespace ObroBex.Tests
 
             Assert.True(Get(project, big).IsFiltered());
             Assert.False(Get(project, small).IsFiltered());
+        }
+
+        [Fact]
+        public void FilterComparesTextsWithoutCaseAndDatesAsDates()
+        {
+            Project project = TestProject.New();
+            int first = TestProject.AddTask(project, "A", Monday);
+            int second = TestProject.AddTask(project, "B", Friday);
+            project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, first);
+
+            project.Filter.Add("Resources;=;jd;");
+            Assert.True(Get(project, first).IsFiltered());
+            Assert.False(Get(project, second).IsFiltered());
+
+            project.Filter[0] = "Start;>;2024-03-06";
+            Assert.False(Get(project, first).IsFiltered());
+            Assert.True(Get(project, second).IsFiltered());
         }
 
         #endregion
@@ -205,6 +359,23 @@ namespace ObroBex.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void LoadOfAFileThatIsNoProjectSaysSo()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".proj");
+            File.WriteAllText(path, "no project");
+            try
+            {
+                Project project = TestProject.New();
+                Assert.Equal("File is corrupt", project.LoadProject(path));
+                Assert.Equal("false", project.LoadProject(path + ".missing"));
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
 

@@ -43,6 +43,7 @@ namespace ObroBex.ProjectEngine
                 else
                 if (Helper.IsDate(value) && Helper.IsDate(value1))
                 {
+                    value1 = Convert.ToDateTime(value1);
                     if (comparer == "<") rule = Convert.ToDateTime(value).CompareTo(value1)<0;
                     else
                     if (comparer == "<=") rule = Convert.ToDateTime(value).CompareTo(value1) <= 0;
