@@ -1622,7 +1622,7 @@ namespace ObroBex.Usercontrols
                     _FileName = saveFileDialog1.FileName;
                     if (_FileName.Length > 0)
                     {
-                        Projectobject.Name = _FileName.Substring(_FileName.LastIndexOf("\\"), _FileName.Length - _FileName.LastIndexOf("\\"));
+                        Projectobject.Name = System.IO.Path.GetFileNameWithoutExtension(_FileName);
                         Projectobject.Name = Projectobject.Name.Replace("\\", "").Replace(".proj", "");
                         this.Text = Projectobject.Name;
                         Projectobject.IsNew = false;
