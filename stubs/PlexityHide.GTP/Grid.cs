@@ -283,24 +283,18 @@ namespace PlexityHide.GTP
             }
             bool needV = total > areaHeight && rows.Count > 0;
             vscroll.Bounds = new Rectangle(ClientSize.Width - vscroll.Width, HeaderHeight, vscroll.Width, Math.Max(0, areaHeight));
-            if (needV)
-            {
-                vscroll.Maximum = rows.Count - 1;
-                vscroll.LargeChange = Math.Max(1, fit);
-                if (vscroll.Value > rows.Count - fit)
-                    vscroll.Value = Math.Max(0, rows.Count - fit);
-            }
-            else if (vscroll.Value != 0)
-                vscroll.Value = 0;
+            vscroll.Maximum = Math.Max(0, rows.Count - 1);
+            vscroll.LargeChange = Math.Max(1, needV ? fit : rows.Count);
+            int maxTop = Math.Max(0, needV ? rows.Count - fit : 0);
+            if (vscroll.Value > maxTop)
+                vscroll.Value = maxTop;
             vscroll.Visible = needV;
             hscroll.Bounds = new Rectangle(0, ClientSize.Height - hscroll.Height, ClientSize.Width - (vscroll.Visible ? vscroll.Width : 0), hscroll.Height);
-            if (needH)
-            {
-                hscroll.Maximum = ContentWidth;
-                hscroll.LargeChange = Math.Max(1, ClientSize.Width);
-            }
-            else if (hscroll.Value != 0)
-                hscroll.Value = 0;
+            hscroll.Maximum = Math.Max(0, ContentWidth);
+            hscroll.LargeChange = Math.Max(1, Math.Min(ClientSize.Width, hscroll.Maximum + 1));
+            int maxLeft = Math.Max(0, hscroll.Maximum - hscroll.LargeChange + 1);
+            if (!needH || hscroll.Value > maxLeft)
+                hscroll.Value = needH ? maxLeft : 0;
             hscroll.Visible = needH;
         }
 
@@ -346,7 +340,7 @@ namespace PlexityHide.GTP
                 rowNumber++;
                 foreach (KeyValuePair<int, int> cx in columnsX)
                 {
-                    Rectangle rect = new Rectangle(cx.Value, row.Value.Top - HeaderHeight + bounds.Top + HeaderHeight, Columns[cx.Key].Width, row.Value.Height);
+                    Rectangle rect = new Rectangle(cx.Value, row.Value.Top, Columns[cx.Key].Width, row.Value.Height);
                     DrawCell(g, row.Key.GetCell(cx.Key), rect, rowNumber % 2 == 0);
                 }
             }
