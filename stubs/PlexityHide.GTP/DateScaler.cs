@@ -235,23 +235,23 @@ namespace PlexityHide.GTP
             double perDay = PixelsPerDay;
             if (perDay >= 24 * 18)
             {
-                DrawUnits(g, upper, "D", d => d.Date.AddDays(1), d => d.ToString("ddd d MMM"));
-                DrawUnits(g, lower, "h", d => d.Date.AddHours(d.Hour + 1), d => d.Hour.ToString());
+                DrawUnits(g, upper, true, d => d.Date.AddDays(1), d => d.ToString("ddd d MMM"));
+                DrawUnits(g, lower, false, d => d.Date.AddHours(d.Hour + 1), d => d.Hour.ToString());
             }
             else if (perDay >= 16)
             {
-                DrawUnits(g, upper, "W", NextWeek, WeekText);
-                DrawUnits(g, lower, "D", d => d.Date.AddDays(1), d => perDay >= 40 ? d.ToString("ddd d") : d.Day.ToString());
+                DrawUnits(g, upper, true, NextWeek, WeekText);
+                DrawUnits(g, lower, false, d => d.Date.AddDays(1), d => perDay >= 40 ? d.ToString("ddd d") : d.Day.ToString());
             }
             else if (perDay >= 2.5)
             {
-                DrawUnits(g, upper, "M", d => new DateTime(d.Year, d.Month, 1).AddMonths(1), d => d.ToString("MMMM yyyy"));
-                DrawUnits(g, lower, "W", NextWeek, WeekText);
+                DrawUnits(g, upper, true, d => new DateTime(d.Year, d.Month, 1).AddMonths(1), d => d.ToString("MMMM yyyy"));
+                DrawUnits(g, lower, false, NextWeek, WeekText);
             }
             else
             {
-                DrawUnits(g, upper, "Y", d => new DateTime(d.Year + 1, 1, 1), d => d.Year.ToString());
-                DrawUnits(g, lower, "M", d => new DateTime(d.Year, d.Month, 1).AddMonths(1), d => d.ToString("MMM"));
+                DrawUnits(g, upper, true, d => new DateTime(d.Year + 1, 1, 1), d => d.Year.ToString());
+                DrawUnits(g, lower, false, d => new DateTime(d.Year, d.Month, 1).AddMonths(1), d => d.ToString("MMM"));
             }
             using (Pen pen = new Pen(ScaleMarkerColor))
                 g.DrawLine(pen, bounds.Left, bounds.Bottom - 1, bounds.Right, bounds.Bottom - 1);
@@ -272,7 +272,7 @@ namespace PlexityHide.GTP
             return "W" + CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(d, CalendarWeekRule.FirstFourDayWeek, StartOfWeek);
         }
 
-        private void DrawUnits(Graphics g, Rectangle row, string kind, Func<DateTime, DateTime> next, Func<DateTime, string> text)
+        private void DrawUnits(Graphics g, Rectangle row, bool upper, Func<DateTime, DateTime> next, Func<DateTime, string> text)
         {
             DateTime t = startTime;
             using (Pen pen = new Pen(ScaleMarkerColor))
@@ -285,7 +285,7 @@ namespace PlexityHide.GTP
                     {
                         Rectangle cell = new Rectangle(x1, row.Y, x2 - x1, row.Height);
                         g.DrawLine(pen, x2, row.Y, x2, row.Bottom);
-                        Grid.DrawText(g, text(t), Font, i == 0 && kind != "h" && kind != "D" ? SpanTextColor : MarkerTextColor, Rectangle.Intersect(cell, row), StringAlignment.Center, StringAlignment.Center, true);
+                        Grid.DrawText(g, text(t), Font, upper ? SpanTextColor : MarkerTextColor, Rectangle.Intersect(cell, row), StringAlignment.Center, StringAlignment.Center, true);
                     }
                     t = end;
                 }

@@ -13,6 +13,7 @@ namespace PlexityHide.GTP
         private readonly Splitter splitter = new Splitter();
         private readonly Panel right = new Panel();
         private readonly TimeArea area;
+        private readonly HScrollBar timeScroll = new HScrollBar();
         private int dateScalerHeight = 40;
 
         public Gantt()
@@ -25,7 +26,10 @@ namespace PlexityHide.GTP
             TimeItemLinks = new TimeItemLinks(this);
             Grid.HeaderHeight = dateScalerHeight;
             right.Controls.Add(area);
+            right.Controls.Add(timeScroll);
             right.Controls.Add(DateScaler);
+            timeScroll.Dock = DockStyle.Bottom;
+            timeScroll.Scroll += TimeScrolled;
             right.Dock = DockStyle.Fill;
             Controls.Add(right);
             Controls.Add(splitter);
@@ -36,6 +40,7 @@ namespace PlexityHide.GTP
             Grid.KeyDown += (s, e) => OnGridKeyDown?.Invoke(Grid, e);
             DateScaler.ScaleChanged += (s, e) =>
             {
+                UpdateTimeScroll();
                 area.Invalidate();
                 OnScaleChangeEvent?.Invoke(DateScaler, EventArgs.Empty);
             };
@@ -151,19 +156,6 @@ namespace PlexityHide.GTP
             return GanttRow.FromGridNode(node);
         }
 
-        public void PrintInit(object settings)
-        {
-        }
-
-        public void PrintPage(Graphics g, Rectangle area, int gridWidth, int rowHeaderWidth, bool skipGrid, ref bool more, bool printAll)
-        {
-            more = false;
-        }
-
-        public void PrintEnd()
-        {
-        }
-
         internal void TimeItemAreaChanged()
         {
             area.Invalidate();
@@ -220,7 +212,7 @@ namespace PlexityHide.GTP
             return new Rectangle(x1, row.Y + layout.TopInset, Math.Max(1, x2 - x1), Math.Max(1, row.Height - layout.TopInset - layout.BottomInset));
         }
 
-        /// <summary>The time area: one row per row shown in the grid.</summary>
+        /// <summary>The time area: one row per row shown in the grid; its mouse and keys work on the time items.</summary>
         private class TimeArea : Control
         {
             private readonly Gantt gantt;
@@ -247,32 +239,62 @@ namespace PlexityHide.GTP
             protected override void OnPaint(PaintEventArgs e)
             {
                 gantt.DrawTimeArea(e.Graphics, ClientRectangle, Rows);
+                gantt.DrawDrag(e.Graphics);
             }
-        }
 
-        /// <summary>Draws the background, the rows' items and the links.</summary>
-        internal void DrawTimeArea(Graphics g, Rectangle bounds, List<KeyValuePair<GridNode, Rectangle>> rows)
-        {
-            using (SolidBrush back = new SolidBrush(area.BackColor))
-                g.FillRectangle(back, bounds);
-            OnTimeItemAreaPaintBackground?.Invoke(new OffscreenDraw(bounds), new OffscreenDrawArgs(g));
-            foreach (KeyValuePair<GridNode, Rectangle> row in rows)
+            protected override void OnMouseDown(MouseEventArgs e)
             {
-                GanttRow ganttRow = row.Key.GanttRow;
-                if (ganttRow == null)
-                    continue;
-                for (int l = 0; l < ganttRow.Layers.Count; l++)
-                    foreach (TimeItem item in ganttRow.Layers[l])
-                        DrawItem(g, item, ItemRect(item, row.Value));
+                Focus();
+                base.OnMouseDown(e);
+                gantt.OnTimeItemAreaMouseDown?.Invoke(this, e);
+                gantt.AreaMouseDown(e);
             }
-        }
 
-        private void DrawItem(Graphics g, TimeItem item, Rectangle rect)
-        {
-            TimeItemLayout layout = item.TimeItemLayout;
-            using (SolidBrush brush = new SolidBrush(layout.Color))
-            using (Pen frame = new Pen(layout.FrameColor))
-                g.FillRectangle(brush, rect);
+            protected override void OnMouseMove(MouseEventArgs e)
+            {
+                base.OnMouseMove(e);
+                gantt.AreaMouseMove(e);
+                gantt.OnTimeItemAreaMouseMove?.Invoke(this, e);
+            }
+
+            protected override void OnMouseUp(MouseEventArgs e)
+            {
+                base.OnMouseUp(e);
+                gantt.AreaMouseUp(e);
+                gantt.OnTimeItemAreaMouseUp?.Invoke(this, e);
+            }
+
+            protected override void OnClick(EventArgs e)
+            {
+                base.OnClick(e);
+                gantt.OnTimeItemAreaClick?.Invoke(this, e);
+            }
+
+            protected override void OnMouseHover(EventArgs e)
+            {
+                base.OnMouseHover(e);
+                gantt.OnTimeItemAreaMouseHover?.Invoke(this, e);
+            }
+
+            protected override void OnMouseWheel(MouseEventArgs e)
+            {
+                base.OnMouseWheel(e);
+                ScrollBar rows = gantt.Grid.ScrollbarNodes;
+                if (rows.Visible)
+                    rows.Value = Math.Max(0, Math.Min(rows.Value - Math.Sign(e.Delta) * 3, rows.Maximum - rows.LargeChange + 1));
+            }
+
+            protected override void OnKeyDown(KeyEventArgs e)
+            {
+                base.OnKeyDown(e);
+                gantt.OnTimeItemAreaKeyDown?.Invoke(this, e);
+            }
+
+            protected override void OnKeyUp(KeyEventArgs e)
+            {
+                base.OnKeyUp(e);
+                gantt.OnTimeItemAreaKeyUp?.Invoke(this, e);
+            }
         }
     }
 }

@@ -41,7 +41,7 @@ namespace PlexityHide.GTP
                 {
                     Rectangle rect = layer[i].DrawRect();
                     rect.Inflate(2, 0);
-                    if (rect.Contains(x, y))
+                    if (rect.Contains(x, y) && (layer[i].HitRegion == null || layer[i].HitRegion.IsVisible(x, y)))
                         return layer[i];
                 }
             }
@@ -93,9 +93,20 @@ namespace PlexityHide.GTP
         public TimeItem AddNewTimeItem()
         {
             TimeItem item = new TimeItem(this);
+            Add(item);
+            return item;
+        }
+
+        internal void Add(TimeItem item)
+        {
             list.Add(item);
             GanttRow.Changed();
-            return item;
+        }
+
+        internal void Remove(TimeItem item)
+        {
+            list.Remove(item);
+            GanttRow.Changed();
         }
 
         public void Clear()
@@ -125,7 +136,8 @@ namespace PlexityHide.GTP
             Layer = layer;
         }
 
-        internal Layer Layer { get; }
+        internal Layer Layer { get; private set; }
+        internal Region HitRegion { get; set; }
         public GanttRow GanttRow { get { return Layer.GanttRow; } }
         public TimeItemTexts TimeItemTexts { get; } = new TimeItemTexts();
         public object UserReference { get; set; }
@@ -152,6 +164,14 @@ namespace PlexityHide.GTP
         {
             get { return selected; }
             set { selected = value; GanttRow.Changed(); }
+        }
+
+        /// <summary>Moves the item to another row's layer.</summary>
+        internal void MoveTo(Layer layer)
+        {
+            Layer.Remove(this);
+            Layer = layer;
+            layer.Add(this);
         }
 
         /// <summary>The item's rectangle in the time area (empty when its row is not shown).</summary>
