@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using ObroBex.ProjectEngine;
+using ObroBex.Usercontrols;
+using Xunit;
+
+namespace ObroBex.Tests
+{
+    public class GraphTests
+    {
+        [Fact]
+        public void GraphsOfTheProjectShowItsWorkAndItsBurndown()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "Build", TestProject.Monday);
+            project.ChangeWork(40, euid);
+            project.SaveAllBaseLines(false);
+            project.ChangeWork(48, euid);
+            project.ChangeActualWork(12, euid);
+
+            using (Form form = new Form())
+            {
+                UCGraphShow graphs = new UCGraphShow { Dock = DockStyle.Fill };
+                form.Controls.Add(graphs);
+                form.Show();
+                graphs.ReLoad();
+                List<Chart> charts = Charts(graphs).ToList();
+                foreach (Chart chart in charts)
+                {
+                    using (Bitmap bitmap = new Bitmap(chart.Width, chart.Height))
+                    {
+                        chart.DrawToBitmap(bitmap, new Rectangle(0, 0, chart.Width, chart.Height));
+                    }
+                }
+
+                Series work = charts.Single(chart => chart.Titles[0].Text == "Work Progress").Series.Single();
+                Assert.Equal(new[] { "BaseLine Work", "Work", "Actual Work", "Remaining Work" }, work.Points.Select(point => point.AxisLabel));
+                Assert.Equal(new[] { project.WorkBaselineWork, project.Work, project.ActualWork, project.RemainingWork }.Select(value => (double)value), work.Points.Select(point => point.YValues[0]));
+
+                DataTable burndown = GlobalData.GetDataSetBurnDownChart(project, false);
+                List<Series> series = charts.Single(chart => chart.Titles[0].Text == "Burndown Charts").Series.ToList();
+                Assert.Equal(new[] { "ETC", "Projected", "Trend" }, series.Select(serie => serie.Name));
+                foreach (Series serie in series)
+                {
+                    Assert.Equal(burndown.Rows.Cast<DataRow>().Where(row => (string)row["Serie"] == serie.Name).Select(row => Tuple.Create((DateTime)row["date"], (double)(decimal)row["Value"])),
+                        serie.Points.Select(point => Tuple.Create(DateTime.FromOADate(point.XValue), point.YValues[0])));
+                }
+            }
+        }
+
+        private static IEnumerable<Chart> Charts(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Chart) yield return (Chart)control;
+                foreach (Chart chart in Charts(control)) yield return chart;
+            }
+        }
+    }
+}
