@@ -25,7 +25,7 @@ namespace ObroBex.Usercontrols
 
         void CustomFields_Load(object sender, EventArgs e)
         {
-            customtype.SelectedIndex = 0;
+            customtype.SelectedIndex = transactionType == TransationType.Tasks ? 1 : 0;
 
 
             helpProvider1.SetShowHelp(customtype, true);
