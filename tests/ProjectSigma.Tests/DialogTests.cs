@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ObroBex.ProjectEngine;
+using ObroBex.Usercontrols;
+using Xunit;
+
+namespace ObroBex.Tests
+{
+    /// <summary>The window's dialogs, shown non-modal and driven through their own controls.</summary>
+    public class DialogTests
+    {
+        static readonly DateTime Monday = TestProject.Monday;
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void SavedTemplateOpensWithTheSameTasksShiftedToTheNewStart()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", Monday);
+            TestProject.AddTask(project, "Build", Monday.AddDays(2));
+            string name = "DialogTests-" + Guid.NewGuid().ToString("N");
+            string file = Path.Combine(SaveTemplate.TemplateFolder, name + ".ptmp");
+            try
+            {
+                using (SaveTemplate save = new SaveTemplate())
+                {
+                    save.Show();
+                    Find<TextBox>(save, "txtName").Text = name;
+                    Find<Button>(save, "save").PerformClick();
+                }
+                Assert.True(File.Exists(file));
+
+                using (OpenTemplates open = new OpenTemplates())
+                {
+                    open.Show();
+                    ListBox templates = Find<ListBox>(open, "templates");
+                    templates.SelectedIndex = templates.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == name);
+                    DateTimePicker start = Find<DateTimePicker>(open, "startDate");
+                    start.Checked = true;
+                    start.Value = Monday.AddDays(7);
+                    Assert.False(open.Add || open.Insert);
+
+                    // What ProjectContainer.OpenTemplates does with the result: open as a new project, re-dated.
+                    Project opened = TestProject.New();
+                    Assert.Equal("true", opened.LoadProject(open.TempName));
+                    opened.ChangeProjectDate(open.ChangeDate);
+
+                    var tasks = opened.GetAllTasks().Where(task => !task.IsEmpty).OrderBy(task => task.ID).Select(task => task.Name + " " + task.Start.ToString("yyyy-MM-dd"));
+                    Assert.Equal(new[] { "Design 2024-03-11", "Build 2024-03-13" }, tasks);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void RuleWrittenInMacroChangesTheTasksItMatches()
+        {
+            Project project = TestProject.New();
+            project.TaskCustomFieldsTitle.Text1 = "Size";
+            project.TaskCustomFieldsTitle.Text1Enabled = true;
+            project.TaskCustomFieldsTitle.TextList1 = new List<CustomFiledsDropDown> { new CustomFiledsDropDown { Name = "Big", Value = "Big" } };
+            int big = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, big);
+            int small = TestProject.AddTask(project, "B", Monday);
+
+            using (Macro macro = new Macro())
+            {
+                macro.Show();
+                Find<TextBox>(macro, "txtRuleName").Text = "Big";
+                Find<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
+                Find<ComboBox>(macro, "Feilds").SelectedItem = "Work";
+                Find<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
+                Find<TextBox>(macro, "txtFreetext").Text = "16";
+                Find<Button>(macro, "btnThen").PerformClick();
+                ComboBox target = Find<ComboBox>(macro, "rslObject");
+                target.SelectedIndex = 0;
+                target.SelectedItem = "Task";
+                Find<ComboBox>(macro, "cmbResultFields").SelectedItem = "Size(Text1)";
+                Find<ComboBox>(macro, "cmResult").SelectedIndex = 1;
+                Find<Button>(macro, "btnAdd").PerformClick();
+                Find<Button>(macro, "ok").PerformClick();
+            }
+            project.ExcecuteRules();
+
+            Assert.Single(project.Settings.Rules);
+            Assert.Equal("Big", project.GetAllTasks().Single(task => task.EUID == big).GetCustomValue("Text1"));
+            Assert.Null(project.GetAllTasks().Single(task => task.EUID == small).GetCustomValue("Text1"));
+        }
+
+        [Fact]
+        public void TextFieldListMadeInTheEditorIsOffered()
+        {
+            Project project = TestProject.New();
+            using (CutomFeildsTextCustom editor = new CutomFeildsTextCustom())
+            {
+                editor.FieldsTitle = project.TaskCustomFieldsTitle;
+                editor.FieldName = "Text2";
+                editor.Show();
+                DataGridView grid = Find<DataGridView>(editor, "dataGridView1");
+                grid.Rows.Add("Low", "1", false);
+                grid.Rows.Add("High", "3", true);
+                Find<Button>(editor, "ok").PerformClick();
+            }
+
+            var offered = project.GetTextCustomFieldsCollection(Project.TaskColumns.Text2);
+            Assert.Equal(new[] { "Low=1", "High=3" }, offered.Select(item => item.Name + "=" + item.Value));
+            Assert.Equal("High", offered.Single(item => item.IsDefault).Name);
+        }
+
+        [Fact]
+        public void CustomFieldTitleEditIsRefusedInTheTrialAndLandsInTheCallersFieldsOtherwise()
+        {
+            Project project = TestProject.New();
+            string projectTitle = project.ProjectCustomFieldsTitle.Text1;
+            using (CustomFields fields = new CustomFields())
+            using (Timer answer = new Timer())
+            {
+                // The trial check asks whether to order the full version: answer by closing its message box.
+                answer.Interval = 200;
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form != fields).ToList())
+                        form.Close();
+                };
+                answer.Start();
+                fields.TransactionType = TransationType.Tasks;
+                fields.Show();
+                DataGridView grid = Find<DataGridView>(fields, "dataGridView1");
+
+                grid.Rows[0].Cells[1].Value = "Customer";
+                Assert.Equal("", project.TaskCustomFieldsTitle.Text1);
+
+                Properties.Settings.Default.Overdue = false;
+                try
+                {
+                    grid.Rows[0].Cells[1].Value = "Client";
+                }
+                finally
+                {
+                    Properties.Settings.Default.Overdue = true;
+                }
+                Assert.Equal("Client", project.TaskCustomFieldsTitle.Text1);
+                Assert.Equal(projectTitle, project.ProjectCustomFieldsTitle.Text1);
+            }
+        }
+    }
+}
