@@ -199,17 +199,20 @@ namespace PlexityHide.GTP
             return ItemRect(item, row);
         }
 
+        /// <summary>The item's rectangle in a row: from Start to Stop, the insets in per cent of the row height.</summary>
         internal Rectangle ItemRect(TimeItem item, Rectangle row)
         {
             int x1 = DateScaler.TimeToPixel(item.Start);
             int x2 = DateScaler.TimeToPixel(item.Stop);
             TimeItemLayout layout = item.TimeItemLayout;
+            int top = row.Height * Math.Max(0, layout.TopInset) / 100;
+            int height = Math.Max(2, row.Height - top - row.Height * Math.Max(0, layout.BottomInset) / 100);
             if (layout.TimeItemStyle == TimeItemStyle.Milestone)
             {
-                int size = Math.Max(6, row.Height - layout.TopInset - layout.BottomInset);
-                return new Rectangle(x1 - size / 2, row.Y + layout.TopInset, size, size);
+                int size = Math.Max(6, height);
+                return new Rectangle(x1 - size / 2, row.Y + top, size, size);
             }
-            return new Rectangle(x1, row.Y + layout.TopInset, Math.Max(1, x2 - x1), Math.Max(1, row.Height - layout.TopInset - layout.BottomInset));
+            return new Rectangle(x1, row.Y + top, Math.Max(1, x2 - x1), height);
         }
 
         /// <summary>The time area: one row per row shown in the grid; its mouse and keys work on the time items.</summary>

@@ -198,7 +198,7 @@ namespace PlexityHide.GTP
             int y = rect.Y;
             GanttRow target = drag == DragKind.Move ? GanttRowFromY(dragTo.Y) : null;
             if (target != null && target != dragItem.GanttRow)
-                y = RowRect(target.GridNode).Y + dragItem.TimeItemLayout.TopInset;
+                y = ItemRect(dragItem, RowRect(target.GridNode)).Y;
             using (Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dash })
                 g.DrawRectangle(pen, Math.Min(x1, x2), y, Math.Max(1, Math.Abs(x2 - x1)), Math.Max(1, rect.Height - 1));
             if (TimeMoveMarkerDate)

@@ -411,7 +411,7 @@ namespace PlexityHide.GTP
 
         private static bool IsOwnerDrawn(CellType type)
         {
-            return type == CellType.Custom || type == CellType.Note || type == CellType.Icon || type == CellType.Smily;
+            return type == CellType.Custom || type == CellType.Note || type == CellType.Smily;
         }
 
         private static void DrawLine(Graphics g, LineOption line, int x1, int y1, int x2, int y2)

@@ -213,7 +213,7 @@ namespace PlexityHide.GTP
             }
         }
 
-        internal bool IsCombo { get { return Type == CellType.Combo || Type == CellType.ComboText; } }
+        internal bool IsCombo { get { return Type == CellType.Combo || Type == CellType.ComboText || Type == CellType.Icon; } }
     }
 
     public class GridColumns

@@ -185,8 +185,8 @@ namespace PlexityHide.GTP
     public class TimeItemLayout
     {
         public bool AllowMove { get; set; } = true;
-        public int TopInset { get; set; } = 3;
-        public int BottomInset { get; set; } = 3;
+        public int TopInset { get; set; } = 20;
+        public int BottomInset { get; set; } = 20;
         public Color Color { get; set; } = Color.LightBlue;
         public Color FrameColor { get; set; } = Color.Black;
         public Color SelectHandles { get; set; } = Color.Black;
