@@ -238,6 +238,8 @@ namespace PlexityHide.GTP
             if (!vscroll.Visible)
                 return;
             int index = VisibleRows().IndexOf(node);
+            if (index < 0)
+                return;
             if (index < vscroll.Value)
                 vscroll.Value = index;
             else if (index >= vscroll.Value + vscroll.LargeChange)
