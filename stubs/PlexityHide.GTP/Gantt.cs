@@ -35,6 +35,7 @@ namespace PlexityHide.GTP
             Controls.Add(splitter);
             Controls.Add(Grid);
             Grid.Scrolled += (s, e) => area.Invalidate();
+            DateScaler.SizeChanged += (s, e) => Grid.HeaderHeight = DateScaler.Height;
             Grid.CellSelectChanged += (s, e) => OnGridCellSelectChanged?.Invoke(Grid.GridStructure.FocusedCell, new CellSelectChangedEventArgs());
             Grid.MouseClick += (s, e) => OnGridClick?.Invoke(Grid, e);
             Grid.KeyDown += (s, e) => OnGridKeyDown?.Invoke(Grid, e);
@@ -67,7 +68,7 @@ namespace PlexityHide.GTP
         public int DateScalerHeight
         {
             get { return dateScalerHeight; }
-            set { dateScalerHeight = value; DateScaler.Height = value; Grid.HeaderHeight = value; }
+            set { dateScalerHeight = value; DateScaler.Height = value; }
         }
 
         public ContextMenuStrip ContextMenuStripTimeItemArea
