@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
 using ObroBex.Usercontrols;
@@ -152,6 +153,36 @@ namespace ObroBex.Tests
                 Assert.Equal("Client", project.TaskCustomFieldsTitle.Text1);
                 Assert.Equal(projectTitle, project.ProjectCustomFieldsTitle.Text1);
             }
+        }
+
+        [Fact]
+        public void WorkTimeTypedInTheEmptyRowLandsInWorktimearray()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            using (Form form = new Form())
+            {
+                UCWorkTime view = new UCWorkTime();
+                view.Projectobject = project;
+                form.Controls.Add(view);
+                form.Show();
+                project.SelectTask(null, euid);
+
+                // The user types 4 into the empty row's hours and presses Enter.
+                PlexityHide.GTP.Grid grid = Find<PlexityHide.GTP.Grid>(view, "worktimesheet");
+                grid.FocusedCell = grid.RootNodes[0].GetCell(3);
+                Invoke(grid, "OnKeyPress", new KeyPressEventArgs('4'));
+                Invoke(grid, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            }
+
+            WorkTime entry = project.Worktimearray.Single();
+            Assert.Equal(new[] { euid, assignment, 4 }, new[] { entry.TaskEuid, entry.Assignmentid, entry.Time });
+        }
+
+        static void Invoke(Control control, string handler, EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
     }
 }
