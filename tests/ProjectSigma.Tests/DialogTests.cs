@@ -180,6 +180,27 @@ namespace ObroBex.Tests
             Assert.Equal(new[] { euid, assignment, 4 }, new[] { entry.TaskEuid, entry.Assignmentid, entry.Time });
         }
 
+        [Fact]
+        public void HoursEnteredInTimescaleOnTheFirstDayLandInTheAssignment()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            project.ChangeWork(16, euid);
+            using (Timescale timescale = new Timescale())
+            {
+                timescale.TaskEID = euid;
+                timescale.AssignmentID = assignment;
+                timescale.Show();
+                Find<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date, 3m);
+                Find<Button>(timescale, "ok").PerformClick();
+            }
+
+            TimeScaleData day = project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single().TimeScaleData.Single();
+            Assert.Equal(Monday.Date, day.WorkingDate);
+            Assert.Equal(3m, day.Hours);
+        }
+
         static void Invoke(Control control, string handler, EventArgs e)
         {
             typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });

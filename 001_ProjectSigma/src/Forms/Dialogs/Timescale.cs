@@ -39,9 +39,14 @@ namespace ObroBex
                     continue;
                 DateTime day = ((DateTime)row.Cells[0].Value).Date;
                 decimal hours = (decimal)row.Cells[1].Value;
+                if (day < assignment.Start.Date || day > assignment.Finish.Date)
+                {
+                    MessageBox.Show("The date " + day.ToShortDateString() + " is not between the assignment's start and finish", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 TimeScaleData old = assignment.TimeScaleData.FirstOrDefault(ts => ts.WorkingDate.Date == day);
                 if (old == null || old.Hours != hours)
-                    Project.ActiveProject.ChangeTimeScaleByAssignmentID(day, hours, TaskEID, AssignmentID);
+                    Project.ActiveProject.ChangeTimeScaleByAssignmentID(day == assignment.Start.Date ? assignment.Start : day, hours, TaskEID, AssignmentID);
             }
             DialogResult = DialogResult.OK;
             Close();
