@@ -133,7 +133,7 @@ namespace ObroBex
 
             //close the excel
             foreach (object obj in ObjList)
-                while (Helper.releaseObject(obj) != 0) ;
+                while (Helper.releaseObject(obj) > 0) ;
 
 
         }
@@ -458,7 +458,7 @@ namespace ObroBex
 
             //close the excel
             foreach (object obj in ObjList)
-                while (Helper.releaseObject(obj) != 0) ;
+                while (Helper.releaseObject(obj) > 0) ;
 
 
         }
@@ -767,7 +767,7 @@ namespace ObroBex
 
             //release
             foreach (object sh in ObjList)
-                while (Helper.releaseObject(sh) != 0) ;
+                while (Helper.releaseObject(sh) > 0) ;
 
         //wait until close
             if (SprintId > 0)
@@ -958,7 +958,7 @@ namespace ObroBex
             }
 
             foreach (object obj in ObjList)
-                while (Helper.releaseObject(obj) != 0) ;
+                while (Helper.releaseObject(obj) > 0) ;
 
             ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
             ExcelApp.ActiveWorkbook.Saved = true;

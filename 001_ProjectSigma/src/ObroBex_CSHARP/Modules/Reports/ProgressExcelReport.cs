@@ -99,7 +99,7 @@ namespace ObroBex
 
             foreach (object obj in allss)
             {
-                while (Helper.releaseObject(obj) != 0)
+                while (Helper.releaseObject(obj) > 0)
                 {
                 }
             }
@@ -187,7 +187,7 @@ namespace ObroBex
 
             foreach (object obj in allss)
             {
-                while (Helper.releaseObject(obj) != 0)
+                while (Helper.releaseObject(obj) > 0)
                 {
                 }
             }
@@ -416,7 +416,7 @@ namespace ObroBex
 
             foreach (object obj in allss)
             {
-                while (Helper.releaseObject(obj) != 0)
+                while (Helper.releaseObject(obj) > 0)
                 {
                 }
             }
