@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ObroBex.ProjectEngine;
+using ObroBex.Usercontrols;
+using PlexityHide.GTP;
+using Xunit;
+
+namespace ObroBex.Tests
+{
+    /// <summary>The main window as the program starts it, its menu items clicked.</summary>
+    public class MainWindowTests
+    {
+        static Main Start()
+        {
+            TestProject.New();
+            Main main = new Main("");
+            main.Show();
+            Ui.Pump();
+            return main;
+        }
+
+        static void Menu(Main main, string item)
+        {
+            Find(main.MainMenuStrip.Items, item + "ToolStripMenuItem").PerformClick();
+            Ui.Pump();
+        }
+
+        static ToolStripMenuItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripMenuItem item in items.OfType<ToolStripMenuItem>())
+            {
+                ToolStripMenuItem found = item.Name == name ? item : Find(item.DropDownItems, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        static ProjectContainer Active(Main main)
+        {
+            return (ProjectContainer)main.ActiveMdiChild;
+        }
+
+        static SplitContainer Panels(ProjectContainer pc)
+        {
+            return Ui.Get<SplitContainer>(pc, "MainSplitter");
+        }
+
+        /// <summary>Closes the window, answering No when each project window asks to save.</summary>
+        static void Close(Main main)
+        {
+            foreach (Form child in main.MdiChildren)
+                Ui.WhenAsked("No");
+            main.Close();
+            Ui.Pump();
+        }
+
+        /// <summary>Types the name into the Gantt's row of the task with that ID.</summary>
+        static void TypeName(ProjectContainer pc, int id, string name)
+        {
+            Grid grid = Ui.Field<Gantt>(Panels(pc).Panel1.Controls[0], "gantt1").Grid;
+            Ui.Type(grid, Ui.CellAt(grid, pc.Projectobject, id, Project.TaskColumns.Name), name);
+        }
+
+        [Fact]
+        public void NewGivesAProjectWindowWithTheGanttAboveAndTheAssignmentListBelow()
+        {
+            Main main = Start();
+            Menu(main, "new");
+
+            Assert.Equal(2, main.MdiChildren.Length);
+            ProjectContainer pc = Active(main);
+            Assert.True(pc.Projectobject.IsNew);
+            Assert.Same(pc.Projectobject, Project.ActiveProject);
+            Assert.IsType<UCProjectGantt>(Panels(pc).Panel1.Controls[0]);
+            Assert.IsType<UCAssignmentList>(Panels(pc).Panel2.Controls[0]);
+            Close(main);
+        }
+
+        [Fact]
+        public void SaveAsThenOpenGivesTheSameTasks()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "sigma-" + Guid.NewGuid().ToString("N") + ".proj");
+            Main main = Start();
+            ProjectContainer saved = Active(main);
+            TypeName(saved, 1, "Design");
+            TypeName(saved, 2, "Build");
+
+            Ui.WhenAsked("Save", path);
+            Menu(main, "saveAs");
+            Assert.True(File.Exists(path));
+            Assert.Equal(Path.GetFileNameWithoutExtension(path), saved.Text);
+
+            Ui.WhenAsked("Open", path);
+            Menu(main, "open");
+            ProjectContainer opened = Active(main);
+            Assert.NotSame(saved, opened);
+            Assert.Equal(new[] { "Design", "Build" }, opened.Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
+            Close(main);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void UndoAfterAnEditRestoresTheTask()
+        {
+            Main main = Start();
+            ProjectContainer pc = Active(main);
+            TypeName(pc, 1, "Design");
+            TypeName(pc, 1, "Build");
+
+            Menu(main, "undo");
+            Assert.Equal("Design", Active(main).Projectobject.GetAllTasks().Single(t => !t.IsEmpty).Name);
+            Close(main);
+        }
+    }
+}
