@@ -201,6 +201,27 @@ namespace ObroBex.Tests
             Assert.Equal(3m, day.Hours);
         }
 
+        [Fact]
+        public void VisualGraphsMakesTheProjectsEarnedValueWorkbook()
+        {
+            Project project = TestProject.New();
+            project.Name = "Demo";
+            project.ChangeWork(16, TestProject.AddTask(project, "A", Monday));
+            string[] before = Directory.GetFiles(Path.GetTempPath(), "*.xlsx");
+            using (VisualGraphs graphs = new VisualGraphs())
+            {
+                graphs.Show();
+                Find<RadioButton>(graphs, "rbEarnedValue").Checked = true;
+                Find<Button>(graphs, "run").PerformClick();
+            }
+
+            string workbook = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Except(before).Single();
+            string[] lines = File.ReadAllLines(workbook);
+            File.Delete(workbook);
+            Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tDemo\t"));
+            Assert.Contains(lines, line => line.StartsWith("Cell\tA4\tPlanned value\t"));
+        }
+
         static void Invoke(Control control, string handler, EventArgs e)
         {
             typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
