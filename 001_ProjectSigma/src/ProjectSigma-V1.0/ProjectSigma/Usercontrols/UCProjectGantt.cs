@@ -195,7 +195,7 @@ namespace ObroBex.Usercontrols
         }
         public void ExportToExcel(int SummaryTasks)
         {
-            Type excelType = Type.GetTypeFromProgID("Excel.Application");
+            Type excelType = Type.GetType("Microsoft.Office.Interop.Excel.Application, Microsoft.Office.Interop.Excel");
             if (excelType != null)
             {
                 ExportExcel export = new ExportExcel();
