@@ -531,10 +531,16 @@ namespace PlexityHide.GTP
             PrintInit(null);
         }
 
-        /// <summary>Starts printing at the first row.</summary>
+        private readonly List<GridColumn> shownBeforePrint = new List<GridColumn>();
+
+        /// <summary>Starts printing at the top row; columns hidden while printing are shown again by PrintEnd.</summary>
         public void PrintInit(object settings)
         {
             EndEdit(true);
+            shownBeforePrint.Clear();
+            foreach (GridColumn column in Columns)
+                if (!column.Hide)
+                    shownBeforePrint.Add(column);
             UpdateScrollbars();
             printTop = vscroll.Value;
             vscroll.ValueChanged += PrintRowsScrolled;
@@ -582,6 +588,9 @@ namespace PlexityHide.GTP
 
         public void PrintEnd()
         {
+            foreach (GridColumn column in shownBeforePrint)
+                column.Hide = false;
+            shownBeforePrint.Clear();
             vscroll.ValueChanged -= PrintRowsScrolled;
             printTop = 0;
             Invalidate();
