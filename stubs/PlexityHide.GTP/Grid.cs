@@ -391,10 +391,12 @@ namespace PlexityHide.GTP
                 OnCustomCellDraw?.Invoke(this, new CustomCellEventArgs(cell, g, rect));
                 return;
             }
-            if (column.Type == CellType.CheckBox && (cell.Content.Value is bool || cell.Content.Value == null))
+            if (column.Type == CellType.CheckBox)
             {
                 int size = Math.Min(13, content.Height);
-                ControlPaint.DrawCheckBox(g, new Rectangle(content.X, content.Y + (content.Height - size) / 2, size, size), true.Equals(cell.Content.Value) ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
+                if (cell.Content.Value is bool)
+                    ControlPaint.DrawCheckBox(g, new Rectangle(content.X, content.Y + (content.Height - size) / 2, size, size), (bool)cell.Content.Value ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
+                OnCustomCellDraw?.Invoke(this, new CustomCellEventArgs(cell, g, rect));
                 return;
             }
             Color fore = selected ? layout.FontColorSelected : layout.FontColor;
