@@ -151,7 +151,7 @@ namespace PlexityHide.GTP
         }
 
         /// <summary>Visible hours from the start time's day to t (negative before it).</summary>
-        private double Visible(DateTime t)
+        private double VisibleHours(DateTime t)
         {
             DateTime anchor = startTime.Date;
             if (AllShown())
@@ -181,11 +181,11 @@ namespace PlexityHide.GTP
         /// <summary>The x of a time in the time area.</summary>
         public int TimeToPixel(DateTime time)
         {
-            double from = Visible(startTime);
-            double span = Visible(stopTime) - from;
+            double from = VisibleHours(startTime);
+            double span = VisibleHours(stopTime) - from;
             if (span <= 0)
                 return 0;
-            double x = (Visible(time) - from) / span * PixelWidth;
+            double x = (VisibleHours(time) - from) / span * PixelWidth;
             return (int)Math.Round(Math.Max(-1000000, Math.Min(1000000, x)));
         }
 
@@ -214,7 +214,7 @@ namespace PlexityHide.GTP
         {
             get
             {
-                double days = (Visible(stopTime) - Visible(startTime)) / Math.Max(1, 24 - Array.FindAll(hiddenHours, h => h).Length);
+                double days = (VisibleHours(stopTime) - VisibleHours(startTime)) / Math.Max(1, 24 - Array.FindAll(hiddenHours, h => h).Length);
                 return days <= 0 ? PixelWidth : PixelWidth / days;
             }
         }

@@ -31,7 +31,7 @@ namespace PlexityHide.GTP
                         g.FillRectangle(brush, new Rectangle(0, rows[i].Value.Y, bounds.Width, rows[i].Value.Height));
             }
             DrawDayLines(g, bounds);
-            OnTimeItemAreaPaintBackground?.Invoke(new OffscreenDraw(bounds), new OffscreenDrawArgs(g));
+            OnTimeItemAreaPaintBackground?.Invoke(new OffscreenDraw(), new OffscreenDrawArgs(g));
             using (Pen rowLine = new Pen(Color.FromArgb(230, 230, 230)))
                 foreach (KeyValuePair<GridNode, Rectangle> row in rows)
                     g.DrawLine(rowLine, 0, row.Value.Bottom - 1, bounds.Width, row.Value.Bottom - 1);

@@ -235,9 +235,8 @@ namespace PlexityHide.GTP
             for (int i = 0; i < Columns.Count; i++)
             {
                 int left = ColumnLeft(i);
-                if (left >= 0 || !Columns[i].Hide)
-                    if (!Columns[i].Hide && x >= left && x < left + Columns[i].Width)
-                        return i;
+                if (!Columns[i].Hide && x >= left && x < left + Columns[i].Width)
+                    return i;
             }
             return -1;
         }

@@ -254,11 +254,6 @@ namespace PlexityHide.GTP
             return list.GetEnumerator();
         }
 
-        internal int IndexOf(GridColumn column)
-        {
-            return list.IndexOf(column);
-        }
-
         internal void Move(int from, int to)
         {
             GridColumn column = list[from];

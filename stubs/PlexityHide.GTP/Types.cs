@@ -105,8 +105,9 @@ namespace PlexityHide.GTP
     /// <summary>The offscreen surface of the time area, sender of OnTimeItemAreaPaintBackground.</summary>
     public class OffscreenDraw
     {
-        internal OffscreenDraw(Rectangle bounds) { Bounds = bounds; }
-        internal Rectangle Bounds { get; }
+        internal OffscreenDraw()
+        {
+        }
     }
 
     public class OffscreenDrawArgs : EventArgs
