@@ -206,6 +206,12 @@ namespace PlexityHide.GTP
             int x1 = DateScaler.TimeToPixel(item.Start);
             int x2 = DateScaler.TimeToPixel(item.Stop);
             TimeItemLayout layout = item.TimeItemLayout;
+            int lane, lanes;
+            item.GanttRow.Lane(item, out lane, out lanes);
+            if (TurnOffAllCollisionDetect)
+                lanes = 1;
+            int laneHeight = row.Height / lanes;
+            row = new Rectangle(row.X, row.Y + laneHeight * Math.Min(lane, lanes - 1), row.Width, laneHeight);
             int top = row.Height * Math.Max(0, layout.TopInset) / 100;
             int height = Math.Max(2, row.Height - top - row.Height * Math.Max(0, layout.BottomInset) / 100);
             if (layout.TimeItemStyle == TimeItemStyle.Milestone)

@@ -17,8 +17,24 @@ namespace PlexityHide.GTP
 
         public GridNode GridNode { get; }
         public Layers Layers { get; }
-        public bool CollisionDetect { get; set; }
-        public bool CollisionDetectBetweenLayers { get; set; }
+        private Dictionary<TimeItem, int> lanes;
+        private int laneCount;
+        private bool collisionDetect;
+        private bool betweenLayers;
+
+        /// <summary>Overlapping items are shown in lanes one above the other.</summary>
+        public bool CollisionDetect
+        {
+            get { return collisionDetect; }
+            set { collisionDetect = value; Changed(); }
+        }
+
+        /// <summary>Items of different layers share the lanes (else each layer has its own).</summary>
+        public bool CollisionDetectBetweenLayers
+        {
+            get { return betweenLayers; }
+            set { betweenLayers = value; Changed(); }
+        }
 
         internal Gantt Gantt { get { return GridNode.Grid?.Gantt; } }
 
@@ -50,7 +66,54 @@ namespace PlexityHide.GTP
 
         internal void Changed()
         {
+            lanes = null;
             Gantt?.TimeItemAreaChanged();
+        }
+
+        /// <summary>The item's lane and the number of lanes of its row (0 of 1 without collision detection).</summary>
+        internal void Lane(TimeItem item, out int lane, out int count)
+        {
+            lane = 0;
+            count = 1;
+            if (!collisionDetect)
+                return;
+            if (lanes == null)
+                ComputeLanes();
+            lanes.TryGetValue(item, out lane);
+            count = laneCount;
+        }
+
+        /// <summary>Puts each item, by start, into the first lane that is free at its start; layers share lanes or each has its own.</summary>
+        private void ComputeLanes()
+        {
+            lanes = new Dictionary<TimeItem, int>();
+            laneCount = 1;
+            List<List<TimeItem>> groups = new List<List<TimeItem>>();
+            for (int l = 0; l < Layers.Count; l++)
+            {
+                if (l == 0 || !betweenLayers)
+                    groups.Add(new List<TimeItem>());
+                foreach (TimeItem item in Layers[l])
+                    groups[groups.Count - 1].Add(item);
+            }
+            foreach (List<TimeItem> items in groups)
+            {
+                items.Sort((a, b) => a.Start.CompareTo(b.Start));
+                List<DateTime> ends = new List<DateTime>();
+                foreach (TimeItem item in items)
+                {
+                    int lane = ends.FindIndex(end => end <= item.Start);
+                    if (lane < 0)
+                    {
+                        lane = ends.Count;
+                        ends.Add(item.Stop);
+                    }
+                    else
+                        ends[lane] = item.Stop;
+                    lanes[item] = lane;
+                }
+                laneCount = Math.Max(laneCount, ends.Count);
+            }
         }
     }
 
