@@ -235,9 +235,8 @@ namespace PlexityHide.GTP
             for (int i = 0; i < Columns.Count; i++)
             {
                 int left = ColumnLeft(i);
-                if (left >= 0 || !Columns[i].Hide)
-                    if (!Columns[i].Hide && x >= left && x < left + Columns[i].Width)
-                        return i;
+                if (!Columns[i].Hide && x >= left && x < left + Columns[i].Width)
+                    return i;
             }
             return -1;
         }
@@ -391,10 +390,12 @@ namespace PlexityHide.GTP
                 OnCustomCellDraw?.Invoke(this, new CustomCellEventArgs(cell, g, rect));
                 return;
             }
-            if (column.Type == CellType.CheckBox && (cell.Content.Value is bool || cell.Content.Value == null))
+            if (column.Type == CellType.CheckBox)
             {
                 int size = Math.Min(13, content.Height);
-                ControlPaint.DrawCheckBox(g, new Rectangle(content.X, content.Y + (content.Height - size) / 2, size, size), true.Equals(cell.Content.Value) ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
+                if (cell.Content.Value is bool)
+                    ControlPaint.DrawCheckBox(g, new Rectangle(content.X, content.Y + (content.Height - size) / 2, size, size), (bool)cell.Content.Value ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
+                OnCustomCellDraw?.Invoke(this, new CustomCellEventArgs(cell, g, rect));
                 return;
             }
             Color fore = selected ? layout.FontColorSelected : layout.FontColor;
