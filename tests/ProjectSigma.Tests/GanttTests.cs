@@ -111,6 +111,118 @@ namespace ObroBex.Tests
             return project.GetAllTasks().Single(t => t.Name == name);
         }
 
+        [Fact]
+        public void TypingANameMakesATaskAndItsWorkMovesItsFinish()
+        {
+            Project project = TestProject.New();
+            project.MenuList.Single(m => m.ColType == Project.TaskColumns.Work).Hide = false;
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Type(grid, CellAt(grid, project, 1, Project.TaskColumns.Name), "Design");
+                Task task = TaskNamed(project, "Design");
+                DateTime finish = task.Finish;
+
+                Type(grid, CellAt(grid, project, task.ID, Project.TaskColumns.Work), "40");
+
+                Assert.Equal(40m, task.Work);
+                Assert.True(task.Finish > finish);
+            }
+        }
+
+        [Fact]
+        public void IndentThenOutdent()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            TestProject.AddTask(project, "Build", TestProject.Monday);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Task build = TaskNamed(project, "Build");
+                Click(grid, CellAt(grid, project, build.ID, Project.TaskColumns.Name), MouseButtons.Left);
+                view.Indent();
+                Pump();
+                Assert.Equal("Design", build.Parent?.Name);
+
+                Click(grid, CellAt(grid, project, build.ID, Project.TaskColumns.Name), MouseButtons.Left);
+                view.OutDent();
+                Pump();
+                Assert.Null(build.Parent);
+            }
+        }
+
+        [Fact]
+        public void AFilterAddedInTheFilterRowHidesTheMatchingTask()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            int build = TestProject.AddTask(project, "Build", TestProject.Monday);
+            project.ChangeWork(40, build);
+            project.MenuList.Single(m => m.ColType == Project.TaskColumns.Work).Hide = false;
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Point work = CellAt(grid, project, 1, Project.TaskColumns.Work);
+                view.FilterOn = true;
+                Pump();
+                WhenShown<TaskFilter>(filter =>
+                {
+                    Get<ComboBox>(filter, "cmbOperator").SelectedItem = ">";
+                    Get<TextBox>(filter, "txtValue").Text = "20";
+                    Get<Button>(filter, "btnAdd").PerformClick();
+                    Get<Button>(filter, "btnClose").PerformClick();
+                });
+                Click(grid, work, MouseButtons.Left);
+                Pump();
+
+                Assert.Equal(new[] { "Work;>;20" }, project.Filter);
+                int id = project.GetCellPosition(Project.TaskColumns.Id);
+                GridNodes rows = grid.GridStructure.RootNodes;
+                Func<int, GridNode> row = taskId => Enumerable.Range(0, rows.Count).Select(i => rows[i]).Single(n => Equals(n.GetCell(id).Content.Value, taskId));
+                Assert.False(row(2).Visible);
+                Assert.True(row(1).Visible);
+            }
+        }
+
+        [Fact]
+        public void TaskInformationOkChangesTheTaskAndCancelDoesNot()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Task task = TaskNamed(project, "Design");
+                Click(grid, CellAt(grid, project, task.ID, Project.TaskColumns.Name), MouseButtons.Left);
+                WhenShown<TaskInformation>(info =>
+                {
+                    Get<TextBox>(info, "txtName").Text = "Draft";
+                    Get<NumericUpDown>(info, "numFixedPrice").Value = 500;
+                    Get<Button>(info, "btnCancel").PerformClick();
+                });
+                view.TaskInformation();
+                Assert.Equal("Design", task.Name);
+                Assert.Equal(0m, task.FixedPrice);
+
+                WhenShown<TaskInformation>(info =>
+                {
+                    Get<TextBox>(info, "txtName").Text = "Draft";
+                    Get<NumericUpDown>(info, "numFixedPrice").Value = 500;
+                    Get<NumericUpDown>(info, "numRed").Value = 90;
+                    Get<Button>(info, "btnOk").PerformClick();
+                });
+                view.TaskInformation();
+                Assert.Equal("Draft", task.Name);
+                Assert.Equal(500m, task.FixedPrice);
+                Assert.Equal(90, task.SmilyRedThreshold);
+            }
+        }
+
         /// <summary>Right-clicks the task's bar in the master plan, as its menu needs.</summary>
         static void RightClickBar(UCMasterPlanView view, int euid)
         {
