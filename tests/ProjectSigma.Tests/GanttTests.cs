@@ -223,6 +223,51 @@ namespace ObroBex.Tests
             }
         }
 
+        [Fact]
+        public void ProjectInformationOkMovesTheProjectAndCancelDoesNot()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                WhenShown<ProjectInformation>(info =>
+                {
+                    Get<TextBox>(info, "txtName").Text = "Bridge";
+                    Get<Button>(info, "btnCancel").PerformClick();
+                });
+                view.ProjectInformation();
+                Assert.Equal("Project", project.Name);
+
+                WhenShown<ProjectInformation>(info =>
+                {
+                    Get<TextBox>(info, "txtName").Text = "Bridge";
+                    Get<DateTimePicker>(info, "dtpStart").Value = TestProject.Monday.AddDays(7);
+                    Get<Button>(info, "btnOk").PerformClick();
+                });
+                view.ProjectInformation();
+                Assert.Equal("Bridge", project.Name);
+                Assert.Equal(TestProject.Monday.AddDays(7).Date, TaskNamed(project, "Design").Start.Date);
+            }
+        }
+
+        [Fact]
+        public void ScrumBoardMovesATaskToTheNextStatus()
+        {
+            Project project = TestProject.New();
+            int sprint = TestProject.AddTask(project, "Sprint 1", TestProject.Monday);
+            project.ChangeScrumStatus(ScrumStatus.SPRINT, sprint);
+            Task item = TaskNamed(project, "Work Item");
+            WhenShown<ScrumBoard>(board =>
+            {
+                Get<ListBox>(board, "lstToDo").SelectedItem = item;
+                Get<Button>(board, "btnRight").PerformClick();
+                Get<Button>(board, "btnClose").PerformClick();
+            });
+            new ScrumBoard() { TaskEUID = sprint }.ShowDialog();
+            Assert.Equal(ScrumStatus.Doing, item.Status);
+        }
+
         /// <summary>Right-clicks the task's bar in the master plan, as its menu needs.</summary>
         static void RightClickBar(UCMasterPlanView view, int euid)
         {
