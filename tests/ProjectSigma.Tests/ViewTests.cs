@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObroBex.ProjectEngine;
+using ObroBex.Usercontrols;
+using PlexityHide.GTP;
+using Xunit;
+
+namespace ObroBex.Tests
+{
+    /// <summary>The views on the GTP control, shown on a form as ProjectContainer shows them, worked through the control's mouse and keys.</summary>
+    public class ViewTests : IDisposable
+    {
+        static readonly DateTime Monday = TestProject.Monday;
+        readonly Form form = new Form { Width = 1000, Height = 600 };
+        readonly Project project = TestProject.New();
+
+        public void Dispose()
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
+                open.Close();
+            form.Close();
+            form.Dispose();
+        }
+
+        T Show<T>(T view) where T : BaseControl
+        {
+            view.Projectobject = project;
+            view.Dock = DockStyle.Fill;
+            form.Controls.Add(view);
+            form.Show();
+            Application.DoEvents();
+            return view;
+        }
+
+        /// <summary>A task of 16 hours from Monday with one assignment per named user.</summary>
+        int Task(string name, params string[] users)
+        {
+            int euid = TestProject.AddTask(project, name, Monday);
+            project.ChangeWork(16, euid);
+            foreach (string user in users)
+                project.AddAssignment((project.Users.FirstOrDefault(u => u.Name == user) ?? project.AddUser(user.Substring(0, 2), user, "", 0, 0)).Userid, euid);
+            project.UpdateAllocations();
+            return euid;
+        }
+
+        static Assignments Assignment(Project project, int euid, string user)
+        {
+            return project.GetAllAssignments().Single(ass => ass.TaskEUID == euid && ass.UserID == project.Users.Single(u => u.Name == user).Userid);
+        }
+
+        static List<GridNode> Rows(GridNodes nodes)
+        {
+            return Enumerable.Range(0, nodes.Count).Select(i => nodes[i]).ToList();
+        }
+
+        static Grid GridOf(Control view, string name)
+        {
+            return (Grid)view.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Raises a control's (or document's) protected On* method, as its window messages do.</summary>
+        static void Raise(object target, string method, EventArgs e)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
+        }
+
+        static void Mouse(Control control, string method, Point at)
+        {
+            Raise(control, method, new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+        }
+
+        /// <summary>Clicks the cell, types the text into the editor the grid opens and presses Enter.</summary>
+        static void Type(Grid grid, GridNode node, int column, string text)
+        {
+            int y = node.Rect().Y + 3;
+            int x = Enumerable.Range(0, grid.Width).First(i => grid.GridStructure.CellFromXY(i, y)?.Index == column) + 3;
+            Mouse(grid, "OnMouseDown", new Point(x, y));
+            Mouse(grid, "OnMouseUp", new Point(x, y));
+            Raise(grid, "OnKeyPress", new KeyPressEventArgs(text[0]));
+            Control editor = grid.Controls.Cast<Control>().Single(c => c is TextBoxBase || c is ComboBox);
+            editor.Text = text;
+            Raise(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+        }
+
+        /// <summary>Runs the action answering every message box or dialog it opens by closing it; returns their captions.</summary>
+        List<string> Answering(Action action)
+        {
+            List<string> captions = new List<string>();
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
+                    {
+                        captions.Add(open.Text);
+                        open.Close();
+                    }
+                };
+                answer.Start();
+                action();
+            }
+            return captions;
+        }
+
+        static void Wait(int milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < until)
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void ResourceSheetAddsTheResourceTypedIntoItsEmptyRowAndRefusesAShortName()
+        {
+            project.AddUser("Ali", "Alice", "", 0, 0);
+            Grid sheet = GridOf(Show(new UCRessourcesheet()), "ressoursesheet");
+            Assert.Equal(2, sheet.RootNodes.Count);
+
+            Type(sheet, sheet.RootNodes[1], 1, "Bobby");
+            Assert.Equal("Bob", project.Users.Single(user => user.Name == "Bobby").Initials);
+            Assert.Equal(project.Users.Last().Userid, sheet.RootNodes[1].GetCell(0).Content.Value);
+            Assert.Equal(3, sheet.RootNodes.Count);
+
+            List<string> messages = Answering(() => Type(sheet, sheet.RootNodes[2], 1, "Cy"));
+            Assert.Equal(new[] { "Error" }, messages);
+            Assert.Equal(2, project.Users.Count);
+            Assert.Null(sheet.RootNodes[2].GetCell(0).Content.Value);
+        }
+
+        [Fact]
+        public void UsageViewListsHoursPerDayAndTakesActualHoursTypedIntoADay()
+        {
+            int euid = Task("A", "Alice");
+            UCresourceTime usage = Show(new UCresourceTime());
+            usage.LoadAssignments(0);
+            Grid days = GridOf(usage, "Detailview");
+            GridNode work = Rows(days.RootNodes).Last().SubNodes[0];
+            GridNode actual = Rows(days.RootNodes).Last().SubNodes[1];
+            Assert.Equal("Work", work.GetCell(0).Content.Value);
+            Assert.Equal(new[] { "3/4/2024", "3/5/2024" }, Enumerable.Range(5, 2).Select(i => days.Columns[i].Title));
+            Assert.Equal(new object[] { "8h", "8h" }, new[] { work.GetCell(5).Content.Value, work.GetCell(6).Content.Value });
+
+            Type(days, actual, 6, "5");
+            TimeScaleData tuesday = Assignment(project, euid, "Alice").TimeScaleData.Single();
+            Assert.Equal(Monday.Date.AddDays(1), tuesday.WorkingDate);
+            Assert.Equal(5, tuesday.Hours);
+            Wait(400); // the view reloads on the engine's UpdateScreen
+            Assert.Equal("5h", Rows(days.RootNodes).Last().SubNodes[1].GetCell(6).Content.Value);
+        }
+
+        [Fact]
+        public void AllocationViewShowsOneRowPerAllocatedUser()
+        {
+            Task("A", "Alice", "Bob");
+            project.AddUser("Cy", "Cyril", "", 0, 0);
+            UCAllocation allocation = Show(new UCAllocation());
+            allocation.reload();
+            Gantt gantt = (Gantt)allocation.Controls.Find("AllocationGantt", true).Single();
+
+            Assert.Equal(new object[] { "Alice ", "Bob " }, Rows(gantt.Grid.RootNodes).Select(node => node.GetCell(0).Content.Value));
+            Assert.All(Rows(gantt.Grid.RootNodes), node => Assert.Equal(2, GanttRow.FromGridNode(node).Layers[0].Count)); // Monday, Tuesday
+        }
+
+        UCAssignmentList AssignmentList(int euid, out Gantt gantt)
+        {
+            UCAssignmentList list = Show(new UCAssignmentList());
+            list.UpdateGantt(Monday.AddDays(-1), Monday.AddDays(6), 400);
+            project.SelectTask(this, euid);
+            gantt = (Gantt)list.Controls.Find("AssignmentGantt", true).Single();
+            return list;
+        }
+
+        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        public void AssignmentListShowsTheSelectedTasksAssignmentsAndAddsOneTypedByName()
+        {
+            Task("A", "Alice");
+            int euid = Task("B", "Bob");
+            Gantt gantt;
+            AssignmentList(euid, out gantt);
+            Assert.Equal(new object[] { "Bob ", null }, Rows(gantt.Grid.RootNodes).Select(node => node.GetCell(2).Content.Value));
+
+            Type(gantt.Grid, gantt.Grid.RootNodes[1], 2, "Carol");
+            Assert.Equal(new[] { "Bob ", "Carol " }, project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Select(ass => ass.Name));
+        }
+
+        [Fact]
+        public void FindSelectsTheMatchingRow()
+        {
+            project.AddUser("Ali", "Alice", "", 0, 0);
+            project.AddUser("Bob", "Bobby", "", 0, 0);
+            UCRessourcesheet view = Show(new UCRessourcesheet());
+            Grid sheet = GridOf(view, "ressoursesheet");
+
+            view.Find();
+            Form find = Application.OpenForms.OfType<ObroBex.Winforms.frmFind>().Single();
+            find.Controls.Find("txtFind", true).Single().Text = "bobby";
+            ((Button)find.Controls.Find("btnFind", true).Single()).PerformClick();
+
+            Assert.Equal(new[] { sheet.RootNodes[1].GetCell(1) }, sheet.GridStructure.SelectedCells.Cast<Cell>());
+        }
+
+        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        public void DraggingABarsEndChangesTheAssignmentsFinish()
+        {
+            int euid = Task("A", "Alice");
+            Gantt gantt;
+            AssignmentList(euid, out gantt);
+            TimeItem bar = GanttRow.FromGridNode(gantt.Grid.RootNodes[0]).Layers[0][0];
+            Rectangle rect = bar.DrawRect();
+            int day = gantt.DateScaler.TimeToPixel(bar.Stop.AddDays(1)) - gantt.DateScaler.TimeToPixel(bar.Stop);
+            Point end = new Point(rect.Right - 1, rect.Y + rect.Height / 2);
+
+            Mouse(gantt.TimeItemArea, "OnMouseDown", end);
+            Mouse(gantt.TimeItemArea, "OnMouseMove", new Point(end.X + day, end.Y));
+            Mouse(gantt.TimeItemArea, "OnMouseUp", new Point(end.X + day, end.Y));
+
+            Assert.Equal(new DateTime(2024, 3, 6, 16, 0, 0), Assignment(project, euid, "Alice").Finish);
+        }
+
+        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        public void MovingABarIsRefusedByTheViewAndLeavesIt()
+        {
+            int euid = Task("A", "Alice");
+            Gantt gantt;
+            AssignmentList(euid, out gantt);
+            TimeItem bar = GanttRow.FromGridNode(gantt.Grid.RootNodes[0]).Layers[0][0];
+            Rectangle rect = bar.DrawRect();
+            Point middle = new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
+
+            Mouse(gantt.TimeItemArea, "OnMouseDown", middle);
+            Mouse(gantt.TimeItemArea, "OnMouseMove", new Point(middle.X + 40, middle.Y));
+            Mouse(gantt.TimeItemArea, "OnMouseUp", new Point(middle.X + 40, middle.Y));
+
+            Assert.Same(bar, gantt.FocusedTimeItem);
+            Assert.Equal(Monday, bar.Start);
+            Assert.Equal(Monday, Assignment(project, euid, "Alice").Start);
+        }
+
+        [Fact]
+        public void PrintingTheResourceSheetToAPreviewProducesItsPages()
+        {
+            project.AddUser("Ali", "Alice", "", 0, 0);
+            UCRessourcesheet view = Show(new UCRessourcesheet());
+            view.printdialog = new PrintDialog();
+            Answering(() => view.Print(true)); // Mono's preview needs an installed printer: the document is printed below as the preview prints it
+            PrintDocument document = view.PrintPreviewDialogObject.Document;
+            List<Bitmap> pages = new List<Bitmap>();
+
+            Raise(document, "OnBeginPrint", new PrintEventArgs());
+            for (bool more = true; more && pages.Count < 5; )
+            {
+                pages.Add(new Bitmap(850, 1100));
+                using (Graphics g = Graphics.FromImage(pages.Last()))
+                {
+                    g.Clear(Color.White);
+                    PrintPageEventArgs page = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
+                    Raise(document, "OnPrintPage", page);
+                    more = page.HasMorePages;
+                }
+            }
+            Raise(document, "OnEndPrint", new PrintEventArgs());
+
+            Assert.True(view.IsPrintingFinished);
+            Assert.InRange(pages.Count, 1, 4);
+            Assert.Contains(Enumerable.Range(0, 16 * 90), i => pages[0].GetPixel(58 + i % 90, 28 + i / 90).GetBrightness() < 0.5); // Alice in the first row's Name cell
+        }
+    }
+}
