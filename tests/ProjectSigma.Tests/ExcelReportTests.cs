@@ -33,6 +33,41 @@ namespace ObroBex.Tests
             return lines.Single(line => line[0] == "Cell" && line[1] == address)[2];
         }
 
+        static ListBox List(params object[] items)
+        {
+            ListBox list = new ListBox { SelectionMode = SelectionMode.MultiSimple };
+            list.Items.AddRange(items);
+            return list;
+        }
+
+        static ListBox Selected(params object[] items)
+        {
+            ListBox list = List(items);
+            for (int i = 0; i < items.Length; i++)
+                list.SetSelected(i, true);
+            return list;
+        }
+
+        static Task Get(Project project, string name)
+        {
+            return project.GetAllTasks().Single(task => task.Name == name);
+        }
+
+        /// <summary>Project "Demo": summary "Phase" over "Build" (16 h, John Doe, 6 h done on Monday) and "Test" (8 h, from Wednesday).</summary>
+        static Project PlanProject()
+        {
+            Project project = TestProject.New();
+            project.Name = "Demo";
+            TestProject.AddTask(project, "Phase", Monday);
+            int build = TestProject.AddTask(project, "Build", Monday);
+            project.Outdent(build);
+            project.ChangeWork(16, build);
+            TestProject.AddTask(project, "Test", Monday.AddDays(2));
+            User user = project.AddUser("JD", "John", "Doe", 0, 50);
+            project.AddTimeScaleByAssignmentID(Monday, 6, build, project.AddAssignment(user.Userid, build));
+            return project;
+        }
+
         /// <summary>Project "Demo" with "Sprint 1": its "Work Item" ToDo (as making a sprint gives) and "Build" Doing, 16 h, noted.</summary>
         static Project ScrumProject()
         {
@@ -64,6 +99,155 @@ namespace ObroBex.Tests
                 Assert.Equal("Login page", Cell(sheet.Lines, "F5"));
                 Assert.Equal("16", Cell(sheet.Lines, "F6"));
                 Assert.Equal("Doing", Cell(sheet.Lines, "F7"));
+            }
+        }
+        [Fact]
+        public void ScrumListListsEachSprintItemWithItsStatus()
+        {
+            ScrumProject();
+            using (ScrumExcelReport report = new ScrumExcelReport())
+            {
+                report.CreateScrumBoardList();
+                var sheet = Read(report).Single();
+                Assert.Equal("Sprint 1", sheet.Name);
+                Assert.Equal(new[] { "ID", "Sprint Name", "Start", "User story", "ETC hrs.", "Status" }, new[] { "A3", "B3", "C3", "D3", "E3", "F3" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "Work Item", "8", "ToDo" }, new[] { "B4", "E4", "F4" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "Build", "Login page", "16", "Doing" }, new[] { "B5", "D5", "E5", "F5" }.Select(cell => Cell(sheet.Lines, cell)));
+            }
+        }
+
+        [Fact]
+        public void BurndownOfProjectAndTasksHasASheetEachWithItsLineChart()
+        {
+            Project project = PlanProject();
+            using (ScrumExcelReport report = new ScrumExcelReport())
+            {
+                report.CreateNormalBurndownchart(Selected("Project", "Tasks"), List(), true);
+                var sheets = Read(report);
+                Assert.Equal(new[] { "Sheet2", "Demo" }, sheets.Select(sheet => sheet.Name)); // the tasks' sheet is added before the active one
+                Assert.Equal("Burndown chart for project: Demo", Cell(sheets[1].Lines, "C1"));
+                foreach (var sheet in sheets)
+                {
+                    Assert.Equal(new[] { "Dates", "Projected", "ETC Trend", "ETC" }, new[] { "A2", "B2", "C2", "D2" }.Select(cell => Cell(sheet.Lines, cell)));
+                    Assert.Equal(new[] { "2024-03-04 00:00", "24", "24" }, new[] { "A3", "B3", "D3" }.Select(cell => Cell(sheet.Lines, cell)));
+                    Assert.Equal(new[] { "Chart", "xlLine", "A2:D17" }, sheet.Lines.Single(line => line[0] == "Chart"));
+                }
+            }
+        }
+
+        [Fact]
+        public void EarnedValueGraphTabulatesPlannedEarnedAndActualValues()
+        {
+            Project project = PlanProject();
+            using (ScrumExcelReport report = new ScrumExcelReport())
+            {
+                report.CreateEarnvalueGraph(project, true);
+                var sheet = Read(report).Single();
+                Assert.Equal("Demo", Cell(sheet.Lines, "E1"));
+                Assert.Equal(new[] { "Planned value", "Earned Value", "Actual Value" }, new[] { "A4", "A5", "A6" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal("3/4/2024 T8:00 AM", Cell(sheet.Lines, "B3"));
+                Assert.Equal("PV or BCWS ", Cell(sheet.Lines, "C42"));
+                Assert.Equal(Math.Round(project.PV_BCWS) + project.Currency, Cell(sheet.Lines, "D42"));
+                Assert.Equal(new[] { "Chart", "xlLine", "A2:U6" }, sheet.Lines.Single(line => line[0] == "Chart"));
+            }
+        }
+
+        [Theory]
+        [InlineData(0, "Name", "Demo")] // the project
+        [InlineData(1, "Name", "Build")] // tasks, the summary left out
+        [InlineData(2, "Task Name", "Build")] // assignments
+        [InlineData(3, "Initials", "JD")] // resources
+        public void ExportWritesTheChosenFieldsOfTheChosenObjects(int type, string field, string value)
+        {
+            Project project = PlanProject();
+            using (ExportExcel report = new ExportExcel())
+            {
+                report.ExportToExcel(project, type, List(field, "Work"), List(), false);
+                var sheet = Read(report).Single();
+                Assert.Equal(field, Cell(sheet.Lines, "A1"));
+                Assert.Equal("Work Hrs.", Cell(sheet.Lines, "B1"));
+                Assert.Equal(value, Cell(sheet.Lines, "A2"));
+            }
+        }
+
+        [Fact]
+        public void ExportOfTasksWithGraphChartsTheirTable()
+        {
+            Project project = PlanProject();
+            using (ExportExcel report = new ExportExcel())
+            {
+                report.ExportToExcel(project, 1, List("Name", "Work"), List(), true);
+                var sheet = Read(report).Single();
+                Assert.Equal(new[] { "Build", "16", "Test", "8" }, new[] { "A2", "B2", "A3", "B3" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "Chart", "xlColumnClustered", "A1:B3" }, sheet.Lines.Single(line => line[0] == "Chart"));
+            }
+        }
+
+        [Fact]
+        public void TimeSheetHasAColumnPerDayWorked()
+        {
+            Project project = PlanProject();
+            using (ExportExcel report = new ExportExcel())
+            {
+                report.ExportToExcel(project, 4, List("JD (John Doe)"), List(), false);
+                var sheet = Read(report).Single();
+                Assert.Equal(new[] { "Name", "Task Name", "Work (Hrs.)", "Actual Work (Hrs.)", "2024-03-04 00:00" }, new[] { "A1", "B1", "C1", "D1", "E1" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "John Doe", "Build", "16", "6", "6" }, new[] { "A2", "B2", "C2", "D2", "E2" }.Select(cell => Cell(sheet.Lines, cell)));
+            }
+        }
+
+        [Fact]
+        public void AllocationShowsEachDaysLoadOfTheResource()
+        {
+            Project project = PlanProject();
+            project.UpdateAllocations();
+            using (ExportExcel report = new ExportExcel())
+            {
+                report.ExportAllocationToExcel(project, 9, List("JD (John Doe)"), List(), false);
+                var sheet = Read(report).Single();
+                Assert.Equal(new[] { "Name", "2024-03-04 00:00", "2024-03-05 00:00" }, new[] { "A1", "B1", "C1" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "JD (John Doe)", "100%", "100%" }, new[] { "A2", "B2", "C2" }.Select(cell => Cell(sheet.Lines, cell)));
+            }
+        }
+
+        [Fact]
+        public void MasterPlanHasAWeekColumnPerFieldWithTheTaskOfTheWeek()
+        {
+            Project project = PlanProject();
+            using (ExportMasterPlan report = new ExportMasterPlan())
+            {
+                report.DrawMasterPlan(List("Name"), Selected(Get(project, "Phase")));
+                var sheet = Read(report).Single();
+                Assert.Equal(new[] { "Name", "W10", "Phase" }, new[] { "B2", "C2", "B3" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.StartsWith("Work%:37.5%", sheet.Lines.Single(line => line[0] == "Comment" && line[1] == "C3")[2]);
+            }
+        }
+
+        [Fact]
+        public void MatrixPlanHasAColumnGroupPerTaskNameAndARowPerSummary()
+        {
+            Project project = PlanProject();
+            using (ExportMatrixPlan report = new ExportMatrixPlan())
+            {
+                report.DrawMatrixPlan(List("Resource", "Work"), Selected(Get(project, "Phase")));
+                var sheet = Read(report).Single();
+                Assert.Equal(new[] { "Build", "Test", "Notes", "Resource", "Work" }, new[] { "B1", "D1", "F1", "B2", "C2" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "Phase", "JD;", "16h", "8h" }, new[] { "A3", "B3", "C3", "E3" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "B1:C1", "D1:E1" }, sheet.Lines.Where(line => line[0] == "Merged").Select(line => line[1]));
+            }
+        }
+
+        [Fact]
+        public void MonthlyPlanSpreadsTheFieldOverMonthsWithTotals()
+        {
+            Project project = PlanProject();
+            using (MonthlyPlan report = new MonthlyPlan())
+            {
+                report.ExportMonthlyToExcel(project, 10, Selected("Work"), Selected(Get(project, "Build")));
+                var sheet = Read(report).Single();
+                Assert.Equal(new[] { "Monthly Report", "2024", "Mar", "Total" }, new[] { "D1", "D3", "D4", "E4" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "Build", "Work", "16", "16" }, new[] { "B5", "C5", "D5", "E5" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.Equal(new[] { "Total", "16", "16" }, new[] { "C6", "D6", "E6" }.Select(cell => Cell(sheet.Lines, cell)));
             }
         }
     }

@@ -73,6 +73,8 @@ namespace Microsoft.Office.Interop.Excel
         {
             if (value == null || value is string text && text.Length == 0)
                 values.Remove((row, column));
+            else if (value is IConvertible number && number.GetTypeCode() >= TypeCode.SByte && number.GetTypeCode() <= TypeCode.Decimal && !(value is Enum))
+                values[(row, column)] = Convert.ToDouble(value); // Excel keeps numbers as doubles
             else
                 values[(row, column)] = value;
         }
@@ -133,10 +135,11 @@ namespace Microsoft.Office.Interop.Excel
                 writer.WriteLine("Chart\t" + chart.Chart.ChartType + "\t" + chart.Chart.Source?.Address);
         }
 
-        /// <summary>A value as text: dates as yyyy-MM-dd HH:mm, numbers invariant, tabs and line breaks escaped.</summary>
+        /// <summary>A value as text: dates as yyyy-MM-dd HH:mm, numbers invariant to Excel's 15 digits, tabs and line breaks escaped.</summary>
         static string Text(object value)
         {
             string text = value is DateTime date ? date.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture)
+                : value is double number ? number.ToString("G15", CultureInfo.InvariantCulture)
                 : Convert.ToString(value, CultureInfo.InvariantCulture);
             return text.Replace("\t", "\\t").Replace("\r", "").Replace("\n", "\\n");
         }
