@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
+using PlexityHide.GTP;
 using Xunit;
 
 namespace ObroBex.Tests
@@ -66,6 +67,17 @@ namespace ObroBex.Tests
             User user = project.AddUser("JD", "John", "Doe", 0, 50);
             project.AddTimeScaleByAssignmentID(Monday, 6, build, project.AddAssignment(user.Userid, build));
             return project;
+        }
+
+        /// <summary>A row of the Gantt's grid as UCProjectGantt fills it: cells at the task columns' positions.</summary>
+        static GridNode Row(GridNodes nodes, Project project, Task task)
+        {
+            GridNode node = nodes.AddNode();
+            node.GetCell(project.GetCellPosition(Project.TaskColumns.Id)).Content.Value = task.ID;
+            node.GetCell(project.GetCellPosition(Project.TaskColumns.Name)).Content.Value = task.Name;
+            node.GetCell(project.GetCellPosition(Project.TaskColumns.Outline)).Content.Value = task.Outline;
+            node.GetCell(project.GetCellPosition(Project.TaskColumns.EUID)).Content.Value = task.EUID;
+            return node;
         }
 
         /// <summary>Project "Demo" with "Sprint 1": its "Work Item" ToDo (as making a sprint gives) and "Build" Doing, 16 h, noted.</summary>
@@ -167,6 +179,33 @@ namespace ObroBex.Tests
                 Assert.Equal(field, Cell(sheet.Lines, "A1"));
                 Assert.Equal("Work Hrs.", Cell(sheet.Lines, "B1"));
                 Assert.Equal(value, Cell(sheet.Lines, "A2"));
+            }
+        }
+
+        [Fact]
+        public void GanttGridExportWritesTheVisibleColumnsRowByRowWithSummariesBoldAndOutlined()
+        {
+            Project project = PlanProject();
+            using (Grid grid = new Grid())
+            using (ExportExcel report = new ExportExcel())
+            {
+                foreach (ColumnDiff column in project.MenuList)
+                {
+                    GridColumn gridColumn = grid.Columns.AddNew(CellType.TextBox);
+                    gridColumn.Title = column.Name;
+                    gridColumn.Hide = column.Hide;
+                }
+                GridNode phase = Row(grid.RootNodes, project, Get(project, "Phase"));
+                Row(phase.SubNodes, project, Get(project, "Build"));
+                Row(phase.SubNodes, project, Get(project, "Test"));
+                report.ExportGridToExcel(grid);
+                var lines = Read(report).Single().Lines;
+                string[] phaseCell = lines.Single(line => line[0] == "Cell" && line[2] == "Phase");
+                string name = phaseCell[1].TrimEnd('2');
+                Assert.Equal(new[] { "Name", "Build", "Test" }, new[] { "1", "3", "4" }.Select(row => Cell(lines, name + row)));
+                Assert.Contains("Font.Bold=True", phaseCell[3]);
+                Assert.DoesNotContain("Font.Bold", lines.Single(line => line[0] == "Cell" && line[1] == name + "3")[3]);
+                Assert.Contains(lines, line => line[0] == "Format" && line[1] == "3:3" && line[2] == "OutlineLevel=2");
             }
         }
 

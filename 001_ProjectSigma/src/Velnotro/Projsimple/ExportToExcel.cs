@@ -525,7 +525,7 @@ namespace ObroBex
             btnDelete.Visible = false;
             cmbSaved.Items.Clear();
             string commenfolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-            string fileLoc = commenfolder + "\\Velnotro\\CustomReports.xml";
+            string fileLoc = Path.Combine(Directory.CreateDirectory(Path.Combine(commenfolder, "Velnotro")).FullName, "CustomReports.xml");
             XDocument xmlDoc = new XDocument();
             if (!File.Exists(fileLoc))
             {
@@ -561,7 +561,7 @@ namespace ObroBex
         {
             XDocument xmlDoc = new XDocument();
             string commenfolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-            string fileLoc = commenfolder + "\\Velnotro\\CustomReports.xml";
+            string fileLoc = Path.Combine(Directory.CreateDirectory(Path.Combine(commenfolder, "Velnotro")).FullName, "CustomReports.xml");
             if (!File.Exists(fileLoc))
             {
                 xmlDoc.Add(new XElement("CustomData"));
@@ -629,7 +629,7 @@ namespace ObroBex
             if (cmbSaved.SelectedIndex == 0) return;
             btnDelete.Enabled = true;
             string commenfolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-            string fileLoc = commenfolder + "\\Velnotro\\CustomReports.xml";
+            string fileLoc = Path.Combine(Directory.CreateDirectory(Path.Combine(commenfolder, "Velnotro")).FullName, "CustomReports.xml");
             XDocument xmlDoc = new XDocument();
             if (!File.Exists(fileLoc))
             {
@@ -706,7 +706,7 @@ namespace ObroBex
             {
                 string projename = Project.ActiveProject.Name.Replace(" ", "_");
                 string commenfolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-                string fileLoc = commenfolder + "\\Velnotro\\CustomReports.xml";
+                string fileLoc = Path.Combine(Directory.CreateDirectory(Path.Combine(commenfolder, "Velnotro")).FullName, "CustomReports.xml");
                 XDocument xmlDoc = XDocument.Load(fileLoc);
                 XElement projNode = xmlDoc.Descendants("Project").Where(xml2 => xml2.Element("Name").Value == projename).FirstOrDefault();
                 if (projNode != null)
