@@ -195,7 +195,7 @@ namespace ObroBex.Usercontrols
         }
         public void ExportToExcel(int SummaryTasks)
         {
-            Type excelType = Type.GetTypeFromProgID("Excel.Application");
+            Type excelType = typeof(Excel.Application); // the Excel stand-in (Mono has no GetTypeFromProgID)
             if (excelType != null)
             {
                 ExportExcel export = new ExportExcel();
