@@ -1,22 +1,19 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
 using ObroBex.Usercontrols;
 using ObroBex.Winforms;
 using PlexityHide.GTP;
 using Xunit;
+using static ObroBex.Tests.Ui;
 
 namespace ObroBex.Tests
 {
     /// <summary>The main Gantt and the master plan, driven as the user's mouse and keys drive them, with their dialogs.</summary>
     public class GanttTests
     {
-        const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
         static Form Show(BaseControl view, Project project)
         {
             view.Projectobject = project;
@@ -26,84 +23,6 @@ namespace ObroBex.Tests
             form.Show();
             Pump();
             return form;
-        }
-
-        /// <summary>Lets the views' refresh timers run.</summary>
-        static void Pump()
-        {
-            for (int i = 0; i < 50; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Members).GetValue(owner);
-        }
-
-        /// <summary>Runs the control's own input handler, as the window system does for the user's mouse and keys.</summary>
-        static void Raise(Control control, string handler, EventArgs e)
-        {
-            typeof(Control).GetMethod(handler, Members, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-        }
-
-        static void Click(Control control, Point at, MouseButtons button)
-        {
-            MouseEventArgs e = new MouseEventArgs(button, 1, at.X, at.Y, 0);
-            Raise(control, "OnMouseDown", e);
-            Raise(control, "OnMouseUp", e);
-            Raise(control, "OnMouseClick", e);
-        }
-
-        /// <summary>Where the grid shows the cell of the task's row in the column.</summary>
-        static Point CellAt(Grid grid, Project project, int taskId, Project.TaskColumns column)
-        {
-            int id = project.GetCellPosition(Project.TaskColumns.Id), col = project.GetCellPosition(column);
-            for (int y = 0; y < grid.Height; y += 3)
-                for (int x = 0; x < grid.Width; x += 5)
-                {
-                    Cell cell = grid.GridStructure.CellFromXY(x, y);
-                    if (cell != null && cell.GridNode != null && cell.Index == col && Equals(cell.GridNode.GetCell(id).Content.Value, taskId))
-                        return new Point(x + 2, y + 1);
-                }
-            throw new InvalidOperationException("The grid doesn't show that cell");
-        }
-
-        /// <summary>Clicks the cell, types the text and Enter.</summary>
-        static void Type(Grid grid, Point at, string text)
-        {
-            Click(grid, at, MouseButtons.Left);
-            Raise(grid, "OnKeyPress", new KeyPressEventArgs(text[0]));
-            grid.Controls.OfType<TextBox>().Single().Text = text;
-            Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-            Pump();
-        }
-
-        /// <summary>Answers the next modal form that matches once it is shown (ShowDialog's loop goes idle).</summary>
-        static void WhenShown(Func<Form, bool> match, Action<Form> answer)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-                if (form == null)
-                    return;
-                Application.Idle -= idle;
-                answer(form);
-            };
-            Application.Idle += idle;
-        }
-
-        static void WhenShown<T>(Action<T> answer) where T : Form
-        {
-            WhenShown(f => f is T, f => answer((T)f));
-        }
-
-        static TControl Get<TControl>(Control root, string name) where TControl : Control
-        {
-            return (TControl)root.Controls.Find(name, true).Single();
         }
 
         static Task TaskNamed(Project project, string name)
