@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
 using ObroBex.Usercontrols;
@@ -14,11 +13,6 @@ namespace ObroBex.Tests
     public class DialogTests
     {
         static readonly DateTime Monday = TestProject.Monday;
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
 
         [Fact]
         public void SavedTemplateOpensWithTheSameTasksShiftedToTheNewStart()
@@ -33,17 +27,17 @@ namespace ObroBex.Tests
                 using (SaveTemplate save = new SaveTemplate())
                 {
                     save.Show();
-                    Find<TextBox>(save, "txtName").Text = name;
-                    Find<Button>(save, "save").PerformClick();
+                    Ui.Get<TextBox>(save, "txtName").Text = name;
+                    Ui.Get<Button>(save, "save").PerformClick();
                 }
                 Assert.True(File.Exists(file));
 
                 using (OpenTemplates open = new OpenTemplates())
                 {
                     open.Show();
-                    ListBox templates = Find<ListBox>(open, "templates");
+                    ListBox templates = Ui.Get<ListBox>(open, "templates");
                     templates.SelectedIndex = templates.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == name);
-                    DateTimePicker start = Find<DateTimePicker>(open, "startDate");
+                    DateTimePicker start = Ui.Get<DateTimePicker>(open, "startDate");
                     start.Checked = true;
                     start.Value = Monday.AddDays(7);
                     Assert.False(open.Add || open.Insert);
@@ -77,19 +71,19 @@ namespace ObroBex.Tests
             using (Macro macro = new Macro())
             {
                 macro.Show();
-                Find<TextBox>(macro, "txtRuleName").Text = "Big";
-                Find<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
-                Find<ComboBox>(macro, "Feilds").SelectedItem = "Work";
-                Find<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
-                Find<TextBox>(macro, "txtFreetext").Text = "16";
-                Find<Button>(macro, "btnThen").PerformClick();
-                ComboBox target = Find<ComboBox>(macro, "rslObject");
+                Ui.Get<TextBox>(macro, "txtRuleName").Text = "Big";
+                Ui.Get<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
+                Ui.Get<ComboBox>(macro, "Feilds").SelectedItem = "Work";
+                Ui.Get<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
+                Ui.Get<TextBox>(macro, "txtFreetext").Text = "16";
+                Ui.Get<Button>(macro, "btnThen").PerformClick();
+                ComboBox target = Ui.Get<ComboBox>(macro, "rslObject");
                 target.SelectedIndex = 0;
                 target.SelectedItem = "Task";
-                Find<ComboBox>(macro, "cmbResultFields").SelectedItem = "Size(Text1)";
-                Find<ComboBox>(macro, "cmResult").SelectedIndex = 1;
-                Find<Button>(macro, "btnAdd").PerformClick();
-                Find<Button>(macro, "ok").PerformClick();
+                Ui.Get<ComboBox>(macro, "cmbResultFields").SelectedItem = "Size(Text1)";
+                Ui.Get<ComboBox>(macro, "cmResult").SelectedIndex = 1;
+                Ui.Get<Button>(macro, "btnAdd").PerformClick();
+                Ui.Get<Button>(macro, "ok").PerformClick();
             }
             project.ExcecuteRules();
 
@@ -107,10 +101,10 @@ namespace ObroBex.Tests
                 editor.FieldsTitle = project.TaskCustomFieldsTitle;
                 editor.FieldName = "Text2";
                 editor.Show();
-                DataGridView grid = Find<DataGridView>(editor, "dataGridView1");
+                DataGridView grid = Ui.Get<DataGridView>(editor, "dataGridView1");
                 grid.Rows.Add("Low", "1", false);
                 grid.Rows.Add("High", "3", true);
-                Find<Button>(editor, "ok").PerformClick();
+                Ui.Get<Button>(editor, "ok").PerformClick();
             }
 
             var offered = project.GetTextCustomFieldsCollection(Project.TaskColumns.Text2);
@@ -136,7 +130,7 @@ namespace ObroBex.Tests
                 answer.Start();
                 fields.TransactionType = TransationType.Tasks;
                 fields.Show();
-                DataGridView grid = Find<DataGridView>(fields, "dataGridView1");
+                DataGridView grid = Ui.Get<DataGridView>(fields, "dataGridView1");
 
                 grid.Rows[0].Cells[1].Value = "Customer";
                 Assert.Equal("", project.TaskCustomFieldsTitle.Text1);
@@ -170,10 +164,10 @@ namespace ObroBex.Tests
                 project.SelectTask(null, euid);
 
                 // The user types 4 into the empty row's hours and presses Enter.
-                PlexityHide.GTP.Grid grid = Find<PlexityHide.GTP.Grid>(view, "worktimesheet");
+                PlexityHide.GTP.Grid grid = Ui.Get<PlexityHide.GTP.Grid>(view, "worktimesheet");
                 grid.FocusedCell = grid.RootNodes[0].GetCell(3);
-                Invoke(grid, "OnKeyPress", new KeyPressEventArgs('4'));
-                Invoke(grid, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Ui.Raise(grid, "OnKeyPress", new KeyPressEventArgs('4'));
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             }
 
             WorkTime entry = project.Worktimearray.Single();
@@ -192,8 +186,8 @@ namespace ObroBex.Tests
                 timescale.TaskEID = euid;
                 timescale.AssignmentID = assignment;
                 timescale.Show();
-                Find<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date, 3m);
-                Find<Button>(timescale, "ok").PerformClick();
+                Ui.Get<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date, 3m);
+                Ui.Get<Button>(timescale, "ok").PerformClick();
             }
 
             TimeScaleData day = project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single().TimeScaleData.Single();
@@ -211,8 +205,8 @@ namespace ObroBex.Tests
             using (VisualGraphs graphs = new VisualGraphs())
             {
                 graphs.Show();
-                Find<RadioButton>(graphs, "rbEarnedValue").Checked = true;
-                Find<Button>(graphs, "run").PerformClick();
+                Ui.Get<RadioButton>(graphs, "rbEarnedValue").Checked = true;
+                Ui.Get<Button>(graphs, "run").PerformClick();
             }
 
             string workbook = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Except(before).Single();
@@ -220,11 +214,6 @@ namespace ObroBex.Tests
             File.Delete(workbook);
             Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tDemo\t"));
             Assert.Contains(lines, line => line.StartsWith("Cell\tA4\tPlanned value\t"));
-        }
-
-        static void Invoke(Control control, string handler, EventArgs e)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
     }
 }
