@@ -62,7 +62,7 @@ namespace ObroBex.Tests
         {
             Click(grid, at, MouseButtons.Left);
             Raise(grid, "OnKeyPress", new KeyPressEventArgs(text[0]));
-            grid.Controls.OfType<TextBox>().Single().Text = text;
+            grid.Controls.Cast<Control>().Single(c => c is TextBox || c is ComboBox).Text = text;
             Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Pump();
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
 using ObroBex.Usercontrols;
@@ -58,33 +57,16 @@ namespace ObroBex.Tests
             return Enumerable.Range(0, nodes.Count).Select(i => nodes[i]).ToList();
         }
 
-        static Grid GridOf(Control view, string name)
-        {
-            return (Grid)view.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>Raises a control's (or document's) protected On* method, as its window messages do.</summary>
-        static void Raise(object target, string method, EventArgs e)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
-        }
-
-        static void Mouse(Control control, string method, Point at)
-        {
-            Raise(control, method, new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
-        }
-
-        /// <summary>Clicks the cell, types the text into the editor the grid opens and presses Enter.</summary>
-        static void Type(Grid grid, GridNode node, int column, string text)
+        /// <summary>Where the grid shows the node's cell in the column.</summary>
+        static Point At(Grid grid, GridNode node, int column)
         {
             int y = node.Rect().Y + 3;
-            int x = Enumerable.Range(0, grid.Width).First(i => grid.GridStructure.CellFromXY(i, y)?.Index == column) + 3;
-            Mouse(grid, "OnMouseDown", new Point(x, y));
-            Mouse(grid, "OnMouseUp", new Point(x, y));
-            Raise(grid, "OnKeyPress", new KeyPressEventArgs(text[0]));
-            Control editor = grid.Controls.Cast<Control>().Single(c => c is TextBoxBase || c is ComboBox);
-            editor.Text = text;
-            Raise(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            return new Point(Enumerable.Range(0, grid.Width).First(x => grid.GridStructure.CellFromXY(x, y)?.Index == column) + 3, y);
+        }
+
+        static void Mouse(Control control, string handler, Point at)
+        {
+            Ui.Raise(control, handler, new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
         }
 
         /// <summary>Runs the action answering every message box or dialog it opens by closing it; returns their captions.</summary>
@@ -107,26 +89,19 @@ namespace ObroBex.Tests
             return captions;
         }
 
-        static void Wait(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-                Application.DoEvents();
-        }
-
         [Fact]
         public void ResourceSheetAddsTheResourceTypedIntoItsEmptyRowAndRefusesAShortName()
         {
             project.AddUser("Ali", "Alice", "", 0, 0);
-            Grid sheet = GridOf(Show(new UCRessourcesheet()), "ressoursesheet");
+            Grid sheet = Ui.Get<Grid>(Show(new UCRessourcesheet()), "ressoursesheet");
             Assert.Equal(2, sheet.RootNodes.Count);
 
-            Type(sheet, sheet.RootNodes[1], 1, "Bobby");
+            Ui.Type(sheet, At(sheet, sheet.RootNodes[1], 1), "Bobby");
             Assert.Equal("Bob", project.Users.Single(user => user.Name == "Bobby").Initials);
             Assert.Equal(project.Users.Last().Userid, sheet.RootNodes[1].GetCell(0).Content.Value);
             Assert.Equal(3, sheet.RootNodes.Count);
 
-            List<string> messages = Answering(() => Type(sheet, sheet.RootNodes[2], 1, "Cy"));
+            List<string> messages = Answering(() => Ui.Type(sheet, At(sheet, sheet.RootNodes[2], 1), "Cy"));
             Assert.Equal(new[] { "Error" }, messages);
             Assert.Equal(2, project.Users.Count);
             Assert.Null(sheet.RootNodes[2].GetCell(0).Content.Value);
@@ -138,18 +113,18 @@ namespace ObroBex.Tests
             int euid = Task("A", "Alice");
             UCresourceTime usage = Show(new UCresourceTime());
             usage.LoadAssignments(0);
-            Grid days = GridOf(usage, "Detailview");
+            Grid days = Ui.Get<Grid>(usage, "Detailview");
             GridNode work = Rows(days.RootNodes).Last().SubNodes[0];
             GridNode actual = Rows(days.RootNodes).Last().SubNodes[1];
             Assert.Equal("Work", work.GetCell(0).Content.Value);
             Assert.Equal(new[] { "3/4/2024", "3/5/2024" }, Enumerable.Range(5, 2).Select(i => days.Columns[i].Title));
             Assert.Equal(new object[] { "8h", "8h" }, new[] { work.GetCell(5).Content.Value, work.GetCell(6).Content.Value });
 
-            Type(days, actual, 6, "5");
+            Ui.Type(days, At(days, actual, 6), "5");
             TimeScaleData tuesday = Assignment(project, euid, "Alice").TimeScaleData.Single();
             Assert.Equal(Monday.Date.AddDays(1), tuesday.WorkingDate);
             Assert.Equal(5, tuesday.Hours);
-            Wait(400); // the view reloads on the engine's UpdateScreen
+            Ui.Pump(); // the view reloads on the engine's UpdateScreen
             Assert.Equal("5h", Rows(days.RootNodes).Last().SubNodes[1].GetCell(6).Content.Value);
         }
 
@@ -160,31 +135,30 @@ namespace ObroBex.Tests
             project.AddUser("Cy", "Cyril", "", 0, 0);
             UCAllocation allocation = Show(new UCAllocation());
             allocation.reload();
-            Gantt gantt = (Gantt)allocation.Controls.Find("AllocationGantt", true).Single();
+            Gantt gantt = Ui.Get<Gantt>(allocation, "AllocationGantt");
 
             Assert.Equal(new object[] { "Alice ", "Bob " }, Rows(gantt.Grid.RootNodes).Select(node => node.GetCell(0).Content.Value));
             Assert.All(Rows(gantt.Grid.RootNodes), node => Assert.Equal(2, GanttRow.FromGridNode(node).Layers[0].Count)); // Monday, Tuesday
         }
 
-        UCAssignmentList AssignmentList(int euid, out Gantt gantt)
+        /// <summary>The assignment list on the main Gantt's time span, showing the task the user selects.</summary>
+        Gantt AssignmentList(int euid)
         {
             UCAssignmentList list = Show(new UCAssignmentList());
             list.UpdateGantt(Monday.AddDays(-1), Monday.AddDays(6), 400);
             project.SelectTask(this, euid);
-            gantt = (Gantt)list.Controls.Find("AssignmentGantt", true).Single();
-            return list;
+            return Ui.Get<Gantt>(list, "AssignmentGantt");
         }
 
-        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        [Fact]
         public void AssignmentListShowsTheSelectedTasksAssignmentsAndAddsOneTypedByName()
         {
             Task("A", "Alice");
             int euid = Task("B", "Bob");
-            Gantt gantt;
-            AssignmentList(euid, out gantt);
+            Gantt gantt = AssignmentList(euid);
             Assert.Equal(new object[] { "Bob ", null }, Rows(gantt.Grid.RootNodes).Select(node => node.GetCell(2).Content.Value));
 
-            Type(gantt.Grid, gantt.Grid.RootNodes[1], 2, "Carol");
+            Ui.Type(gantt.Grid, At(gantt.Grid, gantt.Grid.RootNodes[1], 2), "Carol");
             Assert.Equal(new[] { "Bob ", "Carol " }, project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Select(ass => ass.Name));
         }
 
@@ -194,22 +168,21 @@ namespace ObroBex.Tests
             project.AddUser("Ali", "Alice", "", 0, 0);
             project.AddUser("Bob", "Bobby", "", 0, 0);
             UCRessourcesheet view = Show(new UCRessourcesheet());
-            Grid sheet = GridOf(view, "ressoursesheet");
+            Grid sheet = Ui.Get<Grid>(view, "ressoursesheet");
 
             view.Find();
             Form find = Application.OpenForms.OfType<ObroBex.Winforms.frmFind>().Single();
-            find.Controls.Find("txtFind", true).Single().Text = "bobby";
-            ((Button)find.Controls.Find("btnFind", true).Single()).PerformClick();
+            Ui.Get<TextBox>(find, "txtFind").Text = "bobby";
+            Ui.Get<Button>(find, "btnFind").PerformClick();
 
             Assert.Equal(new[] { sheet.RootNodes[1].GetCell(1) }, sheet.GridStructure.SelectedCells.Cast<Cell>());
         }
 
-        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        [Fact]
         public void DraggingABarsEndChangesTheAssignmentsFinish()
         {
             int euid = Task("A", "Alice");
-            Gantt gantt;
-            AssignmentList(euid, out gantt);
+            Gantt gantt = AssignmentList(euid);
             TimeItem bar = GanttRow.FromGridNode(gantt.Grid.RootNodes[0]).Layers[0][0];
             Rectangle rect = bar.DrawRect();
             int day = gantt.DateScaler.TimeToPixel(bar.Stop.AddDays(1)) - gantt.DateScaler.TimeToPixel(bar.Stop);
@@ -222,12 +195,11 @@ namespace ObroBex.Tests
             Assert.Equal(new DateTime(2024, 3, 6, 16, 0, 0), Assignment(project, euid, "Alice").Finish);
         }
 
-        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        [Fact]
         public void MovingABarIsRefusedByTheViewAndLeavesIt()
         {
             int euid = Task("A", "Alice");
-            Gantt gantt;
-            AssignmentList(euid, out gantt);
+            Gantt gantt = AssignmentList(euid);
             TimeItem bar = GanttRow.FromGridNode(gantt.Grid.RootNodes[0]).Layers[0][0];
             Rectangle rect = bar.DrawRect();
             Point middle = new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
@@ -250,8 +222,9 @@ namespace ObroBex.Tests
             Answering(() => view.Print(true)); // Mono's preview needs an installed printer: the document is printed below as the preview prints it
             PrintDocument document = view.PrintPreviewDialogObject.Document;
             List<Bitmap> pages = new List<Bitmap>();
+            Action<string, EventArgs> raise = (handler, e) => typeof(PrintDocument).GetMethod(handler, Ui.Members).Invoke(document, new object[] { e });
 
-            Raise(document, "OnBeginPrint", new PrintEventArgs());
+            raise("OnBeginPrint", new PrintEventArgs());
             for (bool more = true; more && pages.Count < 5; )
             {
                 pages.Add(new Bitmap(850, 1100));
@@ -259,11 +232,11 @@ namespace ObroBex.Tests
                 {
                     g.Clear(Color.White);
                     PrintPageEventArgs page = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
-                    Raise(document, "OnPrintPage", page);
+                    raise("OnPrintPage", page);
                     more = page.HasMorePages;
                 }
             }
-            Raise(document, "OnEndPrint", new PrintEventArgs());
+            raise("OnEndPrint", new PrintEventArgs());
 
             Assert.True(view.IsPrintingFinished);
             Assert.InRange(pages.Count, 1, 4);
