@@ -175,7 +175,7 @@ namespace ObroBex.Tests
             return list;
         }
 
-        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        [Fact]
         public void AssignmentListShowsTheSelectedTasksAssignmentsAndAddsOneTypedByName()
         {
             Task("A", "Alice");
@@ -204,7 +204,7 @@ namespace ObroBex.Tests
             Assert.Equal(new[] { sheet.RootNodes[1].GetCell(1) }, sheet.GridStructure.SelectedCells.Cast<Cell>());
         }
 
-        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        [Fact]
         public void DraggingABarsEndChangesTheAssignmentsFinish()
         {
             int euid = Task("A", "Alice");
@@ -222,7 +222,7 @@ namespace ObroBex.Tests
             Assert.Equal(new DateTime(2024, 3, 6, 16, 0, 0), Assignment(project, euid, "Alice").Finish);
         }
 
-        [Fact(Skip = "needs the GTP stand-in's Icon combo cells and item insets from branch gtp")]
+        [Fact]
         public void MovingABarIsRefusedByTheViewAndLeavesIt()
         {
             int euid = Task("A", "Alice");
