@@ -30,6 +30,7 @@ namespace PlexityHide.GTP
             right.Controls.Add(DateScaler);
             timeScroll.Dock = DockStyle.Bottom;
             timeScroll.Scroll += TimeScrolled;
+            UpdateTimeScroll();
             right.Dock = DockStyle.Fill;
             Controls.Add(right);
             Controls.Add(splitter);

@@ -164,7 +164,7 @@ namespace PlexityHide.GTP
         {
             int y1 = from.Top + from.Height / 2, y2 = to.Top + to.Height / 2;
             int x1 = from.Right, x2 = to.Left;
-            int mid = Math.Max(x1 + 6, Math.Min(x2 - 6, x1 + 6));
+            int mid = x1 + 6;
             if (mid <= x2 - 6)
                 return new[] { new Point(x1, y1), new Point(mid, y1), new Point(mid, y2), new Point(x2, y2) };
             int between = y2 > y1 ? to.Top - 3 : to.Bottom + 3;
