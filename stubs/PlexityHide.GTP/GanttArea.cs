@@ -397,6 +397,7 @@ namespace PlexityHide.GTP
             if (e.Type == ScrollEventType.ThumbTrack)
                 return;
             DateScaler.SetSpan(DateScaler.StartTime.AddHours(shift), DateScaler.StopTime.AddHours(shift));
+            e.NewValue = timeScroll.Value;
         }
 
         #endregion
