@@ -359,10 +359,17 @@ namespace PlexityHide.GTP
             set { visible = value; Grid?.Changed(); }
         }
 
-        /// <summary>The row height: the one set, else the grid's default.</summary>
+        /// <summary>The row height: the one set, else the grid's default; never less than its cells' layouts' MinHeight.</summary>
         public int UserRowHeight
         {
-            get { return userRowHeight > 0 ? userRowHeight : (Grid != null ? Grid.DefaultRowHeight : 19); }
+            get
+            {
+                int height = userRowHeight > 0 ? userRowHeight : (Grid != null ? Grid.DefaultRowHeight : 19);
+                foreach (Cell cell in cells)
+                    if (cell.HasOwnLayout)
+                        height = Math.Max(height, cell.Layout.MinHeight);
+                return height;
+            }
             set { userRowHeight = value; Grid?.Changed(); }
         }
 
