@@ -405,7 +405,6 @@ namespace ObroBex
             this.engineTestToolStripMenuItem});
             this.windowToolStripMenuItem.Name = "windowToolStripMenuItem";
             this.windowToolStripMenuItem.Text = "&Window";
-            this.baselineToolStripMenuItem.DropDownOpening += new System.EventHandler(this.baselineToolStripMenuItem_DropDownOpening);
             this.viewToolStripMenuItem.DropDownOpening += new System.EventHandler(this.viewToolStripMenuItem_DropDownOpening);
             this.filterToolStripMenuItem.CheckOnClick = true;
             this.newToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
@@ -445,6 +444,7 @@ namespace ObroBex
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "Main";
             this.Text = "ProjectSigma";
+            this.Load += new System.EventHandler(this.Main_Load);
             this.MdiChildActivate += new System.EventHandler(this.Main_MdiChildActivate);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

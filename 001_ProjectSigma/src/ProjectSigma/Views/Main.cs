@@ -16,11 +16,18 @@ namespace ObroBex
     /// </summary>
     public partial class Main : Form
     {
+        string startFile;
+
         public Main(string fileName)
         {
             InitializeComponent();
-            if (fileName.Length > 0)
-                OpenProject(fileName);
+            startFile = fileName;
+        }
+
+        private void Main_Load(object sender, EventArgs e)
+        {
+            if (startFile.Length > 0)
+                OpenProject(startFile);
             else
                 NewProject();
         }
@@ -70,21 +77,14 @@ namespace ObroBex
 
         private void viewToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            if (Active == null)
-                return;
-            ProjectSettings settings = Active.Projectobject.Settings;
-            showWeekendsToolStripMenuItem.Checked = settings.ShowWeekends;
-            weekNumbersToolStripMenuItem.Checked = settings.ShowWeekNumbers;
-            onlyWorkingHoursToolStripMenuItem.Checked = settings.ShowOnlyWorkhours;
-            fishEyeToolStripMenuItem.Checked = settings.FishEyeEnabled;
-        }
-
-        private void baselineToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
-        {
             baselineToolStripMenuItem.DropDownItems.Clear();
             if (Active == null)
                 return;
             Project p = Active.Projectobject;
+            showWeekendsToolStripMenuItem.Checked = p.Settings.ShowWeekends;
+            weekNumbersToolStripMenuItem.Checked = p.Settings.ShowWeekNumbers;
+            onlyWorkingHoursToolStripMenuItem.Checked = p.Settings.ShowOnlyWorkhours;
+            fishEyeToolStripMenuItem.Checked = p.Settings.FishEyeEnabled;
             foreach (BaseLine bl in new[] { p.BaseLine1, p.BaseLine2, p.BaseLine3, p.BaseLine4, p.BaseLine5, p.BaseLine6, p.BaseLine7, p.BaseLine8, p.BaseLine9, p.BaseLine10 }.Where(b => b != null))
             {
                 DateTime dt = bl.BaseLineDate;
