@@ -80,7 +80,7 @@ namespace ObroBex.Tests
         }
 
         [Fact]
-        public void SaveAsThenOpenGivesTheSameTasks()
+        public void SaveAsThenOpenOrStartWithTheFileGivesTheSameTasks()
         {
             string path = Path.Combine(Path.GetTempPath(), "sigma-" + Guid.NewGuid().ToString("N") + ".proj");
             Main main = Start();
@@ -99,6 +99,12 @@ namespace ObroBex.Tests
             Assert.NotSame(saved, opened);
             Assert.Equal(new[] { "Design", "Build" }, opened.Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
             Close(main);
+
+            Main started = new Main(path); // as Program.Main starts it with a file
+            started.Show();
+            Ui.Pump();
+            Assert.Equal(new[] { "Design", "Build" }, Active(started).Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
+            Close(started);
             File.Delete(path);
         }
 
