@@ -129,20 +129,20 @@ namespace ObroBex.Tests
         }
 
         [Fact]
-        public void BurndownOfProjectAndTasksHasASheetEachWithItsLineChart()
+        public void BurndownOfProjectTasksAndAssignmentsHasASheetEachWithItsLineChart()
         {
             Project project = PlanProject();
             using (ScrumExcelReport report = new ScrumExcelReport())
             {
-                report.CreateNormalBurndownchart(Selected("Project", "Tasks"), List(), true);
+                report.CreateNormalBurndownchart(Selected("Project", "Tasks", "Assignments"), List(), true);
                 var sheets = Read(report);
-                Assert.Equal(new[] { "Sheet2", "Demo" }, sheets.Select(sheet => sheet.Name)); // the tasks' sheet is added before the active one
-                Assert.Equal("Burndown chart for project: Demo", Cell(sheets[1].Lines, "C1"));
-                foreach (var sheet in sheets)
+                Assert.Equal(new[] { "JD", "Sheet2", "Demo" }, sheets.Select(sheet => sheet.Name)); // the tasks' and the resource's sheets are added before the active one
+                Assert.Equal("Burndown chart for project: Demo", Cell(sheets[2].Lines, "C1"));
+                foreach (var (sheet, work, range) in sheets.Zip(new[] { ("16", "A2:D10"), ("24", "A2:D17"), ("24", "A2:D17") }, (sheet, plan) => (sheet, plan.Item1, plan.Item2)))
                 {
                     Assert.Equal(new[] { "Dates", "Projected", "ETC Trend", "ETC" }, new[] { "A2", "B2", "C2", "D2" }.Select(cell => Cell(sheet.Lines, cell)));
-                    Assert.Equal(new[] { "2024-03-04 00:00", "24", "24" }, new[] { "A3", "B3", "D3" }.Select(cell => Cell(sheet.Lines, cell)));
-                    Assert.Equal(new[] { "Chart", "xlLine", "A2:D17" }, sheet.Lines.Single(line => line[0] == "Chart"));
+                    Assert.Equal(new[] { "2024-03-04 00:00", work, work }, new[] { "A3", "B3", "D3" }.Select(cell => Cell(sheet.Lines, cell)));
+                    Assert.Equal(new[] { "Chart", "xlLine", range }, sheet.Lines.Single(line => line[0] == "Chart"));
                 }
             }
         }

@@ -890,6 +890,7 @@ namespace ObroBex
 
                 ExportToFullScrumExcel(start, finish, Work, ActualWork, excelSheet, false, 0, graph);
                 excelSheet.Activate();
+                wscurent++;
             }
 
             //Use Resource
