@@ -223,7 +223,6 @@ namespace ObroBex.classes
                     else
                     {
                         projectobject.ChangeWork(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
-                        projectobject.ChangeNote("Test", EUIDx, AssignmentID);
                     }
                     break;
                 case Project.TaskColumns.Status:
