@@ -212,11 +212,11 @@ namespace ObroBex.Usercontrols
             {
                 case System.Windows.Forms.Keys.Delete:
                     var euid = SelectedGrid.GetCell(0).Content.Value;
-                    var id = (int)SelectedGrid.GetCell(11).Content.Value;
-                    var item = Projectobject.GetAllAssignments().Single(assi => assi.EUID == (int)euid && assi.TaskEUID == id);
-                    Projectobject.UpdateAllocations();
                     if (euid != null)
                     {
+                        var id = (int)SelectedGrid.GetCell(11).Content.Value;
+                        var item = Projectobject.GetAllAssignments().Single(assi => assi.EUID == (int)euid && assi.TaskEUID == id);
+                        Projectobject.UpdateAllocations();
                         Projectobject.DeleteAssignment(id, Convert.ToInt32(euid));
                         UpdateMainProjectGantt(id);
                     }
