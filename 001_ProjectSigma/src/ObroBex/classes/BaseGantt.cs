@@ -435,8 +435,8 @@ namespace ObroBex.classes
             currentNode.GetCell(0).Content.Value = user.Userid;
             currentNode.UserReference = user.Userid;
             currentNode.GetCell(1).Content.Value = user.Name;
-            currentNode.GetCell(2).Content.Value = Start;
-            currentNode.GetCell(3).Content.Value = Finish;
+            currentNode.GetCell(3).Content.Value = Start;
+            currentNode.GetCell(4).Content.Value = Finish;
             currentNode.UserRowHeight = 100;
 
             PlexityHide.GTP.GanttRow curffentgantt = PlexityHide.GTP.GanttRow.FromGridNode(currentNode);
