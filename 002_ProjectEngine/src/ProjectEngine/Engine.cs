@@ -1811,7 +1811,7 @@ namespace ObroBex.ProjectEngine
                 user.LastName = LastName;
                 user.OvertimeRate = OvertimeRate;
                 user.HourRate = HourRate;
-                user.Userid = users.Count + 1;
+                user.Userid = users.Select(use => use.Userid).DefaultIfEmpty().Max() + 1;
                 user.Currency = Currency;
                 user.CurrencyRate = 1;
                 user.Type = "Time";
