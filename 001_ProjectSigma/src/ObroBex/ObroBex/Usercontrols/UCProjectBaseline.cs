@@ -166,6 +166,7 @@ namespace ObroBex.Usercontrols
         }
         public void Reload()
         {
+            gantt1.Grid.GridStructure.RootNodes.Clear();
             CreateColumns(true);
             if (gantt1.DateScaler != null)
             {
