@@ -163,6 +163,39 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void WorkTypedIntoTheAssignmentListLeavesItsNote()
+        {
+            int euid = Task("A", "Alice");
+            Gantt gantt = AssignmentList(euid);
+            gantt.GridWidth = 700; // shows the Work column
+            Ui.Type(gantt.Grid, At(gantt.Grid, gantt.Grid.RootNodes[0], 7), "24");
+            Assert.Equal(24m, Assignment(project, euid, "Alice").Work);
+            Assert.Null(Assignment(project, euid, "Alice").Note);
+        }
+
+        [Fact]
+        public void AssignmentViewShowsEachResourcesStartAndFinishUnderThem()
+        {
+            int euid = Task("A", "Alice");
+            GridNode row = Ui.Get<Gantt>(Show(new UCAssignmentView()), "MasterUserPlanGantt").Grid.RootNodes[0];
+            Assignments ass = Assignment(project, euid, "Alice");
+            Assert.Equal(new object[] { "Alice", null, ass.Start, ass.Finish }, Enumerable.Range(1, 4).Select(i => row.GetCell(i).Content.Value));
+        }
+
+        [Fact]
+        public void AResourceAddedAfterADeleteTakesTheIdAfterTheHighest()
+        {
+            project.AddUser("Car", "Carol", "", 0, 0);
+            project.AddUser("Dav", "Dave", "", 0, 0);
+            Grid sheet = Ui.Get<Grid>(Show(new UCRessourcesheet()), "ressoursesheet");
+            Ui.Click(sheet, At(sheet, sheet.RootNodes[0], 1), MouseButtons.Left);
+            Ui.Raise(sheet, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+
+            Ui.Type(sheet, At(sheet, sheet.RootNodes[1], 1), "Erin");
+            Assert.Equal(new[] { 2, 3 }, project.Users.Select(user => user.Userid));
+        }
+
+        [Fact]
         public void FindSelectsTheMatchingRow()
         {
             project.AddUser("Ali", "Alice", "", 0, 0);
