@@ -237,6 +237,7 @@ namespace ObroBex
                     string name = (string)item;
                     if (name != "Smily")
                         ExcelApp.Cells[ExportRow, ExportColumn] = GlobalData.GetValue(name, project);
+                    lastCell = ExcelApp.Cells[ExportRow, ExportColumn];
                     ExportColumn++;
                 }
             }
