@@ -215,5 +215,33 @@ namespace ObroBex.Tests
             Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tDemo\t"));
             Assert.Contains(lines, line => line.StartsWith("Cell\tA4\tPlanned value\t"));
         }
+
+        [Fact]
+        public void EarnedValueOfTheTaskChosenInTheReportDialogIsTheTasks()
+        {
+            Project project = TestProject.New();
+            project.Name = "Demo";
+            project.ChangeWork(16, TestProject.AddTask(project, "A", Monday));
+            string[] before = Directory.GetFiles(Path.GetTempPath(), "*.xlsx");
+            using (ExportToExcel dialog = new ExportToExcel())
+            {
+                dialog.Show();
+                Ui.Get<ListBox>(dialog, "ExportObject").SelectedIndex = 6; // EVM
+                ListBox fields = Ui.Get<ListBox>(dialog, "FirstFields");
+                for (int i = 0; i < 2; i++) // Project, Tasks
+                {
+                    fields.SelectedIndex = i;
+                    Ui.Get<Button>(dialog, "btTakeright").PerformClick();
+                }
+                Ui.Get<ListBox>(dialog, "SecondFeilds").SetSelected(1, true); // Tasks: lists them
+                Ui.Get<ListBox>(dialog, "Elements").SelectedIndex = 0;
+                Ui.Get<Button>(dialog, "export").PerformClick();
+            }
+
+            string workbook = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Except(before).Single();
+            string[] lines = File.ReadAllLines(workbook);
+            File.Delete(workbook);
+            Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tA\t"));
+        }
     }
 }

@@ -333,7 +333,7 @@ namespace ObroBex
             excelSheet.get_Range(title, title).Cells.Font.Bold = true;
             excelSheet.Cells[i++, 3] =   "Cost Variance %(CVP)";
 
-            excelSheet.Cells[i, 4] =   Math.Round(tsk.CPI, 2) + "%";
+            excelSheet.Cells[i, 4] =   Math.Round(tsk.CPI * 100, 2) + "%";
             excelSheet.Cells[i, 6] =   "Cost Performance Indicator is an index showing the efficiency of the utilization of the resources on the project.";
             title = excelSheet.Cells[i, 3];
             excelSheet.get_Range(title, title).Cells.Font.Bold = true;

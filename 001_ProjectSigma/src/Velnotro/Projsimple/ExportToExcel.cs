@@ -270,7 +270,7 @@ namespace ObroBex
 
         private void export_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < SecondFeilds.Items.Count; i++)
+            for (int i = 0; i < SecondFeilds.Items.Count && ExportObject.SelectedIndex != 6; i++)//not for EVM: selecting its fields refills Elements
             {
                 if (!SecondFeilds.SelectedIndices.Contains(i))
                     SecondFeilds.SelectedIndex = i;
@@ -304,7 +304,7 @@ namespace ObroBex
             else if (ExportObject.SelectedIndex == 6)
             {
                 ScrumExcelReport se = new ScrumExcelReport();
-                if (SecondFeilds.SelectedIndex == 0)//Create project Earned value Graph
+                if (Elements.SelectedIndex < 0)//Create project Earned value Graph
                     se.CreateEarnvalueGraph(Project.ActiveProject,cbGraph.Checked);
                 else if(Elements.SelectedIndex>=0)
                 {
