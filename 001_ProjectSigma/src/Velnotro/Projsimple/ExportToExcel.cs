@@ -316,7 +316,7 @@ namespace ObroBex
             }
             else if (ExportObject.SelectedIndex==7)
             {
-                if (Elements.Items.Count == 0)
+                if (Elements.SelectedIndex < 0 && Elements.Items.Count > 0)
                     Elements.SelectedIndex = 0;
                 if (SecondFeilds.Items.Count == 0 || Elements.Items.Count==0)
                 {
@@ -330,7 +330,7 @@ namespace ObroBex
             }
             else if (ExportObject.SelectedIndex == 8)//Create Matrix Plan
             {
-                if (Elements.Items.Count == 0)
+                if (Elements.SelectedIndex < 0 && Elements.Items.Count > 0)
                     Elements.SelectedIndex = 0;
                 if (SecondFeilds.Items.Count == 0 || Elements.Items.Count == 0)
                 {
