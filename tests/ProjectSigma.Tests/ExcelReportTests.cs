@@ -114,6 +114,19 @@ namespace ObroBex.Tests
             }
         }
         [Fact]
+        public void ScrumBoardPutsDoneItemsUnderDoneAndTestedUnderTested()
+        {
+            Project project = ScrumProject();
+            project.ChangeScrumStatus(ScrumStatus.Done, Get(project, "Build").EUID);
+            project.ChangeScrumStatus(ScrumStatus.Tested, Get(project, "Work Item").EUID);
+            using (ScrumExcelReport report = new ScrumExcelReport())
+            {
+                report.CreateScrumBoard();
+                var lines = Read(report).Single().Lines;
+                Assert.Equal(new[] { "DONE", "Build", "TESTED", "Work Item" }, new[] { "H1", "I3", "K1", "L3" }.Select(cell => Cell(lines, cell)));
+            }
+        }
+        [Fact]
         public void ScrumListListsEachSprintItemWithItsStatus()
         {
             ScrumProject();

@@ -58,9 +58,9 @@ namespace ObroBex
                 int PointD = 2;
                 int PointDy = 5;
                 int PointT = 2;
-                int PointTy = 8;
+                int PointTy = 11;
                 int PointC = 2;
-                int PointCy = 11;
+                int PointCy = 8;
 
                 //write point on board
                 foreach (Task tsk in sprint.Children.Where(it =>it.Status!=ScrumStatus.Not_Scrum && it.Status!=ScrumStatus.SPRINT).OrderBy(it => it.Status))
