@@ -53,6 +53,25 @@ namespace ObroBex.Tests
             }
         }
 
+        [Fact]
+        public void BurndownEtcEndsAtTheRemainingWork()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "Build", TestProject.Monday);
+            project.ChangeWork(16, euid);
+            project.AddTimeScaleByAssignmentID(TestProject.Monday, 6, euid, project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid));
+
+            using (Form form = new Form())
+            {
+                UCGraphShow graphs = new UCGraphShow { Dock = DockStyle.Fill };
+                form.Controls.Add(graphs);
+                form.Show();
+                graphs.ReLoad();
+                Series etc = Charts(graphs).Single(chart => chart.Titles[0].Text == "Burndown Charts").Series.Single(serie => serie.Name == "ETC");
+                Assert.Equal((double)project.RemainingWork, etc.Points.Last().YValues[0]);
+            }
+        }
+
         private static IEnumerable<Chart> Charts(Control parent)
         {
             foreach (Control control in parent.Controls)

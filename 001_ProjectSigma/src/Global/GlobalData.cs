@@ -208,7 +208,7 @@ namespace ObroBex
             for (int i = 1; i <= days; i++)
             {
                 DateTime d = Start.AddDays(i);
-                decimal actualnumber = basedata.GetActualPerDay(d);
+                decimal actualnumber = basedata.GetActualPerDay(d.AddDays(-1));
                 if (d.Date <= current.Date)
                 {
                     ETC = ETC - actualnumber;
