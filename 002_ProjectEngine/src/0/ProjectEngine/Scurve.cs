@@ -128,7 +128,7 @@ namespace ObroBex.ProjectEngine
                 bool stop = false;
                 DateTime start = tsk.Start.Date;
                 DateTime finish = tsk.Finish.Date.AddDays(1);
-                decimal daymax = tsk.Work / tsk.Duration;
+                decimal daymax = tsk.Work / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
                 Dictionary<DateTime, decimal> ytd = ytdCurrent;
                 switch (type)
                 {
@@ -136,7 +136,7 @@ namespace ObroBex.ProjectEngine
                         if (Project.ActiveProject.StatusDate.Date < finish)
                             finish = Project.ActiveProject.StatusDate.Date;
                         ytd = ytdActual;
-                        daymax = tsk.Work * (tsk.WorkPercent / 100) / tsk.Duration;
+                        daymax = tsk.Work * (tsk.WorkPercent / 100) / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
                         break;
                     case CurveType.BaseLine:
                         BaseLine baseline = tsk.LatestBaseline;
