@@ -93,6 +93,34 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void RuleSettingDurationGivesTheTaskThatManyDays()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, euid);
+            using (Macro macro = new Macro())
+            {
+                macro.Show();
+                Ui.Get<TextBox>(macro, "txtRuleName").Text = "Long";
+                Ui.Get<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
+                Ui.Get<ComboBox>(macro, "Feilds").SelectedItem = "Work";
+                Ui.Get<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
+                Ui.Get<TextBox>(macro, "txtFreetext").Text = "16";
+                Ui.Get<Button>(macro, "btnThen").PerformClick();
+                ComboBox target = Ui.Get<ComboBox>(macro, "rslObject");
+                target.SelectedIndex = 0;
+                target.SelectedItem = "Task";
+                Ui.Get<ComboBox>(macro, "cmbResultFields").SelectedItem = "Duration";
+                Ui.Get<TextBox>(macro, "resultBox").Text = "3";
+                Ui.Get<Button>(macro, "btnAdd").PerformClick();
+                Ui.Get<Button>(macro, "ok").PerformClick();
+            }
+            project.ExcecuteRules();
+
+            Assert.Equal(3 * project.WorkingHours, project.GetAllTasks().Single(task => task.EUID == euid).Duration);
+        }
+
+        [Fact]
         public void TextFieldListMadeInTheEditorIsOffered()
         {
             Project project = TestProject.New();

@@ -221,7 +221,7 @@ namespace ObroBex.ProjectEngine
                     Project.ActiveProject.ChangeWorkPercent(Convert.ToDecimal(Value), objecttoAffect.EUID);
                     break;
                 case "Duration":
-                    Project.ActiveProject.ChangeDuration(Convert.ToDecimal(Value), objecttoAffect.EUID);
+                    Project.ActiveProject.ChangeDuration(Helper.FilterNumber(Value), objecttoAffect.EUID);
                     break;
                 case "Budget":
                     objecttoAffect.Budget = Convert.ToDecimal(Value);
