@@ -127,7 +127,7 @@ namespace ObroBex.ProjectEngine
             {
                 bool stop = false;
                 DateTime start = tsk.Start.Date;
-                DateTime finish = tsk.Finish.Date.AddDays(1);
+                DateTime finish = tsk.Finish.Date;
                 decimal daymax = tsk.Work / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
                 Dictionary<DateTime, decimal> ytd = ytdCurrent;
                 switch (type)
