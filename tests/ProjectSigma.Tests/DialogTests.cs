@@ -93,6 +93,34 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void RuleSettingDurationGivesTheTaskThatManyDays()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, euid);
+            using (Macro macro = new Macro())
+            {
+                macro.Show();
+                Ui.Get<TextBox>(macro, "txtRuleName").Text = "Long";
+                Ui.Get<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
+                Ui.Get<ComboBox>(macro, "Feilds").SelectedItem = "Work";
+                Ui.Get<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
+                Ui.Get<TextBox>(macro, "txtFreetext").Text = "16";
+                Ui.Get<Button>(macro, "btnThen").PerformClick();
+                ComboBox target = Ui.Get<ComboBox>(macro, "rslObject");
+                target.SelectedIndex = 0;
+                target.SelectedItem = "Task";
+                Ui.Get<ComboBox>(macro, "cmbResultFields").SelectedItem = "Duration";
+                Ui.Get<TextBox>(macro, "resultBox").Text = "3";
+                Ui.Get<Button>(macro, "btnAdd").PerformClick();
+                Ui.Get<Button>(macro, "ok").PerformClick();
+            }
+            project.ExcecuteRules();
+
+            Assert.Equal(3 * project.WorkingHours, project.GetAllTasks().Single(task => task.EUID == euid).Duration);
+        }
+
+        [Fact]
         public void TextFieldListMadeInTheEditorIsOffered()
         {
             Project project = TestProject.New();
@@ -214,6 +242,34 @@ namespace ObroBex.Tests
             File.Delete(workbook);
             Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tDemo\t"));
             Assert.Contains(lines, line => line.StartsWith("Cell\tA4\tPlanned value\t"));
+        }
+
+        [Fact]
+        public void EarnedValueOfTheTaskChosenInTheReportDialogIsTheTasks()
+        {
+            Project project = TestProject.New();
+            project.Name = "Demo";
+            project.ChangeWork(16, TestProject.AddTask(project, "A", Monday));
+            string[] before = Directory.GetFiles(Path.GetTempPath(), "*.xlsx");
+            using (ExportToExcel dialog = new ExportToExcel())
+            {
+                dialog.Show();
+                Ui.Get<ListBox>(dialog, "ExportObject").SelectedIndex = 6; // EVM
+                ListBox fields = Ui.Get<ListBox>(dialog, "FirstFields");
+                for (int i = 0; i < 2; i++) // Project, Tasks
+                {
+                    fields.SelectedIndex = i;
+                    Ui.Get<Button>(dialog, "btTakeright").PerformClick();
+                }
+                Ui.Get<ListBox>(dialog, "SecondFeilds").SetSelected(1, true); // Tasks: lists them
+                Ui.Get<ListBox>(dialog, "Elements").SelectedIndex = 0;
+                Ui.Get<Button>(dialog, "export").PerformClick();
+            }
+
+            string workbook = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Except(before).Single();
+            string[] lines = File.ReadAllLines(workbook);
+            File.Delete(workbook);
+            Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tA\t"));
         }
     }
 }

@@ -58,9 +58,9 @@ namespace ObroBex
                 int PointD = 2;
                 int PointDy = 5;
                 int PointT = 2;
-                int PointTy = 8;
+                int PointTy = 11;
                 int PointC = 2;
-                int PointCy = 11;
+                int PointCy = 8;
 
                 //write point on board
                 foreach (Task tsk in sprint.Children.Where(it =>it.Status!=ScrumStatus.Not_Scrum && it.Status!=ScrumStatus.SPRINT).OrderBy(it => it.Status))
@@ -333,7 +333,7 @@ namespace ObroBex
             excelSheet.get_Range(title, title).Cells.Font.Bold = true;
             excelSheet.Cells[i++, 3] =   "Cost Variance %(CVP)";
 
-            excelSheet.Cells[i, 4] =   Math.Round(tsk.CPI, 2) + "%";
+            excelSheet.Cells[i, 4] =   Math.Round(tsk.CPI * 100, 2) + "%";
             excelSheet.Cells[i, 6] =   "Cost Performance Indicator is an index showing the efficiency of the utilization of the resources on the project.";
             title = excelSheet.Cells[i, 3];
             excelSheet.get_Range(title, title).Cells.Font.Bold = true;
