@@ -196,6 +196,20 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void EngineTestFormShowsTheTaskAndItsAssignment()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            using (Test test = new Test())
+            {
+                test.Show();
+                Assert.Equal("A", Ui.Field<DataGridView>(test, "dataGWTasks").Rows[0].Cells["Name"].Value);
+                Assert.Equal(euid, Ui.Field<DataGridView>(test, "dataGridAssignments").Rows[0].Cells["TaskEUID"].Value);
+            }
+        }
+
+        [Fact]
         public void VisualGraphsMakesTheProjectsEarnedValueWorkbook()
         {
             Project project = TestProject.New();

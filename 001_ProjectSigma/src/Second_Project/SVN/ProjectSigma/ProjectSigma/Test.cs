@@ -320,7 +320,7 @@ namespace ObroBex
             dataGWTasks.Columns["ActualWork"].Width = 40;
             dataGWTasks.Columns["WBS"].Width = 40;
             dataGWTasks.Columns["Name"].Width = 60;
-            dataGWTasks.Columns["WorkProcent"].Width = 40;
+            dataGWTasks.Columns["WorkPercent"].Width = 40;
             dataGWTasks.Columns["ID"].Width = 20;
             dataGridAssignments.Columns["ID"].Width = 20;
             dataGridAssignments.Columns["EUID"].Width = 20;
@@ -355,11 +355,11 @@ namespace ObroBex
             l.Add(pr);
             dataProject.DataSource = l;
             dataGridUsers.DataSource = pr.Users.ToList();
-            dataGWTasks.DataSource = pr.GetAllTasks().OrderBy(tsk => tsk.ID).ToList();
             if (task != null)
                 dataGridAssignments.DataSource = task.AssignemtsList.ToList();
             else
-                dataGridAssignments.DataSource = null;
+                dataGridAssignments.DataSource = new List<Assignments>();
+            dataGWTasks.DataSource = pr.GetAllTasks().OrderBy(tsk => tsk.ID).ToList();
             UpdateTreeView();
 
         }
@@ -486,7 +486,7 @@ namespace ObroBex
                         case "Work":
                             prj.ChangeWork(Convert.ToDecimal(cellparse), taskid);
                             break;
-                        case "WorkProcent":
+                        case "WorkPercent":
                             prj.ChangeWorkPercent(Convert.ToDecimal(cellparse), taskid);
                             break;
                         case "Duration":
@@ -588,7 +588,7 @@ namespace ObroBex
             if (task != null)
                 dataGridAssignments.DataSource = task.AssignemtsList.ToList();
             else
-                dataGridAssignments.DataSource = null;
+                dataGridAssignments.DataSource = new List<Assignments>();
         }
 
         private void dataGridAssignments_Leave(object sender, EventArgs e)
