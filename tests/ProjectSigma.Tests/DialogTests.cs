@@ -210,6 +210,30 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void HoursTypedInTimescaleAreSaved()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            using (Timescale timescale = new Timescale())
+            {
+                timescale.TaskEID = euid;
+                timescale.AssignmentID = assignment;
+                timescale.Show();
+                DataGridView grid = Ui.Get<DataGridView>(timescale, "timescaleGrid");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "3/4/2024";
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "3";
+                Ui.Get<Button>(timescale, "ok").PerformClick();
+            }
+
+            Assert.Equal(3m, project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single().TimeScaleData.Single().Hours);
+        }
+
+        [Fact]
         public void VisualGraphsMakesTheProjectsEarnedValueWorkbook()
         {
             Project project = TestProject.New();

@@ -37,8 +37,8 @@ namespace ObroBex
             {
                 if (row.IsNewRow || row.Cells[0].Value == null || row.Cells[1].Value == null)
                     continue;
-                DateTime day = ((DateTime)row.Cells[0].Value).Date;
-                decimal hours = (decimal)row.Cells[1].Value;
+                DateTime day = Convert.ToDateTime(row.Cells[0].Value).Date;
+                decimal hours = Convert.ToDecimal(row.Cells[1].Value);
                 if (day < assignment.Start.Date || day > assignment.Finish.Date)
                 {
                     MessageBox.Show("The date " + day.ToShortDateString() + " is not between the assignment's start and finish", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
