@@ -1,12 +1,11 @@
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
 
 namespace ObroBex.Usercontrols
 {
     /// <summary>
-    /// One task box of the Windows Forms WBS diagram: WBS code, name and the values chosen in <see cref="lb"/> (at most four).
+    /// One task box of the Windows Forms WBS diagram (UCTaskDiagram.AddWbs).
     /// </summary>
     public class WBSContainer : UserControl
     {
@@ -21,29 +20,6 @@ namespace ObroBex.Usercontrols
         public void ChangeScale(SizeF size)
         {
             this.Font = new Font(this.Font.FontFamily, this.Font.Size * size.Height, this.Font.Style);
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (task == null)
-                return;
-            Task tsk = task as Task;
-            int line = this.Font.Height;
-            int y = 2;
-            using (Font bold = new Font(this.Font, FontStyle.Bold))
-            {
-                e.Graphics.DrawString(tsk == null ? "0" : tsk.WBS, bold, Brushes.Black, 3, y);
-                y += line;
-                e.Graphics.DrawString(task.Name, bold, Brushes.Black, 3, y);
-            }
-            if (lb == null)
-                return;
-            foreach (object name in lb.SelectedItems.Cast<object>().Take(4))
-            {
-                y += line;
-                e.Graphics.DrawString(name + ": " + GlobalData.GetValue(name.ToString(), task), this.Font, Brushes.Black, 3, y);
-            }
         }
 
         private void InitializeComponent()
