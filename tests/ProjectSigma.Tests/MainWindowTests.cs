@@ -120,5 +120,22 @@ namespace ObroBex.Tests
             Assert.Equal("Design", Active(main).Projectobject.GetAllTasks().Single(t => !t.IsEmpty).Name);
             Close(main);
         }
+
+        [Fact]
+        public void RedoAfterTwoUndosBringsBackTheLatestEdit()
+        {
+            Main main = Start();
+            ProjectContainer pc = Active(main);
+            TypeName(pc, 1, "Design");
+            TypeName(pc, 2, "Build");
+            TypeName(pc, 3, "Test");
+
+            Menu(main, "undo");
+            Menu(main, "undo");
+            Menu(main, "redo");
+            Menu(main, "redo");
+            Assert.Equal(new[] { "Design", "Build", "Test" }, Active(main).Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
+            Close(main);
+        }
     }
 }

@@ -127,7 +127,7 @@ namespace ObroBex
         {
             if (UndoRedo.Count > 0)
             {
-                if (UndoRedo.Count == 1) { ReadyForUndo(); LastUndoIndex = 0; }
+                if (LastUndoIndex == -1) { ReadyForUndo(); LastUndoIndex = 0; }
                 if (LastUndoIndex + 1 != UndoRedo.Count) LastUndoIndex++;
                 projectobject.ReloadProject(UndoRedo[LastUndoIndex]);
                 CreateGanttCols();
