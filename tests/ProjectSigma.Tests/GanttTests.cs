@@ -74,6 +74,28 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void CutThenPasteMovesTheTask()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            TestProject.AddTask(project, "Build", TestProject.Monday);
+            TestProject.AddTask(project, "Test", TestProject.Monday);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Click(grid, CellAt(grid, project, 1, Project.TaskColumns.Name), MouseButtons.Left);
+                view.Cut();
+                Click(grid, CellAt(grid, project, 3, Project.TaskColumns.Name), MouseButtons.Left);
+                WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.DialogResult = DialogResult.Yes);
+                view.PasteTask();
+                Pump();
+
+                Assert.Equal(new[] { "Build", "Design", "Test" }, project.GetAllTasks().Where(t => !t.IsEmpty).OrderBy(t => t.ID).Select(t => t.Name));
+            }
+        }
+
+        [Fact]
         public void AFilterAddedInTheFilterRowHidesTheMatchingTask()
         {
             Project project = TestProject.New();

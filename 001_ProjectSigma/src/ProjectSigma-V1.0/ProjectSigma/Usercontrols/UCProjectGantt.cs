@@ -32,6 +32,7 @@ namespace ObroBex.Usercontrols
         private CellLayout idclayout = null;
         private DateTime start = DateTime.Now;
         private bool deleteafterpaste;
+        private List<int> cutEUIDs = new List<int>();
         Cell SelectedCell = null;
         /// <summary>
         /// raise this event on Mouseover in the grid to update the message on the main form
@@ -1147,6 +1148,7 @@ namespace ObroBex.Usercontrols
         public void Cut()
         {
             this.Copy();
+            cutEUIDs = gantt1.Grid.GridStructure.SelectedCells.Cast<Cell>().Select(c => c.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value).Where(v => v != null).Select(Convert.ToInt32).ToList();
             deleteafterpaste = true;
         }
         public void DeleteTask()
@@ -1302,8 +1304,7 @@ namespace ObroBex.Usercontrols
                     case Keys.Delete:
                         if (e.Shift || e.Control)
                         {
-                            Copy();
-                            deleteafterpaste = true;
+                            Cut();
                         }
                         else
                             DeleteTask();
@@ -1343,7 +1344,10 @@ namespace ObroBex.Usercontrols
         {
             Paste();
             if (deleteafterpaste)
-                this.DeleteTask();
+            {
+                Projectobject.GetAllTasks().Where(t => cutEUIDs.Contains(t.EUID)).Select(t => t.ID).ToList().ForEach(id => Projectobject.DeleteTask(id, false));
+                Projectobject.RecalculateTasks();
+            }
             deleteafterpaste = false;
             ReadyForUndo();
             UpdateClear(SelectedTaskid);
