@@ -177,11 +177,12 @@ namespace ObroBex
             u2.Height = MainSplitter.Panel2.Height-25;
         }
 
-        public void OpenFormData(string FileName)
+        public string OpenFormData(string FileName)
         {
             UCProjectGantt u = MainSplitter.Panel1.Controls[0] as UCProjectGantt;
             u.OpenFile(FileName);
             this.Text = u.Projectobject.Name;
+            return u.FileName;
         }
 
         public void ZoomIn()

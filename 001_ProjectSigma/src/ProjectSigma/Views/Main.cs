@@ -93,7 +93,7 @@ namespace ObroBex
         }
 
         private void newToolStripMenuItem_Click(object sender, EventArgs e) { NewProject(); }
-        private void openToolStripMenuItem_Click(object sender, EventArgs e) { AddContainer().OpenFormData(""); }
+        private void openToolStripMenuItem_Click(object sender, EventArgs e) { ProjectContainer pc = AddContainer(); if (pc.OpenFormData("").Length == 0) pc.Dispose(); }
         private void exitToolStripMenuItem_Click(object sender, EventArgs e) { Close(); }
         private void engineTestToolStripMenuItem_Click(object sender, EventArgs e) { new Test().Show(); }
 

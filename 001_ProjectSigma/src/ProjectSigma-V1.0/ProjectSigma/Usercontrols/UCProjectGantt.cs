@@ -1689,10 +1689,10 @@ namespace ObroBex.Usercontrols
             else if (FileName.Length > 0)
             {
                 this.Text = FileName;
-                _FileName = FileName;
-                string ret = Projectobject.LoadProject(_FileName);
+                string ret = Projectobject.LoadProject(FileName);
                 if (ret.Equals("true"))
                 {
+                    _FileName = FileName;
                     if (!ChangeDate.Equals(DateTime.MinValue))
                         Projectobject.ChangeProjectDate(ChangeDate);
                     this.CreateColumns(false);
