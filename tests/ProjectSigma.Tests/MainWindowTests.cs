@@ -122,6 +122,25 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void TemplateAddedGoesAfterTheLastTask()
+        {
+            Project template = TestProject.New();
+            TestProject.AddTask(template, "Spec", TestProject.Monday);
+            TestProject.AddTask(template, "Code", TestProject.Monday);
+            string file = Path.GetTempFileName();
+            template.SaveProject(file);
+            Main main = Start();
+            ProjectContainer pc = Active(main);
+            TypeName(pc, 1, "Kickoff");
+            TypeName(pc, 2, "Wrap");
+
+            ((UCProjectGantt)Panels(pc).Panel1.Controls[0]).AddTemplate(file, true); // what File > Open template > Add runs
+            File.Delete(file);
+            Assert.Equal(new[] { "Kickoff", "Wrap", "Spec", "Code" }, pc.Projectobject.GetAllTasks().Where(t => !t.IsEmpty).OrderBy(t => t.ID).Select(t => t.Name));
+            Close(main);
+        }
+
+        [Fact]
         public void RedoAfterTwoUndosBringsBackTheLatestEdit()
         {
             Main main = Start();

@@ -1668,7 +1668,7 @@ namespace ObroBex.ProjectEngine
             string old = File.ReadAllText(Filelocation);
             Project InPrj = Helper.XmlDeserializeFromString<Project>(old);
             Task lastTask = Children.Where(tsk => tsk.EUID > 0).OrderBy(tsk => tsk.ID).LastOrDefault();
-            if (Pos == 0 && lastTask != null) Pos = lastTask.ID;
+            if (Pos == 0 && lastTask != null) Pos = lastTask.ID + 1;
             int LastId = Pos == 0 ? 1 : Pos;
             Task actualTask = GetAllTasks().Single(tsk => tsk.ID == LastId);
             if (actualTask.Parent == null || actualTask.IsEmpty)
