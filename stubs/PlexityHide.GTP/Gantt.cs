@@ -37,7 +37,7 @@ namespace PlexityHide.GTP
             Controls.Add(Grid);
             Grid.Scrolled += (s, e) => area.Invalidate();
             DateScaler.SizeChanged += (s, e) => Grid.HeaderHeight = DateScaler.Height;
-            Grid.CellSelectChanged += (s, e) => OnGridCellSelectChanged?.Invoke(Grid.GridStructure.FocusedCell, new CellSelectChangedEventArgs());
+            Grid.CellSelectChanged += (s, e) => OnGridCellSelectChanged?.Invoke((Cell)s, new CellSelectChangedEventArgs());
             Grid.MouseClick += (s, e) => OnGridClick?.Invoke(Grid, e);
             Grid.KeyDown += (s, e) => OnGridKeyDown?.Invoke(Grid, e);
             DateScaler.ScaleChanged += (s, e) =>

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PlexityHide.GTP
@@ -200,6 +201,7 @@ namespace PlexityHide.GTP
                 selected.Clear();
                 ClearRowSelection(RootNodes);
             }
+            List<Cell> before = selected.Cast<Cell>().ToList();
             if (range && from != null && from.GridNode.Grid == this)
             {
                 List<GridNode> rows = VisibleRows();
@@ -219,7 +221,8 @@ namespace PlexityHide.GTP
                 GridStructure.FocusedCell = cell;
             ScrollIntoView(cell.GridNode);
             Invalidate();
-            CellSelectChanged?.Invoke(this, EventArgs.Empty);
+            foreach (Cell added in selected.Cast<Cell>().Except(before).ToList())
+                CellSelectChanged?.Invoke(added, EventArgs.Empty);
         }
 
         private static void ClearRowSelection(GridNodes nodes)

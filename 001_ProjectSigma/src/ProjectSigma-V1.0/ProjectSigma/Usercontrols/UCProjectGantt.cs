@@ -1801,6 +1801,7 @@ namespace ObroBex.Usercontrols
         }
         private void gantt1_OnGridCellSelectChanged(Cell cell, CellSelectChangedEventArgs cellSelectChanged)
         {
+            SelectRowByCell(cell);
             selectionChanged(cell);
         }
         private int GetColumdByX(Grid grid, int X)
