@@ -193,6 +193,27 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void ScrumEnabledInProjectInformationShowsTheStatusColumn()
+        {
+            Project project = TestProject.New();
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Func<bool> statusShown = () => Enumerable.Range(0, grid.Columns.Count).Any(i => grid.Columns[i].Title == "Status" && !grid.Columns[i].Hide);
+                Assert.False(statusShown());
+                WhenShown<ProjectInformation>(info =>
+                {
+                    Get<CheckBox>(info, "chkScrumEnabled").Checked = true;
+                    Get<Button>(info, "btnOk").PerformClick();
+                });
+                view.ProjectInformation();
+
+                Assert.True(statusShown());
+            }
+        }
+
+        [Fact]
         public void ScrumBoardMovesATaskToTheNextStatus()
         {
             Project project = TestProject.New();

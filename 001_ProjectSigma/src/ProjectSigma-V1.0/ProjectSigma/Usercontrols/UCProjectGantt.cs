@@ -1778,6 +1778,7 @@ namespace ObroBex.Usercontrols
                 BaseGantt.ChangeGanttTimelineSettings(Projectobject, gantt1);
                 if (mse.ProjectStartDate != DateTime.MinValue)
                     Projectobject.ChangeProjectDate(mse.ProjectStartDate);
+                this.CreateColumns(false);
                 this.UpdateClear(SelectedTaskid);
             }
         }
