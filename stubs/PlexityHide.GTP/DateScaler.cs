@@ -66,10 +66,10 @@ namespace PlexityHide.GTP
             SetSpan(start, stop);
         }
 
-        /// <summary>Negative steps zoom in (half the span per step), positive zoom out, around the middle.</summary>
+        /// <summary>Positive steps zoom in (half the span per step), negative zoom out, around the middle.</summary>
         public void Zoom(int steps)
         {
-            double factor = Math.Pow(2, steps);
+            double factor = Math.Pow(2, -steps);
             double half = (stopTime - startTime).TotalMinutes * factor / 2;
             if (half < 30)
                 return;

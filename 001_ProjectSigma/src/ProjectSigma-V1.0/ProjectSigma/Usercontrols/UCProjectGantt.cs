@@ -969,11 +969,11 @@ namespace ObroBex.Usercontrols
         }
         public void Zoomin()
         {
-            gantt1.DateScaler.Zoom(-1);
+            gantt1.DateScaler.Zoom(1);
         }
         public void ZoomOut()
         {
-            gantt1.DateScaler.Zoom(1);
+            gantt1.DateScaler.Zoom(-1);
         }
         public void ZoomToScreen()
         {
