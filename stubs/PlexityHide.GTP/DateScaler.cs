@@ -13,6 +13,7 @@ namespace PlexityHide.GTP
         private DateTime stopTime = DateTime.Today.AddDays(25);
         private readonly bool[] hiddenDays = new bool[7];
         private readonly bool[] hiddenHours = new bool[24];
+        private int mouseX = -1;
 
         internal DateScaler()
         {
@@ -224,11 +225,43 @@ namespace PlexityHide.GTP
             Draw(e.Graphics, ClientRectangle);
         }
 
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            mouseX = e.X;
+            Invalidate();
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            mouseX = -1;
+            Invalidate();
+        }
+
+        private bool FishEyeShown { get { return FishEyeenabled && mouseX >= 0; } }
+
+        /// <summary>Where the stretch under the pointer starts before it is widened: it is a sixteenth of the width.</summary>
+        private double LensStart { get { return Math.Max(0, Math.Min(PixelWidth * 15 / 16.0, mouseX - PixelWidth / 32.0)); } }
+
+        /// <summary>Where the scale draws x: with the fish-eye shown, the stretch under the pointer widened by the magnification
+        /// (Smallest 2, Smaller 3 ... MegaWidest 11) and the rest narrowed to fit.</summary>
+        private int FishEye(double x)
+        {
+            if (!FishEyeShown)
+                return (int)Math.Round(x);
+            double w = PixelWidth, lens = w / 16, a = LensStart, m = Math.Max(1, (int)FishEyeMagnification - (int)FishEyeMagnification.Smallest + 2), s = (w - lens * m) / (w - lens);
+            return (int)Math.Round(x < a ? x * s : x < a + lens ? a * s + (x - a) * m : a * s + lens * m + (x - a - lens) * s);
+        }
+
         /// <summary>Draws the scale: an upper row of larger spans and a lower row of units.</summary>
         internal void Draw(Graphics g, Rectangle bounds)
         {
             using (SolidBrush back = new SolidBrush(BackColor))
                 g.FillRectangle(back, bounds);
+            if (FishEyeShown)
+                using (SolidBrush lens = new SolidBrush(FishEyeColor))
+                    g.FillRectangle(lens, bounds.X + FishEye(LensStart), bounds.Y, FishEye(LensStart + PixelWidth / 16.0) - FishEye(LensStart), bounds.Height);
             int half = bounds.Height / 2;
             Rectangle upper = new Rectangle(bounds.X, bounds.Y, bounds.Width, half);
             Rectangle lower = new Rectangle(bounds.X, bounds.Y + half, bounds.Width, bounds.Height - half);
@@ -280,7 +313,7 @@ namespace PlexityHide.GTP
                 for (int i = 0; t < stopTime && i < 2000; i++)
                 {
                     DateTime end = next(t);
-                    int x1 = row.X + TimeToPixel(t), x2 = row.X + TimeToPixel(end);
+                    int x1 = row.X + FishEye(TimeToPixel(t)), x2 = row.X + FishEye(TimeToPixel(end));
                     if (x2 - x1 >= 1)
                     {
                         Rectangle cell = new Rectangle(x1, row.Y, x2 - x1, row.Height);
