@@ -74,6 +74,28 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void CutThenPasteMovesTheTask()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            TestProject.AddTask(project, "Build", TestProject.Monday);
+            TestProject.AddTask(project, "Test", TestProject.Monday);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Click(grid, CellAt(grid, project, 1, Project.TaskColumns.Name), MouseButtons.Left);
+                view.Cut();
+                Click(grid, CellAt(grid, project, 3, Project.TaskColumns.Name), MouseButtons.Left);
+                WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.DialogResult = DialogResult.Yes);
+                view.PasteTask();
+                Pump();
+
+                Assert.Equal(new[] { "Build", "Design", "Test" }, project.GetAllTasks().Where(t => !t.IsEmpty).OrderBy(t => t.ID).Select(t => t.Name));
+            }
+        }
+
+        [Fact]
         public void AFilterAddedInTheFilterRowHidesTheMatchingTask()
         {
             Project project = TestProject.New();
@@ -167,6 +189,27 @@ namespace ObroBex.Tests
                 view.ProjectInformation();
                 Assert.Equal("Bridge", project.Name);
                 Assert.Equal(TestProject.Monday.AddDays(7).Date, TaskNamed(project, "Design").Start.Date);
+            }
+        }
+
+        [Fact]
+        public void ScrumEnabledInProjectInformationShowsTheStatusColumn()
+        {
+            Project project = TestProject.New();
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Func<bool> statusShown = () => Enumerable.Range(0, grid.Columns.Count).Any(i => grid.Columns[i].Title == "Status" && !grid.Columns[i].Hide);
+                Assert.False(statusShown());
+                WhenShown<ProjectInformation>(info =>
+                {
+                    Get<CheckBox>(info, "chkScrumEnabled").Checked = true;
+                    Get<Button>(info, "btnOk").PerformClick();
+                });
+                view.ProjectInformation();
+
+                Assert.True(statusShown());
             }
         }
 

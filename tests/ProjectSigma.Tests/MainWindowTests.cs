@@ -120,5 +120,41 @@ namespace ObroBex.Tests
             Assert.Equal("Design", Active(main).Projectobject.GetAllTasks().Single(t => !t.IsEmpty).Name);
             Close(main);
         }
+
+        [Fact]
+        public void TemplateAddedGoesAfterTheLastTask()
+        {
+            Project template = TestProject.New();
+            TestProject.AddTask(template, "Spec", TestProject.Monday);
+            TestProject.AddTask(template, "Code", TestProject.Monday);
+            string file = Path.GetTempFileName();
+            template.SaveProject(file);
+            Main main = Start();
+            ProjectContainer pc = Active(main);
+            TypeName(pc, 1, "Kickoff");
+            TypeName(pc, 2, "Wrap");
+
+            ((UCProjectGantt)Panels(pc).Panel1.Controls[0]).AddTemplate(file, true); // what File > Open template > Add runs
+            File.Delete(file);
+            Assert.Equal(new[] { "Kickoff", "Wrap", "Spec", "Code" }, pc.Projectobject.GetAllTasks().Where(t => !t.IsEmpty).OrderBy(t => t.ID).Select(t => t.Name));
+            Close(main);
+        }
+
+        [Fact]
+        public void RedoAfterTwoUndosBringsBackTheLatestEdit()
+        {
+            Main main = Start();
+            ProjectContainer pc = Active(main);
+            TypeName(pc, 1, "Design");
+            TypeName(pc, 2, "Build");
+            TypeName(pc, 3, "Test");
+
+            Menu(main, "undo");
+            Menu(main, "undo");
+            Menu(main, "redo");
+            Menu(main, "redo");
+            Assert.Equal(new[] { "Design", "Build", "Test" }, Active(main).Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
+            Close(main);
+        }
     }
 }

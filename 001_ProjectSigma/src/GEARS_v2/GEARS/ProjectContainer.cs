@@ -127,7 +127,7 @@ namespace ObroBex
         {
             if (UndoRedo.Count > 0)
             {
-                if (UndoRedo.Count == 1) { ReadyForUndo(); LastUndoIndex = 0; }
+                if (LastUndoIndex == -1) { ReadyForUndo(); LastUndoIndex = 0; }
                 if (LastUndoIndex + 1 != UndoRedo.Count) LastUndoIndex++;
                 projectobject.ReloadProject(UndoRedo[LastUndoIndex]);
                 CreateGanttCols();
@@ -177,11 +177,12 @@ namespace ObroBex
             u2.Height = MainSplitter.Panel2.Height-25;
         }
 
-        public void OpenFormData(string FileName)
+        public string OpenFormData(string FileName)
         {
             UCProjectGantt u = MainSplitter.Panel1.Controls[0] as UCProjectGantt;
             u.OpenFile(FileName);
             this.Text = u.Projectobject.Name;
+            return u.FileName;
         }
 
         public void ZoomIn()

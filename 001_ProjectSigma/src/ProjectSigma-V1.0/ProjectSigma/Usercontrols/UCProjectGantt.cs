@@ -32,6 +32,7 @@ namespace ObroBex.Usercontrols
         private CellLayout idclayout = null;
         private DateTime start = DateTime.Now;
         private bool deleteafterpaste;
+        private List<int> cutEUIDs = new List<int>();
         Cell SelectedCell = null;
         /// <summary>
         /// raise this event on Mouseover in the grid to update the message on the main form
@@ -968,11 +969,11 @@ namespace ObroBex.Usercontrols
         }
         public void Zoomin()
         {
-            gantt1.DateScaler.Zoom(-1);
+            gantt1.DateScaler.Zoom(1);
         }
         public void ZoomOut()
         {
-            gantt1.DateScaler.Zoom(1);
+            gantt1.DateScaler.Zoom(-1);
         }
         public void ZoomToScreen()
         {
@@ -1147,6 +1148,7 @@ namespace ObroBex.Usercontrols
         public void Cut()
         {
             this.Copy();
+            cutEUIDs = gantt1.Grid.GridStructure.SelectedCells.Cast<Cell>().Select(c => c.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value).Where(v => v != null).Select(Convert.ToInt32).ToList();
             deleteafterpaste = true;
         }
         public void DeleteTask()
@@ -1302,8 +1304,7 @@ namespace ObroBex.Usercontrols
                     case Keys.Delete:
                         if (e.Shift || e.Control)
                         {
-                            Copy();
-                            deleteafterpaste = true;
+                            Cut();
                         }
                         else
                             DeleteTask();
@@ -1343,7 +1344,10 @@ namespace ObroBex.Usercontrols
         {
             Paste();
             if (deleteafterpaste)
-                this.DeleteTask();
+            {
+                Projectobject.GetAllTasks().Where(t => cutEUIDs.Contains(t.EUID)).Select(t => t.ID).ToList().ForEach(id => Projectobject.DeleteTask(id, false));
+                Projectobject.RecalculateTasks();
+            }
             deleteafterpaste = false;
             ReadyForUndo();
             UpdateClear(SelectedTaskid);
@@ -1685,10 +1689,10 @@ namespace ObroBex.Usercontrols
             else if (FileName.Length > 0)
             {
                 this.Text = FileName;
-                _FileName = FileName;
-                string ret = Projectobject.LoadProject(_FileName);
+                string ret = Projectobject.LoadProject(FileName);
                 if (ret.Equals("true"))
                 {
+                    _FileName = FileName;
                     if (!ChangeDate.Equals(DateTime.MinValue))
                         Projectobject.ChangeProjectDate(ChangeDate);
                     this.CreateColumns(false);
@@ -1774,6 +1778,7 @@ namespace ObroBex.Usercontrols
                 BaseGantt.ChangeGanttTimelineSettings(Projectobject, gantt1);
                 if (mse.ProjectStartDate != DateTime.MinValue)
                     Projectobject.ChangeProjectDate(mse.ProjectStartDate);
+                this.CreateColumns(false);
                 this.UpdateClear(SelectedTaskid);
             }
         }
@@ -1797,6 +1802,7 @@ namespace ObroBex.Usercontrols
         }
         private void gantt1_OnGridCellSelectChanged(Cell cell, CellSelectChangedEventArgs cellSelectChanged)
         {
+            SelectRowByCell(cell);
             selectionChanged(cell);
         }
         private int GetColumdByX(Grid grid, int X)
