@@ -57,6 +57,28 @@ namespace ObroBex.Tests
             }
         }
 
+        /// <summary>Writes in the Rules dialog "a task whose Work is greater than 16 gets <paramref name="field"/>", the value chosen by <paramref name="value"/>.</summary>
+        static void WriteRuleOnWorkOver16(string field, Action<Macro> value)
+        {
+            using (Macro macro = new Macro())
+            {
+                macro.Show();
+                Ui.Get<TextBox>(macro, "txtRuleName").Text = "Rule";
+                Ui.Get<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
+                Ui.Get<ComboBox>(macro, "Feilds").SelectedItem = "Work";
+                Ui.Get<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
+                Ui.Get<TextBox>(macro, "txtFreetext").Text = "16";
+                Ui.Get<Button>(macro, "btnThen").PerformClick();
+                ComboBox target = Ui.Get<ComboBox>(macro, "rslObject");
+                target.SelectedIndex = 0;
+                target.SelectedItem = "Task";
+                Ui.Get<ComboBox>(macro, "cmbResultFields").SelectedItem = field;
+                value(macro);
+                Ui.Get<Button>(macro, "btnAdd").PerformClick();
+                Ui.Get<Button>(macro, "ok").PerformClick();
+            }
+        }
+
         [Fact]
         public void RuleWrittenInMacroChangesTheTasksItMatches()
         {
@@ -68,23 +90,7 @@ namespace ObroBex.Tests
             project.ChangeWork(24, big);
             int small = TestProject.AddTask(project, "B", Monday);
 
-            using (Macro macro = new Macro())
-            {
-                macro.Show();
-                Ui.Get<TextBox>(macro, "txtRuleName").Text = "Big";
-                Ui.Get<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
-                Ui.Get<ComboBox>(macro, "Feilds").SelectedItem = "Work";
-                Ui.Get<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
-                Ui.Get<TextBox>(macro, "txtFreetext").Text = "16";
-                Ui.Get<Button>(macro, "btnThen").PerformClick();
-                ComboBox target = Ui.Get<ComboBox>(macro, "rslObject");
-                target.SelectedIndex = 0;
-                target.SelectedItem = "Task";
-                Ui.Get<ComboBox>(macro, "cmbResultFields").SelectedItem = "Size(Text1)";
-                Ui.Get<ComboBox>(macro, "cmResult").SelectedIndex = 1;
-                Ui.Get<Button>(macro, "btnAdd").PerformClick();
-                Ui.Get<Button>(macro, "ok").PerformClick();
-            }
+            WriteRuleOnWorkOver16("Size(Text1)", macro => Ui.Get<ComboBox>(macro, "cmResult").SelectedIndex = 1);
             project.ExcecuteRules();
 
             Assert.Single(project.Settings.Rules);
@@ -98,23 +104,7 @@ namespace ObroBex.Tests
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
             project.ChangeWork(24, euid);
-            using (Macro macro = new Macro())
-            {
-                macro.Show();
-                Ui.Get<TextBox>(macro, "txtRuleName").Text = "Long";
-                Ui.Get<ComboBox>(macro, "TaskFeilds").SelectedItem = "Task";
-                Ui.Get<ComboBox>(macro, "Feilds").SelectedItem = "Work";
-                Ui.Get<ComboBox>(macro, "Operator").SelectedItem = "Is Greater Than";
-                Ui.Get<TextBox>(macro, "txtFreetext").Text = "16";
-                Ui.Get<Button>(macro, "btnThen").PerformClick();
-                ComboBox target = Ui.Get<ComboBox>(macro, "rslObject");
-                target.SelectedIndex = 0;
-                target.SelectedItem = "Task";
-                Ui.Get<ComboBox>(macro, "cmbResultFields").SelectedItem = "Duration";
-                Ui.Get<TextBox>(macro, "resultBox").Text = "3";
-                Ui.Get<Button>(macro, "btnAdd").PerformClick();
-                Ui.Get<Button>(macro, "ok").PerformClick();
-            }
+            WriteRuleOnWorkOver16("Duration", macro => Ui.Get<TextBox>(macro, "resultBox").Text = "3");
             project.ExcecuteRules();
 
             Assert.Equal(3 * project.WorkingHours, project.GetAllTasks().Single(task => task.EUID == euid).Duration);
