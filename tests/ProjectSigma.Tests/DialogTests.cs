@@ -257,17 +257,15 @@ namespace ObroBex.Tests
             Project project = TestProject.New();
             project.Name = "Demo";
             project.ChangeWork(16, TestProject.AddTask(project, "A", Monday));
-            string[] before = Directory.GetFiles(Path.GetTempPath(), "*.xlsx");
-            using (VisualGraphs graphs = new VisualGraphs())
+            string[] lines = WorkbookWritten(() =>
             {
-                graphs.Show();
-                Ui.Get<RadioButton>(graphs, "rbEarnedValue").Checked = true;
-                Ui.Get<Button>(graphs, "run").PerformClick();
-            }
-
-            string workbook = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Except(before).Single();
-            string[] lines = File.ReadAllLines(workbook);
-            File.Delete(workbook);
+                using (VisualGraphs graphs = new VisualGraphs())
+                {
+                    graphs.Show();
+                    Ui.Get<RadioButton>(graphs, "rbEarnedValue").Checked = true;
+                    Ui.Get<Button>(graphs, "run").PerformClick();
+                }
+            });
             Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tDemo\t"));
             Assert.Contains(lines, line => line.StartsWith("Cell\tA4\tPlanned value\t"));
         }
@@ -278,26 +276,35 @@ namespace ObroBex.Tests
             Project project = TestProject.New();
             project.Name = "Demo";
             project.ChangeWork(16, TestProject.AddTask(project, "A", Monday));
-            string[] before = Directory.GetFiles(Path.GetTempPath(), "*.xlsx");
-            using (ExportToExcel dialog = new ExportToExcel())
+            string[] lines = WorkbookWritten(() =>
             {
-                dialog.Show();
-                Ui.Get<ListBox>(dialog, "ExportObject").SelectedIndex = 6; // EVM
-                ListBox fields = Ui.Get<ListBox>(dialog, "FirstFields");
-                for (int i = 0; i < 2; i++) // Project, Tasks
+                using (ExportToExcel dialog = new ExportToExcel())
                 {
-                    fields.SelectedIndex = i;
-                    Ui.Get<Button>(dialog, "btTakeright").PerformClick();
+                    dialog.Show();
+                    Ui.Get<ListBox>(dialog, "ExportObject").SelectedIndex = 6; // EVM
+                    ListBox fields = Ui.Get<ListBox>(dialog, "FirstFields");
+                    for (int i = 0; i < 2; i++) // Project, Tasks
+                    {
+                        fields.SelectedIndex = i;
+                        Ui.Get<Button>(dialog, "btTakeright").PerformClick();
+                    }
+                    Ui.Get<ListBox>(dialog, "SecondFeilds").SetSelected(1, true); // Tasks: lists them
+                    Ui.Get<ListBox>(dialog, "Elements").SelectedIndex = 0;
+                    Ui.Get<Button>(dialog, "export").PerformClick();
                 }
-                Ui.Get<ListBox>(dialog, "SecondFeilds").SetSelected(1, true); // Tasks: lists them
-                Ui.Get<ListBox>(dialog, "Elements").SelectedIndex = 0;
-                Ui.Get<Button>(dialog, "export").PerformClick();
-            }
+            });
+            Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tA\t"));
+        }
 
+        /// <summary>The lines of the one workbook that <paramref name="export"/> writes to the temp folder, which is then deleted.</summary>
+        static string[] WorkbookWritten(Action export)
+        {
+            string[] before = Directory.GetFiles(Path.GetTempPath(), "*.xlsx");
+            export();
             string workbook = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Except(before).Single();
             string[] lines = File.ReadAllLines(workbook);
             File.Delete(workbook);
-            Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tA\t"));
+            return lines;
         }
     }
 }
