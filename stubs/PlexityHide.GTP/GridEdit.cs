@@ -18,6 +18,7 @@ namespace PlexityHide.GTP
         private int resizeColumn = -1;
         private int moveColumn = -1;
         private GridNode resizeRow;
+        private Cell rangeEnd;
         private int dragStart;
         private int dragSize;
         private int printTop;
@@ -219,6 +220,7 @@ namespace PlexityHide.GTP
                 selected.Add(cell);
             if (!range)
                 GridStructure.FocusedCell = cell;
+            rangeEnd = cell;
             ScrollIntoView(cell.GridNode);
             Invalidate();
             foreach (Cell added in selected.Cast<Cell>().Except(before).ToList())
@@ -297,7 +299,8 @@ namespace PlexityHide.GTP
                 case Keys.Down:
                     {
                         List<GridNode> rows = VisibleRows();
-                        int index = rows.IndexOf(cell.GridNode) + (e.KeyCode == Keys.Up ? -1 : 1);
+                        Cell from = e.Shift && rangeEnd != null && rangeEnd.GridNode.Grid == this ? rangeEnd : cell;
+                        int index = rows.IndexOf(from.GridNode) + (e.KeyCode == Keys.Up ? -1 : 1);
                         if (index >= 0 && index < rows.Count)
                             SelectCell(rows[index].GetCell(cell.Index), false, e.Shift);
                         break;
@@ -420,10 +423,7 @@ namespace PlexityHide.GTP
                 ComboBox box = combo.EditBox;
                 SelectComboValue(box, value);
                 if (typed != null)
-                {
                     box.Text = typed;
-                    box.SelectionStart = typed.Length;
-                }
             }
             control.KeyDown += EditorKeyDown;
             control.Leave += EditorLeave;
@@ -431,6 +431,8 @@ namespace PlexityHide.GTP
             control.Focus();
             if (control is TextBox)
                 ((TextBox)control).SelectionStart = ((TextBox)control).Text.Length;
+            else if (control is ComboBox && typed != null)
+                ((ComboBox)control).Select(typed.Length, 0);
         }
 
         private static void SelectComboValue(ComboBox box, object value)

@@ -74,7 +74,30 @@ namespace ObroBex.Tests
         }
 
         [Fact]
-        public void CutThenPasteMovesTheTask()
+        public void InitialsTypedIntoAnEmptyResourcesCellAssignThatResource()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            project.AddUser("Nor", "Nora", "Lee", 0, 50);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Click(grid, CellAt(grid, project, 1, Project.TaskColumns.Resources), MouseButtons.Left);
+                Raise(grid, "OnKeyPress", new KeyPressEventArgs('N'));
+                grid.Controls.OfType<ComboBox>().Single().SelectedText = "or"; // the next keys replace what the box selects
+                Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Pump();
+
+                Assert.Equal("Nor;", TaskNamed(project, "Design").Resources);
+                Assert.Single(project.Users);
+            }
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, "Build,Design,Test")]
+        [InlineData(DialogResult.Cancel, "Design,Build,Test")]
+        public void CutThenPasteMovesTheTaskAndCancelKeepsIt(DialogResult answer, string names)
         {
             Project project = TestProject.New();
             TestProject.AddTask(project, "Design", TestProject.Monday);
@@ -87,11 +110,11 @@ namespace ObroBex.Tests
                 Click(grid, CellAt(grid, project, 1, Project.TaskColumns.Name), MouseButtons.Left);
                 view.Cut();
                 Click(grid, CellAt(grid, project, 3, Project.TaskColumns.Name), MouseButtons.Left);
-                WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.DialogResult = DialogResult.Yes);
+                WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.DialogResult = answer);
                 view.PasteTask();
                 Pump();
 
-                Assert.Equal(new[] { "Build", "Design", "Test" }, project.GetAllTasks().Where(t => !t.IsEmpty).OrderBy(t => t.ID).Select(t => t.Name));
+                Assert.Equal(names.Split(','), project.GetAllTasks().Where(t => !t.IsEmpty).OrderBy(t => t.ID).Select(t => t.Name));
             }
         }
 

@@ -1201,6 +1201,7 @@ namespace ObroBex.Usercontrols
             if (count > 0)
             {
                 dr = MessageBox.Show("Click (Yes) to copy Rows or Click (No) to copy Cells", "Multi Copy Paste", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                deleteafterpaste &= dr != DialogResult.Cancel;
                 if (dr == DialogResult.Cancel)
                     return;
             }
