@@ -116,6 +116,25 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void LinkToItselfIsRefusedAndSetsNoLagOnTheLinkKept()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "A", Monday);
+            int second = TestProject.AddTask(project, "B", Monday);
+            int third = TestProject.AddTask(project, "C", Monday);
+            project.AddTasklink("2", third);
+            DateTime start = Get(project, third).Start;
+
+            project.AddTasklink("2", second);
+            Assert.Single(project.TaskLinks);
+            Assert.Equal("", Get(project, second).Predecessor);
+
+            project.AddTasklink("2;3", third);
+            Assert.Equal("2", Get(project, third).Predecessor);
+            Assert.Equal(start, Get(project, third).Start);
+        }
+
+        [Fact]
         public void EngineOutdentMakesChildOfTaskAboveAndIndentTakesItOut()
         {
             Project project = TestProject.New();

@@ -290,6 +290,18 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void MatrixPlanLeavesTheStatusOfATaskWithoutOneEmpty()
+        {
+            Project project = PlanProject();
+            using (ExportMatrixPlan report = new ExportMatrixPlan())
+            {
+                report.DrawMatrixPlan(List("Status"), Selected(Get(project, "Phase")));
+                var lines = Read(report).Single().Lines;
+                Assert.Equal(new[] { "Build", "Status", "Phase", "" }, new[] { "B1", "B2", "A3", "B3" }.Select(cell => Cell(lines, cell)));
+            }
+        }
+
+        [Fact]
         public void MonthlyPlanSpreadsTheFieldOverMonthsWithTotals()
         {
             Project project = PlanProject();

@@ -1074,7 +1074,7 @@ namespace ObroBex.ProjectEngine
                     ret = false;
                     break;
                 }
-                ret = ValidateTaskLinks(item.ToTaskEUID, ToTaskEUID);
+                ret = ret && ValidateTaskLinks(item.ToTaskEUID, ToTaskEUID);
             }
             return ret;
         }
@@ -1132,7 +1132,6 @@ namespace ObroBex.ProjectEngine
             }
             IEnumerable<Task> taskLinklists = GetAllTasks().Where(ts => !ts.IsEmpty).Join(ilist, alltasks => alltasks.ID, ids => ids, (alltasks, ids) => alltasks);
             var FromTasks = taskLinklists.ToList(); // this is a good filter, take the list of taks links which is the same of tkas
-            ValidateLinkLags(id_lag, FromTasks, 0);
             List<TaskLink> ltkl = new List<TaskLink>();
             List<Task> ldel = new List<Task>();
             foreach (Task kl in FromTasks) // validacao de loops
@@ -1147,6 +1146,7 @@ namespace ObroBex.ProjectEngine
                 Task ruri = ll;
                 FromTasks.Remove(ruri);
             }
+            ValidateLinkLags(id_lag, FromTasks, 0);
 
             foreach (var item in this.TaskLinks.Where(tll => tll.ToTaskEUID == ToTaskEUID).ToList()) // remocao de tasks que nao estao na lista
             {

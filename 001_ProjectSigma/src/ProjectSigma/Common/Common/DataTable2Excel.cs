@@ -143,7 +143,7 @@ namespace ObroBex
                             object crnt = ExcelApp.Cells[row, first.Key + j];
                             ExcelApp.Range[crnt, crnt].HorizontalAlignment = XlHAlign.xlHAlignCenter;
                             ExcelApp.Range[crnt, crnt].VerticalAlignment = XlVAlign.xlVAlignCenter;
-                            if (mlength < value.ToString().Length)
+                            if (value != null && mlength < value.ToString().Length)
                                 mlength = value.ToString().Length;
                             ExcelApp.Range[crnt, crnt].EntireColumn.ColumnWidth = mlength;
                             Color color = Color.AliceBlue;
