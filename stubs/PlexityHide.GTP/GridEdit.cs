@@ -267,6 +267,12 @@ namespace PlexityHide.GTP
             return base.IsInputKey(keyData);
         }
 
+        /// <summary>Typed characters open the cell's editor rather than a menu's mnemonic.</summary>
+        protected override bool IsInputChar(char charCode)
+        {
+            return true;
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);

@@ -154,6 +154,8 @@ namespace PlexityHide.GTP
                     return;
                 if (value && !grid.GridStructure.SelectedCells.Contains(this))
                     grid.GridStructure.SelectedCells.Add(this);
+                if (value && grid.GridStructure.FocusedCell == null)
+                    grid.GridStructure.FocusedCell = this;
                 if (!value)
                     grid.GridStructure.SelectedCells.Remove(this);
                 grid.Changed();

@@ -122,6 +122,19 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void RedoRightAfterAnEditLeavesTheTasks()
+        {
+            Main main = Start();
+            ProjectContainer pc = Active(main);
+            TypeName(pc, 1, "Design");
+            TypeName(pc, 2, "Build");
+
+            Menu(main, "redo");
+            Assert.Equal(new[] { "Design", "Build" }, Active(main).Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
+            Close(main);
+        }
+
+        [Fact]
         public void TemplateAddedGoesAfterTheLastTask()
         {
             Project template = TestProject.New();

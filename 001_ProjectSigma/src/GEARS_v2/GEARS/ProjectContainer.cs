@@ -136,7 +136,7 @@ namespace ObroBex
 
         internal void Redo()
         {
-            if (UndoRedo.Count > 0)
+            if (UndoRedo.Count > 0 && LastUndoIndex >= 0)
             {
                 if (LastUndoIndex > 0) LastUndoIndex--;
                 projectobject.ReloadProject(UndoRedo[LastUndoIndex]);
