@@ -108,29 +108,18 @@ namespace ObroBex.Tests
             File.Delete(path);
         }
 
-        [Fact]
-        public void UndoAfterAnEditRestoresTheTask()
+        [Theory]
+        [InlineData("undo", "Design")]
+        [InlineData("redo", "Build")] // nothing undone: Redo does nothing
+        public void UndoAfterAnEditRestoresTheTaskAndRedoWithNothingUndoneKeepsIt(string item, string name)
         {
             Main main = Start();
             ProjectContainer pc = Active(main);
             TypeName(pc, 1, "Design");
             TypeName(pc, 1, "Build");
 
-            Menu(main, "undo");
-            Assert.Equal("Design", Active(main).Projectobject.GetAllTasks().Single(t => !t.IsEmpty).Name);
-            Close(main);
-        }
-
-        [Fact]
-        public void RedoRightAfterAnEditLeavesTheTasks()
-        {
-            Main main = Start();
-            ProjectContainer pc = Active(main);
-            TypeName(pc, 1, "Design");
-            TypeName(pc, 2, "Build");
-
-            Menu(main, "redo");
-            Assert.Equal(new[] { "Design", "Build" }, Active(main).Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
+            Menu(main, item);
+            Assert.Equal(name, Active(main).Projectobject.GetAllTasks().Single(t => !t.IsEmpty).Name);
             Close(main);
         }
 
