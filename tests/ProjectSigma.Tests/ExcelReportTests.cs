@@ -263,15 +263,16 @@ namespace ObroBex.Tests
         }
 
         [Fact]
-        public void MasterPlanHasAWeekColumnPerFieldWithTheTaskOfTheWeek()
+        public void MasterPlanHasTheFieldColumnsThenOneWeekColumnWithTheTaskOfTheWeek()
         {
             Project project = PlanProject();
             using (ExportMasterPlan report = new ExportMasterPlan())
             {
-                report.DrawMasterPlan(List("Name"), Selected(Get(project, "Phase")));
+                report.DrawMasterPlan(List("Name", "Work"), Selected(Get(project, "Phase")));
                 var sheet = Read(report).Single();
-                Assert.Equal(new[] { "Name", "W10", "Phase" }, new[] { "B2", "C2", "B3" }.Select(cell => Cell(sheet.Lines, cell)));
-                Assert.StartsWith("Work%:37.5%", sheet.Lines.Single(line => line[0] == "Comment" && line[1] == "C3")[2]);
+                Assert.Equal(new[] { "Name", "Work", "W10", "Phase" }, new[] { "B2", "C2", "D2", "B3" }.Select(cell => Cell(sheet.Lines, cell)));
+                Assert.DoesNotContain(sheet.Lines, line => line[0] == "Cell" && line[1] == "E2");
+                Assert.StartsWith("Work%:37.5%", sheet.Lines.Single(line => line[0] == "Comment" && line[1] == "D3")[2]);
             }
         }
 
@@ -286,6 +287,21 @@ namespace ObroBex.Tests
                 Assert.Equal(new[] { "Build", "Test", "Notes", "Resource", "Work" }, new[] { "B1", "D1", "F1", "B2", "C2" }.Select(cell => Cell(sheet.Lines, cell)));
                 Assert.Equal(new[] { "Phase", "JD;", "16h", "8h" }, new[] { "A3", "B3", "C3", "E3" }.Select(cell => Cell(sheet.Lines, cell)));
                 Assert.Equal(new[] { "B1:C1", "D1:E1" }, sheet.Lines.Where(line => line[0] == "Merged").Select(line => line[1]));
+            }
+        }
+
+        [Fact]
+        public void MatrixPlanOfASummaryOverSummariesOnlyPutsTheNotesBesideTheNames()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Program", Monday);
+            project.Outdent(TestProject.AddTask(project, "Phase", Monday));
+            project.Outdent(TestProject.AddTask(project, "Build", Monday));
+            using (ExportMatrixPlan report = new ExportMatrixPlan())
+            {
+                report.DrawMatrixPlan(List("Work"), Selected(Get(project, "Program")));
+                var lines = Read(report).Single().Lines;
+                Assert.Equal(new[] { "Notes", "Program" }, new[] { "B1", "A3" }.Select(cell => Cell(lines, cell)));
             }
         }
 

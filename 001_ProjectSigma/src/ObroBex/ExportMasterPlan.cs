@@ -49,6 +49,7 @@ namespace ObroBex
                     assignrow++;
                 }
                 assigncolos++;
+            }
                 //Цикл по времени
                 int StepInDays = 0;
                 CultureInfo cid = CultureInfo.CurrentCulture;
@@ -64,7 +65,7 @@ namespace ObroBex
                     ExcelApp.Cells[2, assigncolos] = s;
                     cll2 = ExcelApp.Cells[2, assigncolos];
                     wsSHeet.Cells[2, assigncolos].EntireColumn.ColumnWidth = 5;
-                    assignrow = 3;
+                    int assignrow = 3;
                     foreach (var fild in Fields.SelectedItems)
                     {
                         object oTask = fild;
@@ -121,7 +122,6 @@ namespace ObroBex
                     }
                     assigncolos++;
                 }
-            }
             wsSHeet.get_Range(cll1, cll2).Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
             wsSHeet.get_Range(cll1, cll2).Cells.Font.Bold = true;
 

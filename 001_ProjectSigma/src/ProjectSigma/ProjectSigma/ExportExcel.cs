@@ -88,6 +88,7 @@ namespace ObroBex
             catch (Exception exx)
             {
                 string ex = colTitle;
+                throw;
             }
 
         }
@@ -123,6 +124,7 @@ namespace ObroBex
             catch (Exception ex)
             {  
                 string s = ex.Message;
+                MessageBox.Show(s, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

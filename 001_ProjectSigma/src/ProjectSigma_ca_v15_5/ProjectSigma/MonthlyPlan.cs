@@ -39,8 +39,8 @@ namespace ObroBex
             foreach (var item in collection.Items)
             {
 
-                int row = 2;
-                ExcelApp.Cells[row, rowoffset] = item;
+                int row = 3;
+                ExcelApp.Cells[2, rowoffset] = item;
                 wsSHeet.Cells[2, rowoffset].EntireColumn.ColumnWidth = 10;
                 foreach (var field in Fields.SelectedItems)
                 {
@@ -56,6 +56,7 @@ namespace ObroBex
                     row++;
                 }
                 rowoffset++;
+            }
                 var days = 0;
                 var culturec = CultureInfo.CurrentCulture;
                 var previous_euid = 0;
@@ -68,7 +69,7 @@ namespace ObroBex
                     ExcelApp.Cells[2, rowoffset] = name;
                     Mmrange = ExcelApp.Cells[2, rowoffset];
                     wsSHeet.Cells[2, rowoffset].EntireColumn.ColumnWidth = 5;
-                    row = 3;
+                    int row = 3;
                     foreach (var field in Fields.SelectedItems)
                     {
                         var element = field as Task;
@@ -125,7 +126,6 @@ namespace ObroBex
                     }
                     rowoffset++;
                 }
-            }
             wsSHeet.Range[Mmcellanchor, Mmrange].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle(Color.Gray);
             wsSHeet.Range[Mmcellanchor, Mmrange].Cells.Font.Bold = true;
         }

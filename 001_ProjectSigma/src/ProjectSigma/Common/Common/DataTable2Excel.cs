@@ -38,7 +38,7 @@ namespace ObroBex
             ExcelApp.Cells[1, 1].EntireColumn.ColumnWidth = 50;
             object pre = null;
             object lastpre = null;
-            int lastcell = 0;
+            int lastcell = startColumn;
             foreach (var kv in columns.OrderBy(dic => dic.Key))
             {
                 ExcelApp.Cells[1, kv.Key] = kv.Value;
