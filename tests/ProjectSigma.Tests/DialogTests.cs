@@ -296,6 +296,67 @@ namespace ObroBex.Tests
             Assert.Contains(lines, line => line.StartsWith("Cell\tE1\tA\t"));
         }
 
+        [Fact]
+        public void SelectAllInTheReportDialogKeepsTheResourcesOfAnAssignmentReportByResource()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Phase", Monday);
+            int build = TestProject.AddTask(project, "Build", Monday);
+            project.Outdent(build);
+            project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, build);
+            string[] lines = WorkbookWritten(() =>
+            {
+                using (ExportToExcel dialog = new ExportToExcel())
+                {
+                    dialog.Show();
+                    Ui.Get<ListBox>(dialog, "ExportObject").SelectedIndex = 2; // Assignment Data
+                    Ui.Get<ListBox>(dialog, "FirstFields").SelectedIndex = 1; // Task Name
+                    Ui.Get<Button>(dialog, "btTakeright").PerformClick();
+                    Ui.Get<CheckBox>(dialog, "cbSummary").Checked = true; // By Resource
+                    Ui.Get<CheckBox>(dialog, "chcSelectAll").Checked = true;
+                    Ui.Get<Button>(dialog, "export").PerformClick();
+                }
+            });
+            Assert.Contains(lines, line => line.StartsWith("Cell\tA2\tBuild\t"));
+        }
+
+        [Fact]
+        public void MoveDownInTheReportDialogWithNoFieldSelectedLeavesTheFields()
+        {
+            TestProject.New();
+            using (ExportToExcel dialog = new ExportToExcel())
+            {
+                dialog.Show();
+                Ui.Get<ListBox>(dialog, "ExportObject").SelectedIndex = 1; // Task Data
+                Ui.Get<ListBox>(dialog, "FirstFields").SelectedIndex = 0; // Name
+                Ui.Get<Button>(dialog, "btTakeright").PerformClick();
+                ListBox fields = Ui.Get<ListBox>(dialog, "SecondFeilds");
+                Ui.Get<Button>(dialog, "button1").PerformClick(); // Down
+                Assert.Equal(new object[] { "Name" }, fields.Items.Cast<object>());
+            }
+        }
+
+        [Fact]
+        public void MonthlyReportWithNoTaskChosenInTheReportDialogIsOfTheFirstTask()
+        {
+            Project project = TestProject.New();
+            project.ChangeWork(16, TestProject.AddTask(project, "A", Monday));
+            TestProject.AddTask(project, "B", Monday);
+            string[] lines = WorkbookWritten(() =>
+            {
+                using (ExportToExcel dialog = new ExportToExcel())
+                {
+                    dialog.Show();
+                    Ui.Get<ListBox>(dialog, "ExportObject").SelectedIndex = 10; // Monthly Task
+                    Ui.Get<ListBox>(dialog, "FirstFields").SelectedIndex = 0; // Work
+                    Ui.Get<Button>(dialog, "btTakeright").PerformClick();
+                    Ui.Get<Button>(dialog, "export").PerformClick();
+                }
+            });
+            Assert.Contains(lines, line => line.StartsWith("Cell\tB5\tA\t"));
+            Assert.DoesNotContain(lines, line => line.StartsWith("Cell\tB6\tB\t"));
+        }
+
         /// <summary>The lines of the one workbook that <paramref name="export"/> writes to the temp folder, which is then deleted.</summary>
         static string[] WorkbookWritten(Action export)
         {

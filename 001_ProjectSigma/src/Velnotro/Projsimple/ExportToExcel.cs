@@ -356,6 +356,14 @@ namespace ObroBex
             }
             else if (ExportObject.SelectedIndex == 10)//Create Report
             {
+                if (Elements.SelectedIndex < 0 && Elements.Items.Count > 0)
+                    Elements.SelectedIndex = 0;
+                if (Elements.Items.Count == 0)
+                {
+                    MessageBox.Show("Please select some feilds", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+
                 MonthlyPlan mm = new MonthlyPlan();
                 mm.ExportMonthlyToExcel(Project.ActiveProject,ExportObject.SelectedIndex,SecondFeilds,Elements);
                 mm.Dispose();
@@ -723,7 +731,7 @@ namespace ObroBex
         private void chcSelectAll_CheckedChanged(object sender, EventArgs e)
         {
             if (chcSelectAll.Checked)
-            {addTasks();
+            {UpdateFields();
                 for (int i = 0; i < Elements.Items.Count; i++)
                 {
                     Elements.SelectedIndex = i;
@@ -731,7 +739,7 @@ namespace ObroBex
             }
             else
             {
-                addTasks();
+                UpdateFields();
                 Elements .SelectionMode = SelectionMode.None;
                 Elements.SelectionMode = SelectionMode.MultiSimple;
 
@@ -820,7 +828,7 @@ namespace ObroBex
         private void button1_Click(object sender, EventArgs e)
         {
             int SelectedIndex = SecondFeilds.SelectedIndex;
-            if (SelectedIndex < SecondFeilds.Items.Count-1)
+            if (SelectedIndex >= 0 && SelectedIndex < SecondFeilds.Items.Count-1)
             {
                 object ob = SecondFeilds.SelectedItem;
                 SecondFeilds.Items.Remove(SecondFeilds.SelectedItem);
