@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -57,8 +58,9 @@ namespace ObroBex.Tests
             }
         }
 
-        /// <summary>Writes in the Rules dialog "a task whose Work is greater than 16 gets <paramref name="field"/>", the value chosen by <paramref name="value"/>.</summary>
-        static void WriteRuleOnWorkOver16(string field, Action<Macro> value)
+        /// <summary>Writes in the Rules dialog "a task whose Work is greater than 16 gets <paramref name="field"/>", the value chosen by <paramref name="value"/>,
+        /// added by <paramref name="button"/> (to the actions, or to Otherwise with btnElse).</summary>
+        static void WriteRuleOnWorkOver16(string field, Action<Macro> value, string button = "btnAdd")
         {
             using (Macro macro = new Macro())
             {
@@ -74,7 +76,7 @@ namespace ObroBex.Tests
                 target.SelectedItem = "Task";
                 Ui.Get<ComboBox>(macro, "cmbResultFields").SelectedItem = field;
                 value(macro);
-                Ui.Get<Button>(macro, "btnAdd").PerformClick();
+                Ui.Get<Button>(macro, button).PerformClick();
                 Ui.Get<Button>(macro, "ok").PerformClick();
             }
         }
@@ -108,6 +110,44 @@ namespace ObroBex.Tests
             project.ExcecuteRules();
 
             Assert.Equal(3 * project.WorkingHours, project.GetAllTasks().Single(task => task.EUID == euid).Duration);
+        }
+
+        [Fact]
+        public void RuleWhoseConditionIsDeletedKeepsItsAction()
+        {
+            TestProject.New();
+            WriteRuleOnWorkOver16("Duration", macro => Ui.Get<TextBox>(macro, "resultBox").Text = "3");
+            using (Macro macro = new Macro())
+            {
+                macro.Show();
+                DataGridView conditions = (DataGridView)macro.Controls.Find("theRuleView", true)[0]; // the first tab's, the rule's
+                Rectangle delete = conditions.GetCellDisplayRectangle(6, 0, false);
+                Ui.WhenAsked("Yes");
+                Ui.Click(conditions, new Point(delete.X + delete.Width / 2, delete.Y + delete.Height / 2), MouseButtons.Left);
+                Assert.Equal(0, conditions.Rows.Count);
+                Ui.Get<Button>(macro, "ok").PerformClick();
+            }
+
+            using (Macro macro = new Macro())
+            {
+                macro.Show();
+                Assert.Equal(1, ((DataGridView)macro.Controls.Find("ActionGridView", true)[0]).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void RuleWithOnlyAnOtherwiseActionChangesTheTasksItDoesNotMatch()
+        {
+            Project project = TestProject.New();
+            project.TaskCustomFieldsTitle.Text1 = "Size";
+            project.TaskCustomFieldsTitle.Text1Enabled = true;
+            project.TaskCustomFieldsTitle.TextList1 = new List<CustomFiledsDropDown> { new CustomFiledsDropDown { Name = "Small", Value = "Small" } };
+            int small = TestProject.AddTask(project, "A", Monday);
+
+            WriteRuleOnWorkOver16("Size(Text1)", macro => Ui.Get<ComboBox>(macro, "cmResult").SelectedIndex = 1, "btnElse");
+            project.ExcecuteRules();
+
+            Assert.Equal("Small", project.GetAllTasks().Single(task => task.EUID == small).GetCustomValue("Text1"));
         }
 
         [Fact]

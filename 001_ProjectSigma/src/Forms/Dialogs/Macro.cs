@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
 using ObroBex.Usercontrols;
@@ -24,7 +25,9 @@ namespace ObroBex
 
         void FillTabs()
         {
+            List<TabPage> removed = tabRules.TabPages.Cast<TabPage>().ToList();
             tabRules.TabPages.Clear();
+            removed.ForEach(page => page.Dispose());
             shown.Clear();
             List<string> rules = Project.ActiveProject.Settings.Rules;
             for (int i = 0; i < rules.Count; i++)

@@ -55,8 +55,11 @@ namespace ObroBex.Usercontrols
                     foreach (String st in ifStrings)
                     {
                         string[] parts = st.Split("\t".ToCharArray());
-                        object[] s = { "IF", parts[0], parts[1], parts[2], parts[3], parts[4], "DELETE" };
-                        this.theRuleView.Rows.Add(s);
+                        if (st.Length > 0)
+                        {
+                            object[] s = { "IF", parts[0], parts[1], parts[2], parts[3], parts[4], "DELETE" };
+                            this.theRuleView.Rows.Add(s);
+                        }
                     }
                     actionStatment = actionStatment.Replace("\n_ACTION_", "");
                     ifStrings = actionStatment.Split("\n".ToCharArray());
@@ -467,6 +470,8 @@ namespace ObroBex.Usercontrols
                     }
                 }
             }
+            if (theRuleView.Rows.Count == 0 && ActionGridView.Rows.Count + dataGridViewElse.Rows.Count > 0)
+                Text += "\n";
             Text += "_ACTION_"; ;
             for (int i = 0; i < ActionGridView.Rows.Count; i++)
             {
@@ -481,7 +486,7 @@ namespace ObroBex.Usercontrols
             }
 
             if (dataGridViewElse.Rows.Count > 0)
-                Text += "_OTHERWISE_";
+                Text += (Text.EndsWith("\n") ? "" : "\n") + "_OTHERWISE_";
 
             for (int i = 0; i < dataGridViewElse.Rows.Count; i++)
             {
@@ -722,7 +727,7 @@ namespace ObroBex.Usercontrols
                     case "And": s[3] = "to"; break;
                     case "Or": s[3] = "to"; break;
                 }
-                s[3] = ActionBox.SelectedIndex == 0 ? "To" : "With";
+                s[3] = s[3] ?? (ActionBox.SelectedIndex == 0 ? "To" : "With");
                 if (cmResult.Visible)
                 {
                     ObroBex.ProjectEngine.CustomFiledsDropDown text = cmResult.SelectedItem as ObroBex.ProjectEngine.CustomFiledsDropDown;
