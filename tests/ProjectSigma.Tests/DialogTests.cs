@@ -292,6 +292,28 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void TimescaleWithADateOutsideTheAssignmentWritesNoRowOnCancel()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            using (Timescale timescale = new Timescale())
+            {
+                timescale.TaskEID = euid;
+                timescale.AssignmentID = assignment;
+                timescale.Show();
+                DataGridView grid = Ui.Get<DataGridView>(timescale, "timescaleGrid");
+                grid.Rows.Add(Monday.Date, 3m);
+                grid.Rows.Add(Monday.Date.AddDays(30), 2m);
+                Ui.WhenAsked("OK");
+                Ui.Get<Button>(timescale, "ok").PerformClick();
+                Ui.Get<Button>(timescale, "cancel").PerformClick();
+            }
+
+            Assert.Empty(project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single().TimeScaleData);
+        }
+
+        [Fact]
         public void VisualGraphsMakesTheProjectsEarnedValueWorkbook()
         {
             Project project = TestProject.New();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
@@ -33,6 +34,7 @@ namespace ObroBex
         {
             timescaleGrid.EndEdit();
             Assignments assignment = Assignment;
+            List<Action> changes = new List<Action>();
             foreach (DataGridViewRow row in timescaleGrid.Rows)
             {
                 if (row.IsNewRow || row.Cells[0].Value == null || row.Cells[1].Value == null)
@@ -46,8 +48,9 @@ namespace ObroBex
                 }
                 TimeScaleData old = assignment.TimeScaleData.FirstOrDefault(ts => ts.WorkingDate.Date == day);
                 if (old == null || old.Hours != hours)
-                    Project.ActiveProject.ChangeTimeScaleByAssignmentID(day == assignment.Start.Date ? assignment.Start : day, hours, TaskEID, AssignmentID);
+                    changes.Add(() => Project.ActiveProject.ChangeTimeScaleByAssignmentID(day == assignment.Start.Date ? assignment.Start : day, hours, TaskEID, AssignmentID));
             }
+            changes.ForEach(change => change());
             DialogResult = DialogResult.OK;
             Close();
         }
