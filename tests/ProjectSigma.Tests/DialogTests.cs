@@ -208,6 +208,27 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void ProjectTextFieldTypedOverItsValueIsSaved()
+        {
+            Project project = TestProject.New();
+            project.ProjectCustomFieldsTitle.Text1 = "Client";
+            project.ProjectCustomFieldsTitle.Text1Enabled = true;
+            project.SetCustomValue("Text1", "Acme");
+            using (SystemCustomFields fields = new SystemCustomFields())
+            {
+                fields.Show();
+                DataGridView grid = Ui.Get<DataGridView>(fields, "CustomData");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Globex";
+                grid.EndEdit();
+                Ui.Get<Button>(fields, "btnOK").PerformClick();
+            }
+
+            Assert.Equal("Globex", project.GetCustomValue("Text1"));
+        }
+
+        [Fact]
         public void WorkTimeTypedInTheEmptyRowLandsInWorktimearray()
         {
             Project project = TestProject.New();

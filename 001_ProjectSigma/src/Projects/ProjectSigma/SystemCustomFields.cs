@@ -305,7 +305,6 @@ namespace ObroBex
                         {
                             List<CustomFiledsDropDown> dsources = t.GetTextList(t1 + k.ToString());
                             object fieldValue1 = Project.ActiveProject.GetCustomValue(t1 + k.ToString(), false);
-                            CustomData.Rows[n].Cells[4].Value = fieldValue1;
                             CustomData.Rows[n].Cells[1].Value = fieldValue1;
                             if (dsources != null)
                             {
@@ -315,6 +314,7 @@ namespace ObroBex
                                     if (fv != null)
                                     {
                                         CustomData.Rows[n].Cells[1].Value = fv.Name;
+                                        CustomData.Rows[n].Cells[4].Value = fieldValue1;
                                     }
                                 }
                             }
