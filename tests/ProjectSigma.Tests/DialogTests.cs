@@ -275,16 +275,22 @@ namespace ObroBex.Tests
         }
 
         [Fact]
-        public void EngineTestFormShowsTheTaskAndItsAssignment()
+        public void EngineTestFormShowsTheTaskAndItsAssignmentAndItsTreeSelectsTheTasksRow()
         {
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
             project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            project.ChangeTaskName("B", project.UndoTaskEmpty(3)); // ID 3, EUID 2
             using (Test test = new Test())
             {
                 test.Show();
-                Assert.Equal("A", Ui.Field<DataGridView>(test, "dataGWTasks").Rows[0].Cells["Name"].Value);
+                DataGridView tasks = Ui.Field<DataGridView>(test, "dataGWTasks");
+                Assert.Equal("A", tasks.Rows[0].Cells["Name"].Value);
                 Assert.Equal(euid, Ui.Field<DataGridView>(test, "dataGridAssignments").Rows[0].Cells["TaskEUID"].Value);
+
+                TreeView tree = Ui.Field<TreeView>(test, "TaskTreeView");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => node.Text.EndsWith(" B"));
+                Assert.Equal("B", tasks.SelectedRows[0].Cells["Name"].Value);
             }
         }
 

@@ -378,7 +378,7 @@ namespace ObroBex
 
             for (int i = 0; i < dataGWTasks.Rows.Count; i++)
             {
-                object cellvalue = dataGWTasks.Rows[i].Cells["EUID"].Value;
+                object cellvalue = dataGWTasks.Rows[i].Cells["ID"].Value;
                 dataGWTasks.Rows[i].Selected = false;
                 if (cellvalue.ToString().Equals(key))
                 {
@@ -490,7 +490,7 @@ namespace ObroBex
                             prj.ChangeWorkPercent(Convert.ToDecimal(cellparse), taskid);
                             break;
                         case "Duration":
-                            prj.ChangeWork(Convert.ToDecimal(cellparse), taskid);
+                            prj.ChangeDuration(Convert.ToDecimal(cellparse) / prj.WorkingHours, taskid);
                             break;
                         case "Start":
                             prj.ChangeStartDate(Convert.ToDateTime(cellparse), taskid);
@@ -607,14 +607,16 @@ namespace ObroBex
             {
                 Cellindex = dataGridAssignments.CurrentCell.ColumnIndex;
                 string colname = dataGridAssignments.Columns[Cellindex].Name;
-                Rowindex = dataGridAssignments.CurrentCell.RowIndex;
+                int row = dataGridAssignments.CurrentCell.RowIndex;
+                if (dataGWTasks.SelectedRows.Count != 0)
+                    Rowindex = dataGWTasks.SelectedRows[0].Index;
                 if (Cellindex > 0)
                 {
                     object cellparse = dataGridAssignments.CurrentCell.EditedFormattedValue;
                     object cellshow = dataGridAssignments.CurrentCell.FormattedValue;
 
                     Project prj = Project.ActiveProject;
-                    DataGridViewRow r = dataGridAssignments.Rows[Rowindex];
+                    DataGridViewRow r = dataGridAssignments.Rows[row];
                     object celltaskid = r.Cells["EUID"].Value;
                     object taskas = r.Cells["TaskEUID"].Value;
                     int taskeuid = Convert.ToInt32(taskas);
@@ -629,7 +631,7 @@ namespace ObroBex
                             prj.ChangeWork(Convert.ToDecimal(cellparse), taskeuid, assignmenteuid);
                             break;
                         case "Duration":
-                            prj.ChangeWork(Convert.ToDecimal(cellparse), taskeuid, assignmenteuid);
+                            prj.ChangeDuration(Convert.ToDecimal(cellparse) / prj.WorkingHours, taskeuid, assignmenteuid);
                             break;
                         case "WorkPercent":
                             prj.ChangeWorkPercent(Convert.ToDecimal(cellparse), taskeuid, assignmenteuid);
