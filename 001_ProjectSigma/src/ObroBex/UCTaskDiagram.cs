@@ -171,6 +171,7 @@ namespace ObroBex.Usercontrols
                 _pages.Clear();
                 PrintDocument printDocument = new PrintDocument();
                 printDocument.PrintPage += PrintDocument_PrintPage;
+                printDocument.BeginPrint += (sender, e) => pageIndex = 0; // the preview and its print button each print from the first page
                 printDocument.PrinterSettings = this.printdialog.PrinterSettings;
                 PrintPreviewDialog preview = new PrintPreviewDialog();
                 preview.Document = printDocument;
@@ -191,8 +192,8 @@ namespace ObroBex.Usercontrols
         List<Image> SplitImage(Image source, double w, double h)
         {
             w = w < 1 ? 1 : w; h = h < 1 ? 1 : h;
-            if  (Math.Floor(w) > 0) w = Math.Truncate(w) + 1 ;//Row Size
-            if (Math.Floor(h) > 0) h = Math.Truncate(h) + 1; //Column Size
+            if  (w > Math.Floor(w)) w = Math.Truncate(w) + 1 ;//Row Size
+            if (h > Math.Floor(h)) h = Math.Truncate(h) + 1; //Column Size
             double RowSize = Math.Truncate(source.Width / w); //Row
             double ColumnSize = Math.Truncate(source.Height / h);
             List<Image> pgs = new List<Image>();

@@ -398,7 +398,9 @@ namespace ObroBex.Usercontrols.WPF
 
                 // push the rendered bitmap to it
                 encoder.Save(outStream);
-                img = System.Drawing.Image.FromStream(outStream);
+                outStream.Position = 0;
+                using (System.Drawing.Image streamed = System.Drawing.Image.FromStream(outStream))
+                    img = new System.Drawing.Bitmap(streamed); // a copy that outlives the stream
             }
             // Reset the original canvas' transform
             surface.LayoutTransform = transform;
@@ -515,6 +517,7 @@ namespace ObroBex.Usercontrols.WPF
 
             ValueTextBox.SelectionMode = SelectionMode.Multiple;
 
+            ValueTextBox.Items.Clear();
             ValueTextBox.Items.Add("Work");
             ValueTextBox.Items.Add("Actual Work");
             ValueTextBox.Items.Add("Actual Cost");
