@@ -94,6 +94,46 @@ namespace ObroBex.Tests
             }
         }
 
+        [Fact]
+        public void AFullNameTypedIntoTheResourcesCellAssignsThatResource()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            project.AddUser("Nor", "Nora", "Lee", 0, 50);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Type(grid, CellAt(grid, project, 1, Project.TaskColumns.Resources), "Nora");
+
+                Assert.Equal("Nor;", TaskNamed(project, "Design").Resources);
+                Assert.Single(project.Users);
+            }
+        }
+
+        [Theory]
+        [InlineData("ChangeForeColor")]
+        [InlineData("ChangeBackColor")]
+        [InlineData("ChangeFont")]
+        public void AFormatDialogCancelledLeavesTheTask(string change)
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "Design", TestProject.Monday);
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                Grid grid = Field<Gantt>(view, "gantt1").Grid;
+                Task task = TaskNamed(project, "Design");
+                Func<string> format = () => string.Join("|", task.ForeColor, task.BackColor, task.FontName, task.FontSize, task.FontStyleName);
+                string before = format();
+                Click(grid, CellAt(grid, project, task.ID, Project.TaskColumns.Name), MouseButtons.Left);
+                WhenAsked("Cancel");
+                typeof(UCProjectGantt).GetMethod(change).Invoke(view, null);
+
+                Assert.Equal(before, format());
+            }
+        }
+
         [Theory]
         [InlineData(DialogResult.Yes, "Build,Design,Test")]
         [InlineData(DialogResult.Cancel, "Design,Build,Test")]
@@ -212,6 +252,25 @@ namespace ObroBex.Tests
                 view.ProjectInformation();
                 Assert.Equal("Bridge", project.Name);
                 Assert.Equal(TestProject.Monday.AddDays(7).Date, TaskNamed(project, "Design").Start.Date);
+            }
+        }
+
+        [Fact]
+        public void OnlyWorkingHoursShowsAWorkDayStartingOnTheHalfHour()
+        {
+            Project project = TestProject.New();
+            project.WorkStart = 8.5m;
+            project.WorkingHours = 8.5m;
+            project.Settings.ShowOnlyWorkhours = true;
+            UCProjectGantt view = new UCProjectGantt();
+            using (Form form = Show(view, project))
+            {
+                DateScaler scaler = Field<Gantt>(view, "gantt1").DateScaler;
+                scaler.TimeSpanSet(TestProject.Monday.Date, TestProject.Monday.Date.AddDays(1));
+                Func<int, int> x = hour => scaler.TimeToPixel(TestProject.Monday.Date.AddHours(hour));
+
+                Assert.True(x(16) < x(17)); // work ends at 17:00
+                Assert.Equal(x(17), x(22));
             }
         }
 

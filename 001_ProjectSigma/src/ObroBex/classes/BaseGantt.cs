@@ -176,7 +176,7 @@ namespace ObroBex.classes
                 }
                 if (currentnode.HasSubNodes)
                 {
-                    found = FindText(Columns, currentnode.SubNodes, Text, searchType);
+                    found = FindText(Columns, currentnode.SubNodes, Text, searchType, Links);
                 }
 
                 if (found)
@@ -325,7 +325,7 @@ namespace ObroBex.classes
                                         continue;
 
                                     res = reslist[d];
-                                    user = projectobject.Users.FirstOrDefault(us => res.ToLower().Equals(us.Initials.ToLower()) || res.Contains(us.Name + ";"));
+                                    user = projectobject.Users.FirstOrDefault(us => res.ToLower().Equals(us.Initials.ToLower()) || res.Equals(us.Name));
 
                                     if (user == null)
                                     {
@@ -409,7 +409,7 @@ namespace ObroBex.classes
                 }
                 else
                     if (node.HasSubNodes)
-                        SelectNodes(node.SubNodes, Select);
+                        SelectNode(node.SubNodes, Select, EUID);
 
 
             }
@@ -680,7 +680,7 @@ namespace ObroBex.classes
             {
                 decimal Worktimestart = projectobject.WorkStart;
                 decimal worktimestop = projectobject.WorkFinish;
-                decimal workingtimelenght = projectobject.WorkingHours;
+                decimal workingtimelenght = Math.Min(24, (int)worktimestop) - (int)Worktimestart;
 
 
                 int[] non_working_hours = new int[24 - (int)workingtimelenght];
@@ -810,6 +810,7 @@ namespace ObroBex.classes
 
                 currentTimeItem1.Start = item.Start;
                 currentTimeItem1.Stop = item.Start.AddHours(hours);
+                currentTimeItem1.TimeItemLayout = new TimeItemLayout();
                 currentTimeItem1.TimeItemLayout.SelectHandles = Color.Black;
                 currentTimeItem1.TimeItemLayout.Color = Color.Black;
                 currentTimeItem1.TimeItemLayout.TopInset = 45;

@@ -124,7 +124,8 @@ namespace ObroBex.Usercontrols
         public void ChangeForeColor()
         {
             this.SelectRowByCell(SelectedCell);
-            this.colorDialog1.ShowDialog();
+            if (this.colorDialog1.ShowDialog() != DialogResult.OK)
+                return;
             List<GridNode> nds = BaseGantt.GetSelectedNodes(this.gantt1.Grid.GridStructure.RootNodes);
             foreach (GridNode nd in nds)
             {
@@ -138,7 +139,8 @@ namespace ObroBex.Usercontrols
         public void ChangeBackColor()
         {
             this.SelectRowByCell(SelectedCell);
-            this.colorDialog1.ShowDialog();
+            if (this.colorDialog1.ShowDialog() != DialogResult.OK)
+                return;
             List<GridNode> nds = BaseGantt.GetSelectedNodes(this.gantt1.Grid.GridStructure.RootNodes);
             foreach (GridNode nd in nds)
             {
@@ -152,7 +154,8 @@ namespace ObroBex.Usercontrols
         public void ChangeFont()
         {
             this.SelectRowByCell(SelectedCell);
-            this.fontDialog1.ShowDialog();
+            if (this.fontDialog1.ShowDialog() != DialogResult.OK)
+                return;
             List<GridNode> nds = BaseGantt.GetSelectedNodes(this.gantt1.Grid.GridStructure.RootNodes);
             foreach (GridNode nd in nds)
             {
