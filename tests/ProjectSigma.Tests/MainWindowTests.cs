@@ -143,6 +143,30 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void TemplateOpensWhileTheMasterPlanIsShown()
+        {
+            Project template = TestProject.New();
+            TestProject.AddTask(template, "Spec", TestProject.Monday);
+            string file = Path.Combine(SaveTemplate.TemplateFolder, "MainWindowTests-" + Guid.NewGuid().ToString("N") + ".ptmp");
+            Directory.CreateDirectory(SaveTemplate.TemplateFolder);
+            template.SaveProject(file);
+            Main main = Start();
+            ProjectContainer pc = Active(main);
+            Menu(main, "masterPlan");
+
+            Ui.WhenShown<OpenTemplates>(open =>
+            {
+                ListBox templates = Ui.Get<ListBox>(open, "templates");
+                templates.SelectedIndex = templates.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == Path.GetFileNameWithoutExtension(file));
+                Ui.Get<Button>(open, "ok").PerformClick();
+            });
+            Menu(main, "openTemplate");
+            File.Delete(file);
+            Assert.Equal(new[] { "Spec" }, pc.Projectobject.GetAllTasks().Where(t => !t.IsEmpty).Select(t => t.Name));
+            Close(main);
+        }
+
+        [Fact]
         public void RedoAfterTwoUndosBringsBackTheLatestEdit()
         {
             Main main = Start();

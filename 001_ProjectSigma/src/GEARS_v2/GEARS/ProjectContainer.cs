@@ -722,13 +722,13 @@ namespace ObroBex
                 UCProjectGantt u;
                 if (!ot.Add && !ot.Insert)
                 {
-                    u = MainSplitter.Panel1.Controls[0] as UCProjectGantt;
+                    u = ViewsPanel[0] as UCProjectGantt;
                     u.OpenFile(Tempname, ChangedDate);
                     u.Projectobject.IsNew = true;
                 }
                 else
                 {
-                    u = (UCProjectGantt)MainSplitter.Panel1.Controls[0];
+                    u = (UCProjectGantt)ViewsPanel[0];
                     u.AddTemplate(Tempname, ot.Add);
                 }
             }

@@ -314,7 +314,7 @@ namespace ObroBex.Usercontrols
                     TimeItem aTimeItem = tmpRow.Layers[0].AddNewTimeItem();
                     aTimeItem.Start = LBaseLine.Start;
                     aTimeItem.Stop = LBaseLine.Finish;
-                    if (aTimeItem.TimeItemLayout != null)
+                    if (aTimeItem.TimeItemLayout == null)
                         aTimeItem.TimeItemLayout = new PlexityHide.GTP.TimeItemLayout();
                     if (LBaseLine.Work >= item.Work)
                         aTimeItem.TimeItemLayout.Color = Color.Green;
