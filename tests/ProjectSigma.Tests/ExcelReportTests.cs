@@ -94,6 +94,16 @@ namespace ObroBex.Tests
             return project;
         }
 
+        /// <summary>Project "Demo" with sprints "Sprint 1", "Sprint 2", ... a week apart, each with its "Work Item" of 8 h.</summary>
+        static Project SprintsProject(int count)
+        {
+            Project project = TestProject.New();
+            project.Name = "Demo";
+            foreach (int sprint in Enumerable.Range(1, count).Select(n => TestProject.AddTask(project, "Sprint " + n, Monday.AddDays(7 * (n - 1)))).ToList())
+                project.ChangeScrumStatus(ScrumStatus.SPRINT, sprint);
+            return project;
+        }
+
         [Fact]
         public void ScrumBoardPutsEachSprintItemUnderItsStatus()
         {
@@ -140,6 +150,20 @@ namespace ObroBex.Tests
                 Assert.Equal(new[] { "Build", "Login page", "16", "Doing" }, new[] { "B5", "D5", "E5", "F5" }.Select(cell => Cell(sheet.Lines, cell)));
             }
         }
+        [Fact]
+        public void ScrumListKeepsASheetForEachSprint()
+        {
+            SprintsProject(6);
+            using (ScrumExcelReport scrum = new ScrumExcelReport())
+            using (ProgressExcelReport progress = new ProgressExcelReport())
+            {
+                scrum.CreateScrumBoardList();
+                progress.CreateScrumBoardList();
+                string[] sprints = Enumerable.Range(1, 6).Select(n => "Sprint " + n).ToArray();
+                Assert.Equal(sprints, Read(scrum).Select(sheet => sheet.Name).OrderBy(name => name));
+                Assert.Equal(sprints, Read(progress).Select(sheet => sheet.Name).OrderBy(name => name));
+            }
+        }
 
         [Fact]
         public void BurndownOfProjectTasksAndAssignmentsHasASheetEachWithItsLineChart()
@@ -157,6 +181,60 @@ namespace ObroBex.Tests
                     Assert.Equal(new[] { "2024-03-04 00:00", work, work }, new[] { "A3", "B3", "D3" }.Select(cell => Cell(sheet.Lines, cell)));
                     Assert.Equal(new[] { "Chart", "xlLine", range }, sheet.Lines.Single(line => line[0] == "Chart"));
                 }
+            }
+        }
+        [Fact]
+        public void BurndownOfTasksRunsToTheLastFinish()
+        {
+            Project project = PlanProject();
+            project.ChangeWork(40, Get(project, "Build").EUID); // till Friday, past "Test" on Wednesday
+            using (ScrumExcelReport report = new ScrumExcelReport())
+            {
+                report.CreateNormalBurndownchart(Selected("Tasks"), List(), true);
+                var lines = Read(report).First().Lines;
+                string lastProjected = lines.Last(line => line[0] == "Cell" && line[1].StartsWith("B"))[1].Substring(1);
+                Assert.Equal("2024-03-08 00:00", Cell(lines, "A" + lastProjected));
+            }
+        }
+        [Fact]
+        public void BurndownOfAProjectWithoutTasksLeavesItsSheetEmpty()
+        {
+            TestProject.New();
+            using (ScrumExcelReport report = new ScrumExcelReport())
+            {
+                report.CreateNormalBurndownchart(Selected("Project", "Tasks"), List(), true);
+                Assert.Empty(Read(report).Single().Lines);
+            }
+        }
+        [Fact]
+        public void ScrumBurndownOfAResourceRunsToItsLastFinish()
+        {
+            Project project = ScrumProject();
+            int build = Get(project, "Build").EUID, item = Get(project, "Work Item").EUID;
+            project.ChangeWork(40, build); // Monday to Friday
+            project.ChangeStartDate(Monday.AddDays(1), item); // Tuesday
+            User user = project.AddUser("JD", "John", "Doe", 0, 50);
+            project.AddAssignment(user.Userid, build);
+            project.AddAssignment(user.Userid, item);
+            using (ScrumExcelReport report = new ScrumExcelReport())
+            {
+                report.CreateBurndownchart(0);
+                var lines = Read(report).Single(sheet => sheet.Name == "JD").Lines;
+                Assert.Equal(new[] { "Chart", "xlLine", "A2:D7" }, lines.Single(line => line[0] == "Chart"));
+                Assert.Equal("2024-03-08 00:00", Cell(lines, "A7"));
+            }
+        }
+        [Fact]
+        public void ProgressBurndownOfTheProjectRunsToItsLastSprintEvenAnEmptyOne()
+        {
+            Project project = SprintsProject(2);
+            project.ChangeWork(0, project.GetAllTasks().Last(task => task.Name == "Work Item").EUID); // "Sprint 2" starts and finishes at once
+            using (ProgressExcelReport report = new ProgressExcelReport())
+            {
+                report.CreateBurndownchart();
+                var lines = Read(report).Single(sheet => sheet.Name == "Demo").Lines;
+                Assert.Equal(new[] { "Chart", "xlLine", "A40:D48" }, lines.Single(line => line[0] == "Chart"));
+                Assert.Equal("2024-03-11 00:00", Cell(lines, "A48"));
             }
         }
 

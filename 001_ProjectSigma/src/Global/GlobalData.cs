@@ -234,8 +234,10 @@ namespace ObroBex
             dt.Columns.Add("date", typeof(DateTime));
             dt.Columns.Add("Value", typeof(decimal));
             List<Assignments> allass = Project.ActiveProject.GetAllAssignments().Where(assignment => assignment.UserID == user.Userid).ToList();
+            if (allass.Count == 0)
+                return dt;
             DateTime Start = allass.OrderBy(ass => ass.Start).First().Start;
-            DateTime Finish = allass.OrderBy(ass => ass.Start).Last().Finish;
+            DateTime Finish = allass.OrderBy(ass => ass.Finish).Last().Finish;
             TimeSpan span = Finish - Start;
             decimal origineSpeed = allass.Sum(ass => ass.WorkBaselineWork) == 0 ? allass.Sum(ass => ass.Work) : allass.Sum(ass => ass.WorkBaselineWork);
             decimal ProjectedSpeed = origineSpeed / (span.Days + 1);

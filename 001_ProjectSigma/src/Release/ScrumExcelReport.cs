@@ -347,7 +347,7 @@ namespace ObroBex
 
         internal void CreateScrumBoardList()
         {
-            int i = 1;
+            int i = 1, wscurent = 1;
             object missing = System.Reflection.Missing.Value;
             Excel.Worksheet excelSheet = null;
             List<object> ObjList = new List<object>();
@@ -359,16 +359,17 @@ namespace ObroBex
             //crate for user stories
             foreach (Task sprint in Project.ActiveProject.GetAllTasks().Where(tsk => (tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT)))
             {
-                if (ExcelApp.Worksheets.Count >= i)
+                if (ExcelApp.Worksheets.Count >= wscurent)
                 {
 
-                    excelSheet =  (Excel.Worksheet)ExcelApp.Worksheets[i];
+                    excelSheet =  (Excel.Worksheet)ExcelApp.Worksheets[wscurent];
                 }
                 else
                     excelSheet =  (Excel.Worksheet)ExcelApp.Worksheets.Add(missing, missing, missing, missing);
+                wscurent++;
 
                 if (sprint.Name.Length > 15)
-                    excelSheet.Name = sprint.Name.Substring(0, 15);
+                    excelSheet.Name = sprint.ID + ")" + sprint.Name.Substring(0, 15);
                 else
                     excelSheet.Name = sprint.Name;
 
@@ -679,7 +680,7 @@ namespace ObroBex
                 ObjList.Add(excelSheet);
 
                 if (sprint.Name.Length > 15)
-                    excelSheet.Name = sprint.Name.Substring(0, 15);
+                    excelSheet.Name = sprint.ID + ")" + sprint.Name.Substring(0, 15);
                 else
                     excelSheet.Name = sprint.Name;
 
@@ -705,7 +706,7 @@ namespace ObroBex
             //List Users
             var Ul = from us in Project.ActiveProject.Users
                      join ass in Project.ActiveProject.GetAllAssignments() on us.Userid equals ass.UserID
-                     join tsk in Project.ActiveProject.GetAllTasks().Where(ts => ((ts.Status != ScrumStatus.Not_Scrum || ts.Status != ScrumStatus.SPRINT) && (SprintId == 0 || (ts.Parent != null && ts.Parent.EUID == SprintId)))) on ass.TaskEUID equals tsk.EUID
+                     join tsk in Project.ActiveProject.GetAllTasks().Where(ts => ((ts.Status != ScrumStatus.Not_Scrum && ts.Status != ScrumStatus.SPRINT) && (SprintId == 0 || (ts.Parent != null && ts.Parent.EUID == SprintId)))) on ass.TaskEUID equals tsk.EUID
                      select new { us, ass, tsk };
 
             int IDUser = 0;
@@ -802,7 +803,7 @@ namespace ObroBex
             }
 
 
-            Task fsk = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary).OrderBy(scr => scr.Start).FirstOrDefault();
+            Task fsk = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary && tsk.EUID > 0).OrderBy(scr => scr.Start).FirstOrDefault();
             Task lst = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary).OrderBy(scr => scr.Finish).LastOrDefault();
 
 
@@ -855,7 +856,7 @@ namespace ObroBex
             }
 
             wscurent++;
-            if (UseTask)
+            if (UseTask && lstask.Any(tsk => !tsk.IsMilestone))
             {
                     if (ExcelApp.Worksheets.Count >= wscurent)
                     {
@@ -870,7 +871,7 @@ namespace ObroBex
 
                     string name = "";
                 DateTime start = lstask.Where(tsk =>!tsk.IsMilestone).OrderBy(tsk => tsk.Start).First().Start;
-                DateTime finish = lstask.Where(tsk => !tsk.IsMilestone).OrderBy(tsk => tsk.Start).Last().Finish;
+                DateTime finish = lstask.Where(tsk => !tsk.IsMilestone).OrderBy(tsk => tsk.Finish).Last().Finish;
                 decimal Work = 0;
                 decimal ActualWork = 0;
 

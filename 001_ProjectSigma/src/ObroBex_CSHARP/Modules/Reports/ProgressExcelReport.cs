@@ -34,7 +34,7 @@ namespace ObroBex
                 else
                     ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
                 if(Sprint.Name.Length > 15)
-                    ws.Name = Sprint.Name.Substring(0,15);
+                    ws.Name = Sprint.ID + ")" + Sprint.Name.Substring(0,15);
                 else
                     ws.Name = Sprint.Name;
                 allss.Add(ws);
@@ -107,21 +107,22 @@ namespace ObroBex
         internal void CreateScrumBoardList()
         {
 
-            int i = 1;
+            int i = 1, sheet = 1;
             object misValue = System.Reflection.Missing.Value;
             Worksheet ws = null;
             List<object> allss = new List<object>();
             i = 1;
             foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT))
             {
-                if (ExcelApp.Worksheets.Count >= i)
+                if (ExcelApp.Worksheets.Count >= sheet)
                 {
-                    ws = (Worksheet)ExcelApp.Worksheets[i];
+                    ws = (Worksheet)ExcelApp.Worksheets[sheet];
                 }
                 else
                     ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
+                sheet++;
                 if (Sprint.Name.Length > 15)
-                    ws.Name = Sprint.Name.Substring(0,15);
+                    ws.Name = Sprint.ID + ")" + Sprint.Name.Substring(0,15);
                 else
                     ws.Name = Sprint.Name;
                 allss.Add(ws);
@@ -322,7 +323,7 @@ namespace ObroBex
             object misValue = System.Reflection.Missing.Value;
             ObroBex.ProjectEngine.Task startTask, RealPlan; 
             startTask = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Start).FirstOrDefault();
-            RealPlan = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Finish).FirstOrDefault();
+            RealPlan = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Finish).LastOrDefault();
             List<object> allss = new List<object>();
             if (startTask != null && RealPlan != null)
             {
@@ -354,7 +355,7 @@ namespace ObroBex
                     ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
                 allss.Add(ws);
                 if (Sprint.Name.Length > 15)
-                    ws.Name = Sprint.Name.Substring(0,15);
+                    ws.Name = Sprint.ID + ")" + Sprint.Name.Substring(0,15);
                 else
                     ws.Name = Sprint.Name;
                 ws.Cells[1, 3] = "Burndown chart for : " + Sprint.Name;
@@ -439,8 +440,8 @@ namespace ObroBex
             ws.Cells[start1, 4] = Work;
 
             decimal ActualHoursPerDay = ActualWork;
-            decimal ProjectedHoursPerDay = ActualWork / (decimal)(Finish - Start).TotalDays;
-            decimal projectctedHours = Work / (decimal)(Finish - Start).TotalDays;
+            decimal ProjectedHoursPerDay = Finish > Start ? ActualWork / (decimal)(Finish - Start).TotalDays : 0;
+            decimal projectctedHours = Finish > Start ? Work / (decimal)(Finish - Start).TotalDays : 0;
             decimal TotalWork = Work;
 
             decimal HoursDone = Work;
