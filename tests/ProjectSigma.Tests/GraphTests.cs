@@ -72,6 +72,29 @@ namespace ObroBex.Tests
             }
         }
 
+        [Fact]
+        public void SelectingATaskWithoutWorkReplacesTheChartsShown()
+        {
+            Project project = TestProject.New();
+            project.ChangeWork(16, TestProject.AddTask(project, "Build", TestProject.Monday));
+            int review = TestProject.AddTask(project, "Review", TestProject.Monday);
+            project.ChangeTaskType(TaskType.FixedDuration, review);
+            project.ChangeWork(0, review); // keeps its day
+
+            using (Form form = new Form())
+            {
+                UCGraphShow graphs = new UCGraphShow { Dock = DockStyle.Fill };
+                form.Controls.Add(graphs);
+                form.Show();
+                graphs.ReLoad();
+                List<Chart> shown = Charts(graphs).ToList();
+                Ui.Field<ListBox>(graphs, "tasklist").SelectedItem = project.GetAllTasks().Single(task => task.EUID == review);
+                Assert.All(shown, chart => Assert.True(chart.IsDisposed));
+                Series facts = Charts(graphs).Single(chart => chart.Titles[0].Text == "Project Facts").Series.Single(serie => serie.Name == "Progress %");
+                Assert.Equal(0, facts.Points.Single().YValues[0]);
+            }
+        }
+
         private static IEnumerable<Chart> Charts(Control parent)
         {
             foreach (Control control in parent.Controls)

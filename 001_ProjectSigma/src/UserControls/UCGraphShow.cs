@@ -289,38 +289,39 @@ namespace ObroBex.Usercontrols
 			ProjectBase v = (ProjectBase)tasklist.SelectedItem;
             if (v == null) return;
 
+			foreach (Control old in this.flowLayoutPanel1.Controls.Cast<Control>().ToList()) old.Dispose();
 			this.flowLayoutPanel1.Controls.Clear();
 			
 			Chart ch = this.AddTimeChart(v);
-			if (listBox1.SelectedIndices.Contains(0)) flowLayoutPanel1.Controls.Add(ch);
+			if (listBox1.SelectedIndices.Contains(0)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
 			ch = this.AddBudgetChart(v);
 			if (ch != null)
-				if (listBox1.SelectedIndices.Contains(1)) flowLayoutPanel1.Controls.Add(ch);
+				if (listBox1.SelectedIndices.Contains(1)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
 			ch = this.AddActualChart(v);
 			if (ch != null)
-				if (listBox1.SelectedIndices.Contains(2)) flowLayoutPanel1.Controls.Add(ch);
+				if (listBox1.SelectedIndices.Contains(2)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
 			ch = this.AddBurnDownChart(v);
-			if (listBox1.SelectedIndices.Contains(3)) flowLayoutPanel1.Controls.Add(ch);
+			if (listBox1.SelectedIndices.Contains(3)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
 			ch = this.AddScurve(v);
-			if (listBox1.SelectedIndices.Contains(4)) flowLayoutPanel1.Controls.Add(ch);
+			if (listBox1.SelectedIndices.Contains(4)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
 			ch = this.ProjectAnalysis(v);
-			if (listBox1.SelectedIndices.Contains(5)) flowLayoutPanel1.Controls.Add(ch);
+			if (listBox1.SelectedIndices.Contains(5)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 			
 			ch = this.AddScurveEV(v);
 			if (ch != null)
 			{
-				if (listBox1.SelectedIndices.Contains(6)) flowLayoutPanel1.Controls.Add(ch);
+				if (listBox1.SelectedIndices.Contains(6)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
 				ch = this.ProjectAnalysisEV(v);
-				if (listBox1.SelectedIndices.Contains(7)) flowLayoutPanel1.Controls.Add(ch);
+				if (listBox1.SelectedIndices.Contains(7)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
 				ch = this.ProjectAnalysisNotProcent(v);
-				if (listBox1.SelectedIndices.Contains(8)) flowLayoutPanel1.Controls.Add(ch);
+				if (listBox1.SelectedIndices.Contains(8)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 			}
 		}
 		
@@ -677,7 +678,7 @@ namespace ObroBex.Usercontrols
 			//populate datatable with the values
 
 			Decimal sum = scurv.YtdActual.Sum(all => all.Value);
-			sum = (sum / Selected.Work * 100);
+			sum = Selected.Work == 0 ? 0 : (sum / Selected.Work * 100);
 			table.Rows.Add("Progress %", "-", sum);
 
 			if (Selected.WorkBaselineWork > 0)
