@@ -39,8 +39,11 @@ namespace ObroBex.Usercontrols
             var val = e.Cell.Content.Value;
             if (val != null)
             {
-                var img = System.Drawing.Image.FromHbitmap(ObroBex.Properties.Resources.notes_icon.GetHbitmap());
+                var hbitmap = ObroBex.Properties.Resources.notes_icon.GetHbitmap();
+                var img = System.Drawing.Image.FromHbitmap(hbitmap);
                 e.G.DrawImage(img, 22, 22);
+                img.Dispose();
+                DeleteHbitmap(hbitmap);
             }
 
         }

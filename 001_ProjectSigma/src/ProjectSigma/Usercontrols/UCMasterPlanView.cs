@@ -156,8 +156,11 @@ namespace ObroBex.Usercontrols
             object thevalue = e.Cell.Content.Value;
             if (thevalue != null)
             {
-                Image img = global::System.Drawing.Image.FromHbitmap(global::ObroBex.Properties.Resources.notes_icon.GetHbitmap());
+                IntPtr hbitmap = global::ObroBex.Properties.Resources.notes_icon.GetHbitmap();
+                Image img = global::System.Drawing.Image.FromHbitmap(hbitmap);
                 e.G.DrawImage(img, 22, 22);
+                img.Dispose();
+                DeleteHbitmap(hbitmap);
             }
         }
 

@@ -216,8 +216,11 @@ namespace ObroBex.Usercontrols
 
             if (value != null)
             {
-                Image pic = System.Drawing.Image.FromHbitmap(global::ObroBex.Properties.Resources.notes_icon.GetHbitmap());
+                IntPtr hbitmap = global::ObroBex.Properties.Resources.notes_icon.GetHbitmap();
+                Image pic = System.Drawing.Image.FromHbitmap(hbitmap);
                 e.G.DrawImage(pic, 22, 22);
+                pic.Dispose();
+                DeleteHbitmap(hbitmap);
             }
         }      
 

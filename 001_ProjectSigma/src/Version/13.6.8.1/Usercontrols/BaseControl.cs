@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Runtime.InteropServices;
 using PlexityHide.GTP;
 
 using ObroBex.ProjectEngine;
@@ -86,6 +87,20 @@ namespace ObroBex.Usercontrols
         internal PrintPreviewDialog PrintPreviewDialogObject
         {
             get { return printPreviewDialog1; }
+        }
+
+        [DllImport("gdi32.dll")]
+        static extern bool DeleteObject(IntPtr hObject);
+        [DllImport("gdiplus.dll")]
+        static extern int GdipDisposeImage(IntPtr image);
+
+        /// <summary>Frees a handle made by Bitmap.GetHbitmap: a GDI bitmap on Windows, an image copy in Mono's libgdiplus (which has no DeleteObject).</summary>
+        protected static void DeleteHbitmap(IntPtr hbitmap)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                DeleteObject(hbitmap);
+            else
+                GdipDisposeImage(hbitmap);
         }
       
        #region printstuff
