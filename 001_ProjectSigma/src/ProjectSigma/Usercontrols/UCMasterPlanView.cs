@@ -403,7 +403,7 @@ namespace ObroBex.Usercontrols
                 if (ganttRow == null)
                     return;
                 TimeItem timeItem = ganttRow.TimeItemFromXY(e.X, e.Y);
-                if (timeItem != null)
+                if (timeItem != null && timeItem.UserReference != null)
                 {
                     int euid = (int)(timeItem.UserReference);
                     //set the operatibility 

@@ -402,7 +402,7 @@ namespace ObroBex.Usercontrols
                 GanttRow aGanttRow = MasterUserPlanGantt.GanttRowFromY(e.Y);
                 if (aGanttRow == null) return;
                 TimeItem Titem = aGanttRow.TimeItemFromXY(e.X, e.Y);
-                if (Titem != null)
+                if (Titem != null && Titem.UserReference != null)
                 {
                     var euid = (int)Titem.UserReference;
                     var tsk = Projectobject.GetAllTasks().Single(x=> x.EUID == euid);
