@@ -183,6 +183,23 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void AssignmentViewRefreshedWithFewerRowsThanItsTopRowShowsThem()
+        {
+            string[] users = { "Alice", "Bob", "Carol", "Dave", "Erin", "Frank", "Gina", "Hank" };
+            foreach (string user in users)
+                Task(user, user);
+            UCAssignmentView view = Show(new UCAssignmentView());
+            GridStructure grid = Ui.Get<Gantt>(view, "MasterUserPlanGantt").Grid.GridStructure;
+            grid.TopNode = grid.RootNodes[7];
+            Assert.True(grid.TopNode.Index > 1);
+
+            foreach (User user in project.Users.Skip(1).ToList())
+                project.RemoveUser(user.Userid);
+            view.UserSelected(0); // as the view's refresh after the change does
+            Assert.Equal(new object[] { "Alice" }, Rows(grid.RootNodes).Select(node => node.GetCell(1).Content.Value));
+        }
+
+        [Fact]
         public void AResourceAddedAfterADeleteTakesTheIdAfterTheHighest()
         {
             project.AddUser("Car", "Carol", "", 0, 0);

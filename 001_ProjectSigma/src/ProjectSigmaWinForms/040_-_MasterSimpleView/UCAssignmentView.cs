@@ -158,7 +158,8 @@ namespace ObroBex.Usercontrols
             }
 
 
-            if (index > 0 && Lastoutline == userid)
+            if (index > 0 && Lastoutline == userid
+                && index < MasterUserPlanGantt.Grid.GridStructure.RootNodes.Count)
             {
                 gn = MasterUserPlanGantt.Grid.GridStructure.RootNodes[index];
                 MasterUserPlanGantt.Grid.GridStructure.TopNode = gn;
