@@ -174,6 +174,16 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void OkWithNoTaskTypeChosenChangesNothing()
+        {
+            int euid = Task("A", "Alice");
+            Task task = project.GetAllTasks().Single(t => t.EUID == euid);
+            TaskType type = task.TaskType;
+            Ui.Get<Button>(Show(new UCAssignmentList()), "btnOK").PerformClick();
+            Assert.Equal(type, task.TaskType);
+        }
+
+        [Fact]
         public void AssignmentViewShowsEachResourcesStartAndFinishUnderThem()
         {
             int euid = Task("A", "Alice");

@@ -242,6 +242,7 @@ namespace ObroBex.Usercontrols
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (dbTasktype.SelectedItem == null) return;
             var tasktype = (TaskType)dbTasktype.SelectedItem;
             Projectobject.ChangeTaskType(tasktype, SelectedTaskEuid);
             UpdateMainProjectGantt(SelectedTaskEuid);
