@@ -108,6 +108,18 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void ClearingAResourcesLastNameClearsItInTheProject()
+        {
+            project.AddUser("Ali", "Alice", "Smith", 0, 0);
+            Grid sheet = Ui.Get<Grid>(Show(new UCRessourcesheet()), "ressoursesheet");
+            Ui.Click(sheet, At(sheet, sheet.RootNodes[0], 2), MouseButtons.Left);
+            Ui.Raise(sheet, "OnKeyDown", new KeyEventArgs(Keys.F2));
+            sheet.Controls.OfType<TextBox>().Single().Text = "";
+            Ui.Raise(sheet, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Assert.Equal("", project.Users.Single().LastName);
+        }
+
+        [Fact]
         public void UsageViewListsHoursPerDayAndTakesActualHoursTypedIntoADay()
         {
             int euid = Task("A", "Alice");

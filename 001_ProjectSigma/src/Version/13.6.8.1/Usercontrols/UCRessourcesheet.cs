@@ -51,7 +51,7 @@ namespace ObroBex.Usercontrols
             object newvalue = afterEdit.Cell.Content.Value;
             object EventUID = afterEdit.Cell.GridNode.GetCell(0).Content.Value;
 
-            if (newvalue != null && newvalue.ToString() != "")
+            if (newvalue != null && (newvalue.ToString() != "" || EventUID != null))
             {
                 if (EventUID == null)
                 {
