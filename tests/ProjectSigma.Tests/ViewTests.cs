@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
@@ -292,7 +294,30 @@ namespace ObroBex.Tests
             UCRessourcesheet view = Show(new UCRessourcesheet());
             view.printdialog = new PrintDialog();
             Answering(() => view.Print(true)); // Mono's preview needs an installed printer: the document is printed below as the preview prints it
-            PrintDocument document = view.PrintPreviewDialogObject.Document;
+            List<Bitmap> pages = Printed(view.PrintPreviewDialogObject.Document);
+
+            Assert.True(view.IsPrintingFinished);
+            Assert.InRange(pages.Count, 1, 4);
+            Assert.Contains(Enumerable.Range(0, 16 * 90), i => pages[0].GetPixel(58 + i % 90, 28 + i / 90).GetBrightness() < 0.5); // Alice in the first row's Name cell
+        }
+
+        [Fact]
+        public void PrintingTheUsageViewAgainFromItsPreviewPrintsTheSamePages()
+        {
+            for (int k = 0; k < 12; k++) Task("T" + k, "Alice", "Bob", "Carol");
+            UCresourceTime usage = Show(new UCresourceTime());
+            usage.LoadAssignments(0);
+            usage.printdialog = new PrintDialog();
+            Answering(() => usage.Print(true));
+            PrintDocument document = usage.PrintPreviewDialogObject.Document;
+
+            List<Bitmap> preview = Printed(document), printed = Printed(document); // the preview's Print button runs the document again
+            Assert.Equal(preview.Select(Pixels), printed.Select(Pixels));
+        }
+
+        /// <summary>Runs the document as the preview or the printer does, onto letter-size pages (at most 5).</summary>
+        static List<Bitmap> Printed(PrintDocument document)
+        {
             List<Bitmap> pages = new List<Bitmap>();
             Action<string, EventArgs> raise = (handler, e) => typeof(PrintDocument).GetMethod(handler, Ui.Members).Invoke(document, new object[] { e });
 
@@ -309,10 +334,16 @@ namespace ObroBex.Tests
                 }
             }
             raise("OnEndPrint", new PrintEventArgs());
+            return pages;
+        }
 
-            Assert.True(view.IsPrintingFinished);
-            Assert.InRange(pages.Count, 1, 4);
-            Assert.Contains(Enumerable.Range(0, 16 * 90), i => pages[0].GetPixel(58 + i % 90, 28 + i / 90).GetBrightness() < 0.5); // Alice in the first row's Name cell
+        static string Pixels(Bitmap page)
+        {
+            using (MemoryStream bmp = new MemoryStream())
+            {
+                page.Save(bmp, ImageFormat.Bmp);
+                return Convert.ToBase64String(bmp.ToArray());
+            }
         }
     }
 }

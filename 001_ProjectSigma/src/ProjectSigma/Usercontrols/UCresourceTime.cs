@@ -322,6 +322,10 @@ namespace ObroBex.Usercontrols
 
         private void pda_BeginPrint(object sender, PrintEventArgs e)
         {
+            firstInx = true;
+            CountX = 1;
+            CountY = 1;
+            newgrid.ScrollbarNodes.Value = 0;
             newgrid.PrintInit();
         }
    
