@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
@@ -108,6 +110,18 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void ClearingAResourcesLastNameClearsItInTheProject()
+        {
+            project.AddUser("Ali", "Alice", "Smith", 0, 0);
+            Grid sheet = Ui.Get<Grid>(Show(new UCRessourcesheet()), "ressoursesheet");
+            Ui.Click(sheet, At(sheet, sheet.RootNodes[0], 2), MouseButtons.Left);
+            Ui.Raise(sheet, "OnKeyDown", new KeyEventArgs(Keys.F2));
+            sheet.Controls.OfType<TextBox>().Single().Text = "";
+            Ui.Raise(sheet, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Assert.Equal("", project.Users.Single().LastName);
+        }
+
+        [Fact]
         public void UsageViewListsHoursPerDayAndTakesActualHoursTypedIntoADay()
         {
             int euid = Task("A", "Alice");
@@ -174,12 +188,39 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void OkWithNoTaskTypeChosenChangesNothing()
+        {
+            int euid = Task("A", "Alice");
+            Task task = project.GetAllTasks().Single(t => t.EUID == euid);
+            TaskType type = task.TaskType;
+            Ui.Get<Button>(Show(new UCAssignmentList()), "btnOK").PerformClick();
+            Assert.Equal(type, task.TaskType);
+        }
+
+        [Fact]
         public void AssignmentViewShowsEachResourcesStartAndFinishUnderThem()
         {
             int euid = Task("A", "Alice");
             GridNode row = Ui.Get<Gantt>(Show(new UCAssignmentView()), "MasterUserPlanGantt").Grid.RootNodes[0];
             Assignments ass = Assignment(project, euid, "Alice");
             Assert.Equal(new object[] { "Alice", null, ass.Start, ass.Finish }, Enumerable.Range(1, 4).Select(i => row.GetCell(i).Content.Value));
+        }
+
+        [Fact]
+        public void AssignmentViewRefreshedWithFewerRowsThanItsTopRowShowsThem()
+        {
+            string[] users = { "Alice", "Bob", "Carol", "Dave", "Erin", "Frank", "Gina", "Hank" };
+            foreach (string user in users)
+                Task(user, user);
+            UCAssignmentView view = Show(new UCAssignmentView());
+            GridStructure grid = Ui.Get<Gantt>(view, "MasterUserPlanGantt").Grid.GridStructure;
+            grid.TopNode = grid.RootNodes[7];
+            Assert.True(grid.TopNode.Index > 1);
+
+            foreach (User user in project.Users.Skip(1).ToList())
+                project.RemoveUser(user.Userid);
+            view.UserSelected(0); // as the view's refresh after the change does
+            Assert.Equal(new object[] { "Alice" }, Rows(grid.RootNodes).Select(node => node.GetCell(1).Content.Value));
         }
 
         [Fact]
@@ -253,7 +294,30 @@ namespace ObroBex.Tests
             UCRessourcesheet view = Show(new UCRessourcesheet());
             view.printdialog = new PrintDialog();
             Answering(() => view.Print(true)); // Mono's preview needs an installed printer: the document is printed below as the preview prints it
-            PrintDocument document = view.PrintPreviewDialogObject.Document;
+            List<Bitmap> pages = Printed(view.PrintPreviewDialogObject.Document);
+
+            Assert.True(view.IsPrintingFinished);
+            Assert.InRange(pages.Count, 1, 4);
+            Assert.Contains(Enumerable.Range(0, 16 * 90), i => pages[0].GetPixel(58 + i % 90, 28 + i / 90).GetBrightness() < 0.5); // Alice in the first row's Name cell
+        }
+
+        [Fact]
+        public void PrintingTheUsageViewAgainFromItsPreviewPrintsTheSamePages()
+        {
+            for (int k = 0; k < 12; k++) Task("T" + k, "Alice", "Bob", "Carol");
+            UCresourceTime usage = Show(new UCresourceTime());
+            usage.LoadAssignments(0);
+            usage.printdialog = new PrintDialog();
+            Answering(() => usage.Print(true));
+            PrintDocument document = usage.PrintPreviewDialogObject.Document;
+
+            List<Bitmap> preview = Printed(document), printed = Printed(document); // the preview's Print button runs the document again
+            Assert.Equal(preview.Select(Pixels), printed.Select(Pixels));
+        }
+
+        /// <summary>Runs the document as the preview or the printer does, onto letter-size pages (at most 5).</summary>
+        static List<Bitmap> Printed(PrintDocument document)
+        {
             List<Bitmap> pages = new List<Bitmap>();
             Action<string, EventArgs> raise = (handler, e) => typeof(PrintDocument).GetMethod(handler, Ui.Members).Invoke(document, new object[] { e });
 
@@ -270,10 +334,16 @@ namespace ObroBex.Tests
                 }
             }
             raise("OnEndPrint", new PrintEventArgs());
+            return pages;
+        }
 
-            Assert.True(view.IsPrintingFinished);
-            Assert.InRange(pages.Count, 1, 4);
-            Assert.Contains(Enumerable.Range(0, 16 * 90), i => pages[0].GetPixel(58 + i % 90, 28 + i / 90).GetBrightness() < 0.5); // Alice in the first row's Name cell
+        static string Pixels(Bitmap page)
+        {
+            using (MemoryStream bmp = new MemoryStream())
+            {
+                page.Save(bmp, ImageFormat.Bmp);
+                return Convert.ToBase64String(bmp.ToArray());
+            }
         }
     }
 }

@@ -156,8 +156,11 @@ namespace ObroBex.Usercontrols
             object thevalue = e.Cell.Content.Value;
             if (thevalue != null)
             {
-                Image img = global::System.Drawing.Image.FromHbitmap(global::ObroBex.Properties.Resources.notes_icon.GetHbitmap());
+                IntPtr hbitmap = global::ObroBex.Properties.Resources.notes_icon.GetHbitmap();
+                Image img = global::System.Drawing.Image.FromHbitmap(hbitmap);
                 e.G.DrawImage(img, 22, 22);
+                img.Dispose();
+                DeleteHbitmap(hbitmap);
             }
         }
 
@@ -400,7 +403,7 @@ namespace ObroBex.Usercontrols
                 if (ganttRow == null)
                     return;
                 TimeItem timeItem = ganttRow.TimeItemFromXY(e.X, e.Y);
-                if (timeItem != null)
+                if (timeItem != null && timeItem.UserReference != null)
                 {
                     int euid = (int)(timeItem.UserReference);
                     //set the operatibility 

@@ -158,7 +158,8 @@ namespace ObroBex.Usercontrols
             }
 
 
-            if (index > 0 && Lastoutline == userid)
+            if (index > 0 && Lastoutline == userid
+                && index < MasterUserPlanGantt.Grid.GridStructure.RootNodes.Count)
             {
                 gn = MasterUserPlanGantt.Grid.GridStructure.RootNodes[index];
                 MasterUserPlanGantt.Grid.GridStructure.TopNode = gn;
@@ -216,8 +217,11 @@ namespace ObroBex.Usercontrols
 
             if (value != null)
             {
-                Image pic = System.Drawing.Image.FromHbitmap(global::ObroBex.Properties.Resources.notes_icon.GetHbitmap());
+                IntPtr hbitmap = global::ObroBex.Properties.Resources.notes_icon.GetHbitmap();
+                Image pic = System.Drawing.Image.FromHbitmap(hbitmap);
                 e.G.DrawImage(pic, 22, 22);
+                pic.Dispose();
+                DeleteHbitmap(hbitmap);
             }
         }      
 
@@ -399,7 +403,7 @@ namespace ObroBex.Usercontrols
                 GanttRow aGanttRow = MasterUserPlanGantt.GanttRowFromY(e.Y);
                 if (aGanttRow == null) return;
                 TimeItem Titem = aGanttRow.TimeItemFromXY(e.X, e.Y);
-                if (Titem != null)
+                if (Titem != null && Titem.UserReference != null)
                 {
                     var euid = (int)Titem.UserReference;
                     var tsk = Projectobject.GetAllTasks().Single(x=> x.EUID == euid);
