@@ -214,6 +214,25 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void HoursEnteredInTimescaleOnTheLastDayKeepTheFinish()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            project.ChangeWork(16, euid);
+            using (Timescale timescale = new Timescale())
+            {
+                timescale.TaskEID = euid;
+                timescale.AssignmentID = assignment;
+                timescale.Show();
+                Ui.Get<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date.AddDays(1), 2m);
+                Ui.Get<Button>(timescale, "ok").PerformClick();
+            }
+
+            Assert.Equal(new DateTime(2024, 3, 5, 16, 0, 0), project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single().Finish);
+        }
+
+        [Fact]
         public void EngineTestFormShowsTheTaskAndItsAssignment()
         {
             Project project = TestProject.New();

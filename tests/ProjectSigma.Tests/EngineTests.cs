@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using ObroBex.ProjectEngine;
@@ -71,6 +72,18 @@ namespace ObroBex.Tests
             Assert.Equal(Friday.AddHours(8), Get(project, euid).Finish);
         }
 
+        [Fact]
+        public void FixedWorkStartMovedPastTheFinishKeepsTheWork()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.ChangeTaskType(TaskType.FixedWork, euid);
+
+            project.ChangeStartDate(Monday.AddDays(1), euid);
+            Assert.Equal(8, Get(project, euid).Work);
+            Assert.Equal(new DateTime(2024, 3, 5, 16, 0, 0), Get(project, euid).Finish);
+        }
+
         #endregion
         #region Links and outline
 
@@ -132,6 +145,44 @@ namespace ObroBex.Tests
             project.AddTasklink("2;3", third);
             Assert.Equal("2", Get(project, third).Predecessor);
             Assert.Equal(start, Get(project, third).Start);
+        }
+
+        [Fact]
+        public void AssignmentStartBeforeTheLaterPredecessorsFinishIsRefused()
+        {
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "A", Monday);
+            int second = TestProject.AddTask(project, "B", Monday);
+            project.ChangeWork(16, second);
+            int third = TestProject.AddTask(project, "C", Monday);
+            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, third);
+            project.AddTasklink("1;2", third);
+
+            project.ChangeStartDate(Monday.AddDays(1), third, assignment); // Tuesday, before B's finish
+            Assert.Equal(new DateTime(2024, 3, 6, 8, 0, 0), Get(project, third).AssignemtsList.Single().Start);
+        }
+
+        [Fact]
+        public void TaskAddedToSummariesKeepsItsWorkActualWorkBudgetAndFields()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "T", Monday);
+            int summary = TestProject.AddTask(project, "S", Monday);
+            project.Outdent(TestProject.AddTask(project, "S1", Monday));
+            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            project.ChangeWork(16, euid);
+            project.ChangeActualWork(4, euid, assignment);
+            project.ChangeBudget(500, euid);
+            project.ChangeCustomField("High", euid, Project.TaskColumns.Text1);
+
+            project.AddToSummaries(euid, false); // the Gantt's bulk task, answered No: all summaries
+            Task copy = Get(project, summary).Children.Single(task => task.Name == "T");
+            Assert.Equal(16, copy.AssignemtsList.Single().Work);
+            Assert.Equal(4, copy.AssignemtsList.Single().ActualWork);
+            Assert.Equal(500, copy.Budget);
+            Assert.Equal("High", copy.GetCustomValue("Text1"));
+            project.ChangeCustomField("Low", copy.EUID, Project.TaskColumns.Text1);
+            Assert.Equal("High", Get(project, euid).GetCustomValue("Text1"));
         }
 
         [Fact]
@@ -215,6 +266,18 @@ namespace ObroBex.Tests
             Assert.Equal(0, project.AddAssignment(user.Userid, euid));
             Assert.Single(project.Users);
             Assert.Single(Get(project, euid).AssignemtsList);
+        }
+
+        [Fact]
+        public void HourlyRateSetsTheTaskRateAndKeepsItsBudget()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.ChangeBudget(500, euid);
+
+            project.ChangeTaskHourlyRate(30, euid);
+            Assert.Equal(30, Get(project, euid).TimePrice);
+            Assert.Equal(500, Get(project, euid).Budget);
         }
 
         #endregion
@@ -312,6 +375,19 @@ namespace ObroBex.Tests
             Assert.Equal("Other", Get(project, euid).GetCustomValue("Text1"));
         }
 
+        [Theory]
+        [InlineData("FF8040")]
+        [InlineData("#FF8040")]
+        public void RuleBackColorTakesAHexColourWithoutAlpha(string colour)
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.Settings.Rules.Add("Paint_CONDITION_Task\tWork\tIs Greater Than\t4h\tTHEN\t\n_ACTION_Value\tTask\tBackColor\t=\t" + colour + "\t\n");
+
+            project.ExcecuteRules();
+            Assert.Equal(Color.FromArgb(0xFF, 0x80, 0x40).ToArgb().ToString(), Get(project, euid).BackColor);
+        }
+
         [Fact]
         public void FilterEntryMarksTheTasksItMatches()
         {
@@ -363,8 +439,9 @@ namespace ObroBex.Tests
                 project.ChangeCustomField("High", second, Project.TaskColumns.Text1);
                 Assert.True(project.SaveProject(path));
 
-                Project loaded = TestProject.New();
+                Project loaded = Project.Instance(new Project(true)); // as ProjectContainer makes it, before any status subscriber
                 Assert.Equal("true", loaded.LoadProject(path));
+                Assert.True(loaded.SaveProject(path));
 
                 Assert.Equal("Plan", loaded.Name);
                 Task task = Get(loaded, second);
@@ -379,6 +456,25 @@ namespace ObroBex.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void TemplateKeepsAnAssignmentsWorkAndActualWork()
+        {
+            string file = Path.GetTempFileName();
+            Project template = TestProject.New();
+            int euid = TestProject.AddTask(template, "A", Monday);
+            int assignment = template.AddAssignment(template.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            template.ChangeWork(16, euid);
+            template.ChangeActualWork(4, euid, assignment);
+            template.SaveProject(file);
+
+            Project project = TestProject.New();
+            project.AddTemplates(file, 0); // what File > Open template > Add runs
+            File.Delete(file);
+            Assignments added = project.GetAllTasks().Single(task => task.Name == "A").AssignemtsList.Single();
+            Assert.Equal(16, added.Work);
+            Assert.Equal(4, added.ActualWork);
         }
 
         [Fact]

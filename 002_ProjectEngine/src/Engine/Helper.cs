@@ -80,9 +80,10 @@ namespace ObroBex.ProjectEngine
         public static Color HEXRGBConverter(string HEX)
         {
             Color c = Color.White;
-            if (IsHex(HEX))
+            if (IsHex(HEX.Replace("#", "")))
             {
                 HEX = HEX.Replace("#", "");
+                if (HEX.Length == 6) HEX = "FF" + HEX; // no alpha: opaque, as Color.Name writes it (AARRGGBB)
                 string valRedString = HEX.Substring(0, 2);
                 string valGreenString = HEX.Substring(2, 2);
                 string valBlueString = HEX.Substring(4, 2);

@@ -654,7 +654,7 @@ namespace ObroBex.ProjectEngine
         {
             if (value < 0) return;
             var item = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
-            item.ChangeBudget(value);
+            item.ChangeTaskRate(value);
         }
 
         public void ChangeWork(decimal value, int EUID)
@@ -760,7 +760,7 @@ namespace ObroBex.ProjectEngine
             var tsk = GetAllTasks().Where(ts => ts.EUID == EUID).First();
 
             var tl = TaskLinks.Where(tlsk => tlsk.ToTaskEUID == EUID).Join(GetAllTasks(), tlk => tlk.FromTaskEUID, predtask => predtask.EUID, (tlk, predtask) => new { predtask });
-            var last = tl.OrderBy(lt => lt.predtask.Finish).FirstOrDefault();
+            var last = tl.OrderBy(lt => lt.predtask.Finish).LastOrDefault();
 
             if ((last != null && last.predtask.Finish > value) || tsk.IsSummary || tsk.IsEmpty)
             {
@@ -1552,18 +1552,18 @@ namespace ObroBex.ProjectEngine
         {
             try
             {
-                SendStatusMessage("Saving...", false);
+                SendStatusMessage?.Invoke("Saving...", false);
                 string xml = Helper.XmlSerializeToString(this);
                 string s3dFile = path;
                 XmlDocument dokument = new XmlDocument();
                 dokument.LoadXml(xml);
                 dokument.Save(s3dFile);
-                SendStatusMessage("Project Saved...", true);
+                SendStatusMessage?.Invoke("Project Saved...", true);
                 return true;
             }
             catch (Exception)
             {
-                SendStatusMessage("Project Not Saved...", true);
+                SendStatusMessage?.Invoke("Project Not Saved...", true);
                 return false;
             }
         }
@@ -1643,7 +1643,7 @@ namespace ObroBex.ProjectEngine
                             ChangeWork(item1.Work, tempTask.EUID, assid);
                             ChangeUnit(item1.Unit, tempTask.EUID, assid);
                             if (item1.ActualWork > 0)
-                                ChangeWork(item1.ActualWork, tempTask.EUID, assid);
+                                ChangeActualWork(item1.ActualWork, tempTask.EUID, assid);
                             CopyTaskRest(item, tempTask);
                             CopyTaskRest(item1, ass);
                         }
@@ -1658,7 +1658,7 @@ namespace ObroBex.ProjectEngine
         private void CopyTaskRest(ProjectBase source, ProjectBase Destination)
         {
             Destination.Budget = source.Budget;
-            Destination.CustomFields = source.CustomFields;
+            Destination.CustomFields = Helper.XmlDeserializeFromString<CustomFileds>(source.CustomFields.XmlSerializeToString());
         }
 
         public void AddTemplates(string path, int Pos)
@@ -1725,7 +1725,7 @@ namespace ObroBex.ProjectEngine
             {
                 if (File.Exists(path))
                 {
-                    SendStatusMessage("Opening project...", false);
+                    SendStatusMessage?.Invoke("Opening project...", false);
                     string Filelocation = path;
                     string old = File.ReadAllText(Filelocation);
                     old = old.Replace("Finish Estimate", "Estimated Finish");
@@ -1741,7 +1741,7 @@ namespace ObroBex.ProjectEngine
                     UpdateAllocations();
                     cleanupTasklinks();
                     rt = "true";
-                    SendStatusMessage("Project Open...", true);
+                    SendStatusMessage?.Invoke("Project Open...", true);
                 }
             }
             catch (Exception)
@@ -2130,6 +2130,7 @@ namespace ObroBex.ProjectEngine
                 var tsk = GetAllTasks().Where(ts => ts.EUID > 0).OrderBy(ts => ts.EUID);
                 var lasttsk = tsk.LastOrDefault();
                 Summary.EUID = lasttsk == null ? 1 : lasttsk.EUID + 1;
+                Summary.AssignemtsList.Clear(); // the copy's assignments are made anew below
 
                 DateTime TaskStart = item.Start;
                 if (curtopos < item.Children.Count)
@@ -2158,8 +2159,8 @@ namespace ObroBex.ProjectEngine
                     ChangeWork(assitem.Work, Summary.EUID, assid);
                     ChangeUnit(assitem.Unit, Summary.EUID, assid);
                     if (assitem.ActualWork > 0)
-                        ChangeWork(assitem.ActualWork, Summary.EUID, assid);
-                    CopyTaskRest(item, Summary);
+                        ChangeActualWork(assitem.ActualWork, Summary.EUID, assid);
+                    CopyTaskRest(suc, Summary);
                     CopyTaskRest(assitem, ass);
                 }
             }

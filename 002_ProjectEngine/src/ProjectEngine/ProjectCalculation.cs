@@ -130,7 +130,7 @@ namespace ObroBex.ProjectEngine
             decimal unit;
             if (!pbase.valuename.Equals("Unit"))
             {
-                pbase.Unit = pbase.Work / work;
+                pbase.Unit = work > 0 ? pbase.Work / work : pbase.Unit / 100;
                 pbase.duration = work;
                 pbase.Unit = pbase.Unit * 100;
             }
@@ -153,8 +153,8 @@ namespace ObroBex.ProjectEngine
             int days = t.Days;
             Item.TimeScaleData.Clear();
             if (pbase.actualwork == 0) { return; }
-            decimal Value = Convert.ToDecimal(pbase.ValueChanged);
-            decimal totalvalue = Helper.IsNumeric(pbase.ValueChanged) ? Value : pbase.actualwork;
+            decimal Value = Helper.IsNumeric(pbase.ValueChanged) ? Convert.ToDecimal(pbase.ValueChanged) : 0;
+            decimal totalvalue = Value != 0 ? Value : pbase.actualwork;
             pbase.ValueChanged = 0;
             decimal unit = pbase.Unit / 100;
             decimal projectWorkStart = Project.ActiveProject.BaseCalander.WorkStart;

@@ -45,7 +45,7 @@ namespace ObroBex.ProjectEngine
                     DateTime dtt = new DateTime(dt.Year, dt.Month, dt.Day, ts.Hours, ts.Minutes,0);
                
                     TypeName = TransationType.TimeScale;
-                    if (Finish.Date < dtt) ChangeFinishDate(dtt);
+                    if (Finish < dtt) ChangeFinishDate(dtt);
                     if (Start.Date > dtt) ChangeStartDate(dtt);
                     
                     TypeName = TransationType.Assignment;
