@@ -313,6 +313,42 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void RuleSetsStartAndFinishToTheDatesWrittenInIt()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, euid);
+            project.Settings.Rules.Add("Dates_CONDITION_Task\tWork\tIs Greater Than\t16h\tTHEN\t\n_ACTION_"
+                + "Value\tTask\tStart\tTo\t3/5/2024\t\nValue\tTask\tFinish\tTo\t3/8/2024\t\n");
+
+            project.ExcecuteRules();
+            Assert.Equal(new DateTime(2024, 3, 5, 8, 0, 0), Get(project, euid).Start);
+            Assert.Equal(new DateTime(2024, 3, 8, 16, 0, 0), Get(project, euid).Finish);
+        }
+
+        [Fact]
+        public void RuleComparesAndSetsValuesByTheirKind()
+        {
+            Project project = WithSizeField(TestProject.New());
+            int high = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, high);
+            project.ChangeCustomField("High", high, Project.TaskColumns.Text1);
+            int unset = TestProject.AddTask(project, "B", Monday);
+            project.ChangeWork(24, unset);
+            project.ChangeActualWork(12, high);
+            project.ChangeActualWork(12, unset);
+            project.Settings.Rules.Add("High_CONDITION_Task\tSize(Text1)\tIs Equal to\tHigh\tAND\t\nTask\tDuration\tIs Greater Than\t2d\tTHEN\t\n"
+                + "_ACTION_Value\tTask\tSize(Text1)\tTo\tVery high\t\n");
+            project.Settings.Rules.Add("Half_CONDITION_Task\tWork Percent\tIs different from\t50%\tOR\t\nTask\tSize(Text1)\tIs different from\tvery HIGH\tTHEN\t\n"
+                + "_ACTION_Value\tTask\tBudget\tTo\t1\t\n");
+
+            project.ExcecuteRules();
+            Assert.Equal("Very high", Get(project, high).GetCustomValue("Text1"));
+            Assert.Null(Get(project, unset).GetCustomValue("Text1"));
+            Assert.Equal(0, Get(project, high).Budget);
+        }
+
+        [Fact]
         public void FilterEntryMarksTheTasksItMatches()
         {
             Project project = TestProject.New();

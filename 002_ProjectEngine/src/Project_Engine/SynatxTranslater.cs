@@ -91,7 +91,7 @@ namespace ObroBex.ProjectEngine
                 }
                 else
                 {
-                    if (value.EndsWith("h") || value.EndsWith("%")) value = value.Substring(0, value.Length - 1);
+                    if ((value.EndsWith("h") || value.EndsWith("%")) && Helper.IsNumeric(value.Substring(0, value.Length - 1))) value = value.Substring(0, value.Length - 1);
                     values.Add(value);
                 }
             }
@@ -208,7 +208,7 @@ namespace ObroBex.ProjectEngine
                     Project.ActiveProject.ChangeWork(Convert.ToDecimal(Value), objecttoAffect.EUID);
                     break;
                 case "Finish":
-                    Project.ActiveProject.ChangeFinishDate((DateTime)Value , objecttoAffect.EUID);
+                    Project.ActiveProject.ChangeFinishDate(Convert.ToDateTime(Value) , objecttoAffect.EUID);
                     break;
 
                 case "Actual Work":
@@ -242,7 +242,7 @@ namespace ObroBex.ProjectEngine
                     }
                     break;
                 case "Start":
-                    Project.ActiveProject.ChangeFinishDate((DateTime)Value, objecttoAffect.EUID);
+                    Project.ActiveProject.ChangeStartDate(Convert.ToDateTime(Value), objecttoAffect.EUID);
                     break;
                 case "Scrum Status":
                     string stat=(string)Value;
@@ -296,8 +296,8 @@ namespace ObroBex.ProjectEngine
                     atValue =affectedObject.GetCustomValue(ruleProp[1],false);
                 }
 
-                if (pValue.EndsWith("h") || pValue.EndsWith("%"))
-                    pValue = pValue.Replace("h", "").Replace("%", "");
+                if ((pValue.EndsWith("h") || pValue.EndsWith("d") || pValue.EndsWith("%")) && Helper.IsNumeric(pValue.Substring(0, pValue.Length - 1)))
+                    pValue = pValue.Substring(0, pValue.Length - 1);
                 bool nmbr = Helper.IsNumeric(pValue) && Helper.IsNumeric(atValue);
                 bool date = Helper.IsDate(pValue) && Helper.IsDate(atValue);
                 Type type = Project.ActiveProject.TaskCustomFieldsTitle.GetFieldType(ruleProp[1]);
@@ -318,7 +318,7 @@ namespace ObroBex.ProjectEngine
                         else
                         {
 
-                            if (pValue.ToString().ToLower() == atValue.ToString().ToLower())
+                            if (atValue != null && pValue.ToString().ToLower() == atValue.ToString().ToLower())
                                 currentrule = true;                           
 
                         }
@@ -338,13 +338,13 @@ namespace ObroBex.ProjectEngine
                             currentrule = true;
                         break;
                     case "Is different from":
-                        if (nmbr && Convert.ToDecimal(pValue) != Convert.ToDecimal(atValue) )
-                            currentrule = true;
+                        if (nmbr)
+                            currentrule = Convert.ToDecimal(pValue) != Convert.ToDecimal(atValue);
                         else
-                        if (date && Convert.ToDateTime(pValue) != Convert.ToDateTime(atValue))
-                            currentrule = true;
+                        if (date)
+                            currentrule = Convert.ToDateTime(pValue) != Convert.ToDateTime(atValue);
                         else
-                        if (atValue != null && !pValue.Equals(atValue.ToString()))
+                        if (atValue != null && !pValue.ToLower().Equals(atValue.ToString().ToLower()))
                      currentrule = true;
                         break;
                     case "Is Changed":
