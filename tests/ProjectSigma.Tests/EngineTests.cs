@@ -162,6 +162,27 @@ namespace ObroBex.Tests
             Assert.Null(Get(project, first).Parent);
         }
 
+        [Fact]
+        public void SummaryCostsComeFromTheTasksUnderItsSubSummaries()
+        {
+            Project project = TestProject.New();
+            int top = TestProject.AddTask(project, "A", Monday);
+            int middle = TestProject.AddTask(project, "B", Monday);
+            int leaf = TestProject.AddTask(project, "C", Monday);
+            project.Outdent(middle);
+            project.Outdent(leaf);
+            project.Outdent(leaf);
+            Get(project, leaf).PaidCosts = 30;
+            Assert.Equal(30, Get(project, top).PaidCosts);
+            Get(project, top).PaidCosts = Get(project, top).PaidCosts; // Task information closed with OK
+            Get(project, leaf).PaidCosts = 50;
+            Assert.Equal(50, Get(project, top).PaidCosts);
+
+            project.ChangeWork(0, leaf);
+            project.ChangeBudget(100, top);
+            Assert.Equal(100, Get(project, top).Budget);
+        }
+
         #endregion
         #region Resources
 
@@ -241,14 +262,22 @@ namespace ObroBex.Tests
         {
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
-            for (int i = 0; i < 10; i++)
+            for (int i = 1; i < 10; i++)
+            {
+                project.ChangeWork(i, euid);
                 Assert.True(project.SaveAllBaseLines(false));
+            }
+            int added = TestProject.AddTask(project, "B", Monday); // in the tenth baseline only
+            Assert.True(project.SaveAllBaseLines(false));
 
             project.ChangeWork(16, euid);
             Assert.False(project.SaveAllBaseLines(false));
             Assert.True(project.SaveAllBaseLines(true));
             Assert.Equal(16, Get(project, euid).BaseLine10.Work);
-            Assert.Equal(8, Get(project, euid).BaseLine9.Work);
+            Assert.Equal(9, Get(project, euid).BaseLine9.Work);
+            Assert.Equal(2, Get(project, euid).BaseLine1.Work);
+            Assert.Null(Get(project, added).BaseLine1);
+            Assert.Equal(8, Get(project, added).BaseLine10.Work);
         }
 
         [Fact]

@@ -494,7 +494,7 @@ namespace ObroBex.ProjectEngine
             {
                 decimal val = PaidPrice;
                 if (val == 0 && children.Where(ch => ch.IsEmpty == false).Count() > 0)
-                    val = children.Where(tsk => tsk.IsEmpty == false).Sum(ie => ie.PaidPrice);
+                    val = children.Where(tsk => tsk.IsEmpty == false).Sum(ie => ie.PaidCosts);
 
                 return Math.Round(val, 2);
             }
@@ -504,7 +504,7 @@ namespace ObroBex.ProjectEngine
                     if (((Task)this).Parent == null)
                         Project.ActiveProject.PaidPrice = 0;
                     else
-                        ((Task)this).Parent.PaidPrice = 0;
+                        ((Task)this).Parent.PaidCosts = 0;
 
                 PaidPrice = value;
 
@@ -1341,7 +1341,7 @@ namespace ObroBex.ProjectEngine
             budget = value;
             foreach (Task tsk in Children.Where(tsk => tsk.EUID > 0))
             {
-                decimal newval = tsk.Work / Work * budget;
+                decimal newval = Work == 0 ? 0 : tsk.Work / Work * budget;
                 tsk.ChangeBudget(newval);
                 decimal ss = Budget;
             }
@@ -1462,21 +1462,20 @@ namespace ObroBex.ProjectEngine
         protected internal Boolean SaveBaseLine(Boolean force)
         {
             Boolean done = false;
-            BaseLine NextBase = NextBaseLine;
+            BaseLine NextBase = force ? null : NextBaseLine;
 
             if (force)
             {
-                for (int i = 10; i >= 1 ; i--)
+                for (int i = 1; i <= 10 ; i++)
                 {
                     BaseLine b = BaseLineByNumber(i);
                     if (i > 1)
                     {
-                        BaseLine b1 = BaseLineByNumber(i - 1);
-                        b1 = b;
+                        typeof(ProjectBase).GetProperty("BaseLine" + (i - 1)).SetValue(this, b, null);
                     }
                 }
 
-                NextBase = BaseLine10;
+                NextBase = BaseLine10 = new BaseLine();
             }
 
 
