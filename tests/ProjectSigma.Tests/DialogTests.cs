@@ -219,10 +219,12 @@ namespace ObroBex.Tests
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
             project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            project.ChangeWork(0, TestProject.AddTask(project, "Gate", Monday)); // a milestone, ending where it starts
             using (Test test = new Test())
             {
                 test.Show();
                 Assert.Equal("A", Ui.Field<DataGridView>(test, "dataGWTasks").Rows[0].Cells["Name"].Value);
+                Assert.Equal(0m, Ui.Field<DataGridView>(test, "dataGWTasks").Rows[1].Cells["ProjectedDaySpeedPercent"].Value);
                 Assert.Equal(euid, Ui.Field<DataGridView>(test, "dataGridAssignments").Rows[0].Cells["TaskEUID"].Value);
             }
         }

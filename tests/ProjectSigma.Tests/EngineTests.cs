@@ -225,6 +225,19 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void AssignmentAddedAfterADeletedOneGetsAnIdOfItsOwn()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            int first = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            project.AddAssignment(project.AddUser("MS", "Mary", "Smith", 0, 50).Userid, euid);
+
+            project.DeleteAssignment(euid, first);
+            project.AddAssignment(project.AddUser("PB", "Paul", "Brown", 0, 50).Userid, euid);
+            Assert.Equal(2, Get(project, euid).AssignemtsList.Select(ass => ass.EUID).Distinct().Count());
+        }
+
+        [Fact]
         public void UserIsAddedAndAssignedOnce()
         {
             Project project = TestProject.New();

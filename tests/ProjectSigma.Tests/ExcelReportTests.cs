@@ -196,6 +196,19 @@ namespace ObroBex.Tests
         }
 
         [Fact]
+        public void ExportOfASummaryGivesItsEarlyStartAndLateFinishFromItsTasks()
+        {
+            Project project = PlanProject();
+            using (ExportExcel report = new ExportExcel())
+            {
+                report.ExportToExcel(project, 1, List("Early Start", "Late Finish"), Selected(Get(project, "Phase")), false);
+                var sheet = Read(report).Single();
+                Assert.Equal("2024-03-04 08:00", Cell(sheet.Lines, "A2")); // when Build may start
+                Assert.Equal("2024-03-06 16:00", Cell(sheet.Lines, "B2")); // when Build may end, the project's finish
+            }
+        }
+
+        [Fact]
         public void GanttGridExportWritesTheVisibleColumnsRowByRowWithSummariesBoldAndOutlined()
         {
             Project project = PlanProject();

@@ -196,7 +196,7 @@ namespace ObroBex.ProjectEngine
             get
             {
                 TimeSpan DayDif = Finish - Start;
-                decimal Percent = new decimal(100) / (decimal)DayDif.TotalDays;
+                decimal Percent = DayDif.TotalDays != 0 ? new decimal(100) / (decimal)DayDif.TotalDays : 0;
                 return Percent;
             }
         }
@@ -247,8 +247,7 @@ namespace ObroBex.ProjectEngine
                 }
                 else if (Children.Count>0)
                 {
-                    tmp = Children.OrderBy(ef => ef.EarlyFinish).Last().EarlyFinish;
-                    tmp = Project.ActiveProject.BaseCalander.AddDays(tmp, 0.1).AddHours(-1);
+                    tmp = Children.OrderBy(es => es.EarlyStart).First().EarlyStart;
 
                 }
                 else
@@ -302,8 +301,7 @@ namespace ObroBex.ProjectEngine
                 }
                 else if (Children.Count > 0)
                 {
-                    tmp = Children.OrderBy(ef => ef.LateStart).First().LateStart;
-                    tmp = Project.ActiveProject.BaseCalander.SubtractDays(tmp, 0.1).AddHours(1);
+                    tmp = Children.OrderBy(lf => lf.LateFinish).Last().LateFinish;
                 }
                 else
                     tmp = Project.ActiveProject.Finish;
@@ -512,7 +510,7 @@ namespace ObroBex.ProjectEngine
 
         private void UpdateOutLines()
         {
-            Children.ForEach(ch => ch.Outline = Outline - 1);
+            Children.ForEach(ch => ch.Outline = Outline + 1);
             Children.ForEach(ch => ch.UpdateOutLines());
         }
         #endregion
@@ -768,7 +766,7 @@ namespace ObroBex.ProjectEngine
             {
                 Assignments ass = new Assignments();
                 ass.UserID = Userid;
-                ass.EUID = AssignemtsList.Count + 1;
+                ass.EUID = AssignemtsList.Count == 0 ? 1 : AssignemtsList.Max(a => a.EUID) + 1;
                 ass.ID = AssignemtsList.Count + 1;
                 ass.TaskEUID = EUID;
                 ass.Work = localwork;
