@@ -72,6 +72,25 @@ namespace ObroBex.Tests
             }
         }
 
+        [Fact]
+        public void EarnedValueCurveEndsAtThePlannedValue()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "Build", TestProject.Monday);
+            project.ChangeWork(40, euid);
+            project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+
+            using (Form form = new Form())
+            {
+                UCGraphShow graphs = new UCGraphShow { Dock = DockStyle.Fill };
+                form.Controls.Add(graphs);
+                form.Show();
+                graphs.ReLoad();
+                Series planned = Charts(graphs).Single(chart => chart.Titles[0].Text == "Earned Value, S-Curve").Series.Single(serie => serie.Name == "Planned");
+                Assert.Equal((double)project.PV_BCWS, planned.Points.Last().YValues[0], 6);
+            }
+        }
+
         private static IEnumerable<Chart> Charts(Control parent)
         {
             foreach (Control control in parent.Controls)

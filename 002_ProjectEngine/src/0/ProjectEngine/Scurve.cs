@@ -89,7 +89,7 @@ namespace ObroBex.ProjectEngine
             ytdActual.Add(start, 0);
             ytdCurrent.Add(start, 0);
             ytdBaseline.Add(start, 0);
-            for (int i = 1; i < days; i++)
+            for (int i = 0; i <= days; i++)
             {
                 DateTime dt = start.AddDays(i).Date;
 
