@@ -299,7 +299,9 @@ namespace ObroBex.Tests
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
             project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
-            project.ChangeTaskName("B", project.UndoTaskEmpty(3)); // ID 3, EUID 2
+            int b = project.UndoTaskEmpty(3); // ID 3, EUID 2
+            project.ChangeTaskName("B", b);
+            project.ChangeWork(0, b); // a milestone, ending where it starts
             using (Test test = new Test())
             {
                 test.Show();
@@ -310,6 +312,7 @@ namespace ObroBex.Tests
                 TreeView tree = Ui.Field<TreeView>(test, "TaskTreeView");
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => node.Text.EndsWith(" B"));
                 Assert.Equal("B", tasks.SelectedRows[0].Cells["Name"].Value);
+                Assert.Equal(0m, tasks.SelectedRows[0].Cells["ProjectedDaySpeedPercent"].Value);
             }
         }
 

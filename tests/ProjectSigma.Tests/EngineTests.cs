@@ -213,6 +213,27 @@ namespace ObroBex.Tests
             Assert.Null(Get(project, first).Parent);
         }
 
+        [Fact]
+        public void SummaryCostsComeFromTheTasksUnderItsSubSummaries()
+        {
+            Project project = TestProject.New();
+            int top = TestProject.AddTask(project, "A", Monday);
+            int middle = TestProject.AddTask(project, "B", Monday);
+            int leaf = TestProject.AddTask(project, "C", Monday);
+            project.Outdent(middle);
+            project.Outdent(leaf);
+            project.Outdent(leaf);
+            Get(project, leaf).PaidCosts = 30;
+            Assert.Equal(30, Get(project, top).PaidCosts);
+            Get(project, top).PaidCosts = Get(project, top).PaidCosts; // Task information closed with OK
+            Get(project, leaf).PaidCosts = 50;
+            Assert.Equal(50, Get(project, top).PaidCosts);
+
+            project.ChangeWork(0, leaf);
+            project.ChangeBudget(100, top);
+            Assert.Equal(100, Get(project, top).Budget);
+        }
+
         #endregion
         #region Resources
 
@@ -252,6 +273,19 @@ namespace ObroBex.Tests
 
             Assert.Equal(100, project.UserAllocation.Single(alloc => alloc.Day == Monday.Date).unitTotal);
             Assert.False(Get(project, first).IsOverAllocated);
+        }
+
+        [Fact]
+        public void AssignmentAddedAfterADeletedOneGetsAnIdOfItsOwn()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            int first = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
+            project.AddAssignment(project.AddUser("MS", "Mary", "Smith", 0, 50).Userid, euid);
+
+            project.DeleteAssignment(euid, first);
+            project.AddAssignment(project.AddUser("PB", "Paul", "Brown", 0, 50).Userid, euid);
+            Assert.Equal(2, Get(project, euid).AssignemtsList.Select(ass => ass.EUID).Distinct().Count());
         }
 
         [Fact]
@@ -304,14 +338,22 @@ namespace ObroBex.Tests
         {
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
-            for (int i = 0; i < 10; i++)
+            for (int i = 1; i < 10; i++)
+            {
+                project.ChangeWork(i, euid);
                 Assert.True(project.SaveAllBaseLines(false));
+            }
+            int added = TestProject.AddTask(project, "B", Monday); // in the tenth baseline only
+            Assert.True(project.SaveAllBaseLines(false));
 
             project.ChangeWork(16, euid);
             Assert.False(project.SaveAllBaseLines(false));
             Assert.True(project.SaveAllBaseLines(true));
             Assert.Equal(16, Get(project, euid).BaseLine10.Work);
-            Assert.Equal(8, Get(project, euid).BaseLine9.Work);
+            Assert.Equal(9, Get(project, euid).BaseLine9.Work);
+            Assert.Equal(2, Get(project, euid).BaseLine1.Work);
+            Assert.Null(Get(project, added).BaseLine1);
+            Assert.Equal(8, Get(project, added).BaseLine10.Work);
         }
 
         [Fact]
@@ -386,6 +428,42 @@ namespace ObroBex.Tests
 
             project.ExcecuteRules();
             Assert.Equal(Color.FromArgb(0xFF, 0x80, 0x40).ToArgb().ToString(), Get(project, euid).BackColor);
+        }
+
+        [Fact]
+        public void RuleSetsStartAndFinishToTheDatesWrittenInIt()
+        {
+            Project project = TestProject.New();
+            int euid = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, euid);
+            project.Settings.Rules.Add("Dates_CONDITION_Task\tWork\tIs Greater Than\t16h\tTHEN\t\n_ACTION_"
+                + "Value\tTask\tStart\tTo\t3/5/2024\t\nValue\tTask\tFinish\tTo\t3/8/2024\t\n");
+
+            project.ExcecuteRules();
+            Assert.Equal(new DateTime(2024, 3, 5, 8, 0, 0), Get(project, euid).Start);
+            Assert.Equal(new DateTime(2024, 3, 8, 16, 0, 0), Get(project, euid).Finish);
+        }
+
+        [Fact]
+        public void RuleComparesAndSetsValuesByTheirKind()
+        {
+            Project project = WithSizeField(TestProject.New());
+            int high = TestProject.AddTask(project, "A", Monday);
+            project.ChangeWork(24, high);
+            project.ChangeCustomField("High", high, Project.TaskColumns.Text1);
+            int unset = TestProject.AddTask(project, "B", Monday);
+            project.ChangeWork(24, unset);
+            project.ChangeActualWork(12, high);
+            project.ChangeActualWork(12, unset);
+            project.Settings.Rules.Add("High_CONDITION_Task\tSize(Text1)\tIs Equal to\tHigh\tAND\t\nTask\tDuration\tIs Greater Than\t2d\tTHEN\t\n"
+                + "_ACTION_Value\tTask\tSize(Text1)\tTo\tVery high\t\n");
+            project.Settings.Rules.Add("Half_CONDITION_Task\tWork Percent\tIs different from\t50%\tOR\t\nTask\tSize(Text1)\tIs different from\tvery HIGH\tTHEN\t\n"
+                + "_ACTION_Value\tTask\tBudget\tTo\t1\t\n");
+
+            project.ExcecuteRules();
+            Assert.Equal("Very high", Get(project, high).GetCustomValue("Text1"));
+            Assert.Null(Get(project, unset).GetCustomValue("Text1"));
+            Assert.Equal(0, Get(project, high).Budget);
         }
 
         [Fact]
