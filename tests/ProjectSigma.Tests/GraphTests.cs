@@ -80,6 +80,10 @@ namespace ObroBex.Tests
             int review = TestProject.AddTask(project, "Review", TestProject.Monday);
             project.ChangeTaskType(TaskType.FixedDuration, review);
             project.ChangeWork(0, review); // keeps its day
+            int phase = TestProject.AddTask(project, "Phase", TestProject.Monday);
+            int gate = TestProject.AddTask(project, "Gate", TestProject.Monday);
+            project.ChangeWork(0, gate);
+            project.Outdent(gate); // a summary over a milestone only
 
             using (Form form = new Form())
             {
@@ -92,6 +96,9 @@ namespace ObroBex.Tests
                 Assert.All(shown, chart => Assert.True(chart.IsDisposed));
                 Series facts = Charts(graphs).Single(chart => chart.Titles[0].Text == "Project Facts").Series.Single(serie => serie.Name == "Progress %");
                 Assert.Equal(0, facts.Points.Single().YValues[0]);
+
+                Ui.Field<ListBox>(graphs, "tasklist").SelectedItem = project.GetAllTasks().Single(task => task.EUID == phase);
+                Assert.Empty(Charts(graphs).Single(chart => chart.Titles[0].Text == "Hours S-Curve").Series.SelectMany(serie => serie.Points).Where(point => point.YValues[0] != 0));
             }
         }
 

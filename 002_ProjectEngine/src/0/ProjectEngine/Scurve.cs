@@ -128,7 +128,7 @@ namespace ObroBex.ProjectEngine
                 bool stop = false;
                 DateTime start = tsk.Start.Date;
                 DateTime finish = tsk.Finish.Date;
-                decimal daymax = tsk.Work / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
+                decimal daymax = Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2) == 0 ? 0 : tsk.Work / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
                 Dictionary<DateTime, decimal> ytd = ytdCurrent;
                 switch (type)
                 {
@@ -136,7 +136,7 @@ namespace ObroBex.ProjectEngine
                         if (Project.ActiveProject.StatusDate.Date < finish)
                             finish = Project.ActiveProject.StatusDate.Date;
                         ytd = ytdActual;
-                        daymax = tsk.Work * (tsk.WorkPercent / 100) / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
+                        daymax = Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2) == 0 ? 0 : tsk.Work * (tsk.WorkPercent / 100) / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
                         break;
                     case CurveType.BaseLine:
                         BaseLine baseline = tsk.LatestBaseline;
@@ -149,7 +149,7 @@ namespace ObroBex.ProjectEngine
                         }
                         start = baseline.Start.Date;
                         finish = baseline.Finish.Date;
-                        daymax = baseline.Work / Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2);
+                        daymax = Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2) == 0 ? 0 : baseline.Work / Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2);
                         break;
                 }
                 if (stop)
