@@ -115,7 +115,9 @@ namespace ObroBex.Tests
         [Fact]
         public void RuleWhoseConditionIsDeletedKeepsItsAction()
         {
-            TestProject.New();
+            Project project = TestProject.New();
+            TestProject.AddTask(project, "A", Monday);
+            project.Outdent(TestProject.AddTask(project, "B", Monday)); // A, a summary over B
             WriteRuleOnWorkOver16("Duration", macro => Ui.Get<TextBox>(macro, "resultBox").Text = "3");
             using (Macro macro = new Macro())
             {
@@ -133,6 +135,7 @@ namespace ObroBex.Tests
                 macro.Show();
                 Assert.Equal(1, ((DataGridView)macro.Controls.Find("ActionGridView", true)[0]).Rows.Count);
             }
+            project.ExcecuteRules(); // the summary too
         }
 
         [Fact]

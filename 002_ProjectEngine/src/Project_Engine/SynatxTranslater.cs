@@ -286,6 +286,7 @@ namespace ObroBex.ProjectEngine
             foreach (string rule in ruleParams)
             {
                 bool currentrule = false;
+                if (rule.Length == 0) continue; // a rule whose conditions were all deleted
                 string[] ruleProp = rule.Split('\t');
                 if ((ruleProp[0] == "Task" && affectedObject.Children.Count > 0) || (ruleProp[0] != "Task" && affectedObject.Children.Count==0))
                     continue;
