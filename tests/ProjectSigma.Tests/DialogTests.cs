@@ -256,8 +256,10 @@ namespace ObroBex.Tests
             Assert.Equal(new[] { euid, assignment, 4 }, new[] { entry.TaskEuid, entry.Assignmentid, entry.Time });
         }
 
-        [Fact]
-        public void HoursEnteredInTimescaleOnTheFirstDayLandInTheAssignment()
+        [Theory]
+        [InlineData(0, 3)]
+        [InlineData(1, 2)] // the last day: the finish stays
+        public void HoursEnteredInTimescaleLandInTheAssignmentAndKeepItsFinish(int day, int hours)
         {
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
@@ -268,32 +270,15 @@ namespace ObroBex.Tests
                 timescale.TaskEID = euid;
                 timescale.AssignmentID = assignment;
                 timescale.Show();
-                Ui.Get<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date, 3m);
+                Ui.Get<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date.AddDays(day), (decimal)hours);
                 Ui.Get<Button>(timescale, "ok").PerformClick();
             }
 
-            TimeScaleData day = project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single().TimeScaleData.Single();
-            Assert.Equal(Monday.Date, day.WorkingDate);
-            Assert.Equal(3m, day.Hours);
-        }
-
-        [Fact]
-        public void HoursEnteredInTimescaleOnTheLastDayKeepTheFinish()
-        {
-            Project project = TestProject.New();
-            int euid = TestProject.AddTask(project, "A", Monday);
-            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
-            project.ChangeWork(16, euid);
-            using (Timescale timescale = new Timescale())
-            {
-                timescale.TaskEID = euid;
-                timescale.AssignmentID = assignment;
-                timescale.Show();
-                Ui.Get<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date.AddDays(1), 2m);
-                Ui.Get<Button>(timescale, "ok").PerformClick();
-            }
-
-            Assert.Equal(new DateTime(2024, 3, 5, 16, 0, 0), project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single().Finish);
+            Assignments entered = project.GetAllTasks().Single(task => task.EUID == euid).AssignemtsList.Single();
+            TimeScaleData data = entered.TimeScaleData.Single();
+            Assert.Equal(Monday.Date.AddDays(day), data.WorkingDate);
+            Assert.Equal(hours, data.Hours);
+            Assert.Equal(new DateTime(2024, 3, 5, 16, 0, 0), entered.Finish);
         }
 
         [Fact]
