@@ -74,10 +74,11 @@ namespace ObroBex.Tests
         }
 
         [Fact]
-        public void InitialsTypedIntoAnEmptyResourcesCellAssignThatResource()
+        public void InitialsOrFullNameTypedIntoAnEmptyResourcesCellAssignThatResource()
         {
             Project project = TestProject.New();
             TestProject.AddTask(project, "Design", TestProject.Monday);
+            TestProject.AddTask(project, "Build", TestProject.Monday);
             project.AddUser("Nor", "Nora", "Lee", 0, 50);
             UCProjectGantt view = new UCProjectGantt();
             using (Form form = Show(view, project))
@@ -90,23 +91,9 @@ namespace ObroBex.Tests
                 Pump();
 
                 Assert.Equal("Nor;", TaskNamed(project, "Design").Resources);
-                Assert.Single(project.Users);
-            }
-        }
 
-        [Fact]
-        public void AFullNameTypedIntoTheResourcesCellAssignsThatResource()
-        {
-            Project project = TestProject.New();
-            TestProject.AddTask(project, "Design", TestProject.Monday);
-            project.AddUser("Nor", "Nora", "Lee", 0, 50);
-            UCProjectGantt view = new UCProjectGantt();
-            using (Form form = Show(view, project))
-            {
-                Grid grid = Field<Gantt>(view, "gantt1").Grid;
-                Type(grid, CellAt(grid, project, 1, Project.TaskColumns.Resources), "Nora");
-
-                Assert.Equal("Nor;", TaskNamed(project, "Design").Resources);
+                Type(grid, CellAt(grid, project, 2, Project.TaskColumns.Resources), "Nora");
+                Assert.Equal("Nor;", TaskNamed(project, "Build").Resources);
                 Assert.Single(project.Users);
             }
         }
