@@ -256,6 +256,14 @@ namespace ObroBex.Tests
             Assert.Equal(new[] { euid, assignment, 4 }, new[] { entry.TaskEuid, entry.Assignmentid, entry.Time });
         }
 
+        /// <summary>Shows the Timescale dialog of a new assignment of John to the task.</summary>
+        static Timescale ShowTimescale(Project project, int euid)
+        {
+            Timescale timescale = new Timescale { TaskEID = euid, AssignmentID = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid) };
+            timescale.Show();
+            return timescale;
+        }
+
         [Theory]
         [InlineData(0, 3)]
         [InlineData(1, 2)] // the last day: the finish stays
@@ -263,13 +271,9 @@ namespace ObroBex.Tests
         {
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
-            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
             project.ChangeWork(16, euid);
-            using (Timescale timescale = new Timescale())
+            using (Timescale timescale = ShowTimescale(project, euid))
             {
-                timescale.TaskEID = euid;
-                timescale.AssignmentID = assignment;
-                timescale.Show();
                 Ui.Get<DataGridView>(timescale, "timescaleGrid").Rows.Add(Monday.Date.AddDays(day), (decimal)hours);
                 Ui.Get<Button>(timescale, "ok").PerformClick();
             }
@@ -309,12 +313,8 @@ namespace ObroBex.Tests
         {
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
-            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
-            using (Timescale timescale = new Timescale())
+            using (Timescale timescale = ShowTimescale(project, euid))
             {
-                timescale.TaskEID = euid;
-                timescale.AssignmentID = assignment;
-                timescale.Show();
                 DataGridView grid = Ui.Get<DataGridView>(timescale, "timescaleGrid");
                 grid.CurrentCell = grid.Rows[0].Cells[0];
                 grid.BeginEdit(true);
@@ -333,12 +333,8 @@ namespace ObroBex.Tests
         {
             Project project = TestProject.New();
             int euid = TestProject.AddTask(project, "A", Monday);
-            int assignment = project.AddAssignment(project.AddUser("JD", "John", "Doe", 0, 50).Userid, euid);
-            using (Timescale timescale = new Timescale())
+            using (Timescale timescale = ShowTimescale(project, euid))
             {
-                timescale.TaskEID = euid;
-                timescale.AssignmentID = assignment;
-                timescale.Show();
                 DataGridView grid = Ui.Get<DataGridView>(timescale, "timescaleGrid");
                 grid.Rows.Add(Monday.Date, 3m);
                 grid.Rows.Add(Monday.Date.AddDays(30), 2m);
