@@ -81,23 +81,24 @@ namespace ObroBex.Tests
             }
         }
 
-        [Fact]
-        public void RuleWrittenInMacroChangesTheTasksItMatches()
+        [Theory]
+        [InlineData("btnAdd", "A", "B")] // the action: the task over 16 hours
+        [InlineData("btnElse", "B", "A")] // otherwise: the task that isn't
+        public void RuleWrittenInMacroChangesTheTasksItMatchesOrOtherwiseTheOthers(string button, string changed, string kept)
         {
             Project project = TestProject.New();
             project.TaskCustomFieldsTitle.Text1 = "Size";
             project.TaskCustomFieldsTitle.Text1Enabled = true;
             project.TaskCustomFieldsTitle.TextList1 = new List<CustomFiledsDropDown> { new CustomFiledsDropDown { Name = "Big", Value = "Big" } };
-            int big = TestProject.AddTask(project, "A", Monday);
-            project.ChangeWork(24, big);
-            int small = TestProject.AddTask(project, "B", Monday);
+            project.ChangeWork(24, TestProject.AddTask(project, "A", Monday));
+            TestProject.AddTask(project, "B", Monday);
 
-            WriteRuleOnWorkOver16("Size(Text1)", macro => Ui.Get<ComboBox>(macro, "cmResult").SelectedIndex = 1);
+            WriteRuleOnWorkOver16("Size(Text1)", macro => Ui.Get<ComboBox>(macro, "cmResult").SelectedIndex = 1, button);
             project.ExcecuteRules();
 
             Assert.Single(project.Settings.Rules);
-            Assert.Equal("Big", project.GetAllTasks().Single(task => task.EUID == big).GetCustomValue("Text1"));
-            Assert.Null(project.GetAllTasks().Single(task => task.EUID == small).GetCustomValue("Text1"));
+            Assert.Equal("Big", project.GetAllTasks().Single(task => task.Name == changed).GetCustomValue("Text1"));
+            Assert.Null(project.GetAllTasks().Single(task => task.Name == kept).GetCustomValue("Text1"));
         }
 
         [Fact]
@@ -136,21 +137,6 @@ namespace ObroBex.Tests
                 Assert.Equal(1, ((DataGridView)macro.Controls.Find("ActionGridView", true)[0]).Rows.Count);
             }
             project.ExcecuteRules(); // the summary too
-        }
-
-        [Fact]
-        public void RuleWithOnlyAnOtherwiseActionChangesTheTasksItDoesNotMatch()
-        {
-            Project project = TestProject.New();
-            project.TaskCustomFieldsTitle.Text1 = "Size";
-            project.TaskCustomFieldsTitle.Text1Enabled = true;
-            project.TaskCustomFieldsTitle.TextList1 = new List<CustomFiledsDropDown> { new CustomFiledsDropDown { Name = "Small", Value = "Small" } };
-            int small = TestProject.AddTask(project, "A", Monday);
-
-            WriteRuleOnWorkOver16("Size(Text1)", macro => Ui.Get<ComboBox>(macro, "cmResult").SelectedIndex = 1, "btnElse");
-            project.ExcecuteRules();
-
-            Assert.Equal("Small", project.GetAllTasks().Single(task => task.EUID == small).GetCustomValue("Text1"));
         }
 
         [Fact]
