@@ -128,7 +128,8 @@ namespace ObroBex.ProjectEngine
                 bool stop = false;
                 DateTime start = tsk.Start.Date;
                 DateTime finish = tsk.Finish.Date;
-                decimal daymax = Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2) == 0 ? 0 : tsk.Work / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
+                decimal taskdays = Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
+                decimal daymax = taskdays == 0 ? 0 : tsk.Work / taskdays;
                 Dictionary<DateTime, decimal> ytd = ytdCurrent;
                 switch (type)
                 {
@@ -136,7 +137,7 @@ namespace ObroBex.ProjectEngine
                         if (Project.ActiveProject.StatusDate.Date < finish)
                             finish = Project.ActiveProject.StatusDate.Date;
                         ytd = ytdActual;
-                        daymax = Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2) == 0 ? 0 : tsk.Work * (tsk.WorkPercent / 100) / Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
+                        daymax = taskdays == 0 ? 0 : tsk.Work * (tsk.WorkPercent / 100) / taskdays;
                         break;
                     case CurveType.BaseLine:
                         BaseLine baseline = tsk.LatestBaseline;
@@ -149,7 +150,8 @@ namespace ObroBex.ProjectEngine
                         }
                         start = baseline.Start.Date;
                         finish = baseline.Finish.Date;
-                        daymax = Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2) == 0 ? 0 : baseline.Work / Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2);
+                        decimal baselinedays = Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2);
+                        daymax = baselinedays == 0 ? 0 : baseline.Work / baselinedays;
                         break;
                 }
                 if (stop)
