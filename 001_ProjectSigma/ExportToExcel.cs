@@ -35,16 +35,15 @@ namespace ObroBex
 
             if (cbSummary.Checked)
             {
-                var x = Project.ActiveProject.GetAllAssignments().Join(Project.ActiveProject.Users, assi => assi.UserID, user => user.Userid, (assi, user) => new { user });
-                Elements.DataSource = x.Select(user => user.user).Distinct().ToList();
+                var assignedUsers = Project.ActiveProject.GetAllAssignments().Join(Project.ActiveProject.Users, assi => assi.UserID, user => user.Userid, (assi, user) => new { user });
+                Elements.DataSource = assignedUsers.Select(user => user.user).Distinct().ToList();
                 Elements.DisplayMember = "Initials";
                 Elements.ValueMember = "Userid";
             }
             else
             {
                 var alltask = (Project.ActiveProject.GetAllAssignments().Join(Project.ActiveProject.GetAllTasks(), assi => assi.TaskEUID, tsk => tsk.EUID, (assi, tsk) => new { tsk }));
-                var qqq = alltask.Select(tsk => tsk.tsk).Distinct().ToList();
-                Elements.DataSource = qqq;
+                Elements.DataSource = alltask.Select(tsk => tsk.tsk).Distinct().ToList();
                 Elements.DisplayMember = "Name";
                 Elements.ValueMember = "EUID"; 
             }
@@ -54,8 +53,6 @@ namespace ObroBex
 
         private void ExportObject_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CustomFiledsTitles c = new CustomFiledsTitles();
-
             Elements.DataSource = null;
             FirstFields.DataSource = null;
 
@@ -72,7 +69,6 @@ namespace ObroBex
             switch (ExportObject.SelectedIndex)
             {
                 case 0:
-                    c = Project.ActiveProject.ProjectCustomFieldsTitle;
                     FirstFields.Items.Add("Name");
                     cbGraph.Enabled = true; 
                     Elements.Items.Add(Project.ActiveProject.Name);
@@ -83,7 +79,6 @@ namespace ObroBex
                     chcSelectAll.Enabled = true;
                     cbGraph.Enabled = true;
 
-                    c = Project.ActiveProject.TaskCustomFieldsTitle;
                     FirstFields.Items.Add("Name");
                     FirstFields.Items.Add("Resource");
                     FirstFields.Items.Add("Note");
@@ -148,7 +143,6 @@ namespace ObroBex
                     break;
                 case 7:
                     SecondFeilds.SelectionMode = SelectionMode.MultiSimple;
-                    c = Project.ActiveProject.TaskCustomFieldsTitle;
                     FirstFields.Items.Add("Name");
                     FirstFields.Items.Add("Resource");
 
@@ -161,7 +155,6 @@ namespace ObroBex
                     break;
                 case 8:
                     SecondFeilds.SelectionMode = SelectionMode.MultiSimple;
-                    c = Project.ActiveProject.TaskCustomFieldsTitle;
                     FirstFields.Items.Add("Resource");
                     if (Project.ActiveProject.Settings.ScrumEnabled)
                         FirstFields.Items.Add("Status");
@@ -547,12 +540,10 @@ namespace ObroBex
             if (projNode != null)
             {
                 
-                var query = projNode.Elements("Reports").Select(xml2 => xml2);
               
 
                 cmbSaved.Items.Add("Select");
                 cmbSaved.SelectedIndex=0;
-                int Count=projNode.Elements("Reports").Count();
                 foreach (XElement c in projNode.Elements("Reports"))
                 {
                     string name = c.Element("Name").Value;
@@ -577,11 +568,11 @@ namespace ObroBex
             }
             xmlDoc = XDocument.Load(fileLoc);
             if (txtName.Text.Length == 0)
-            {(txtName as Control ).Focus();
+            {txtName.Focus();
                 MessageBox.Show("Please Enter a Report name");
             }
             else if (ExportObject.SelectedIndex < 0)
-            {(ExportObject as Control ).Focus();
+            {ExportObject.Focus();
                 MessageBox.Show("Please Select your selection");
             }else
             {
@@ -655,9 +646,8 @@ namespace ObroBex
                 cbSummary.Checked = reportNode.Element("Summary").Value.Equals("true");
                 cmbLevel.Enabled=cbSummary.Visible ;
 
-                foreach(XElement el in reportNode.Elements("ExportObject").Elements ("Items"))
+                foreach(XElement item in reportNode.Elements("ExportObject").Elements ("Items"))
                 {
-                    XElement item = el;
                     for(int i=0;i<ExportObject.Items.Count;i++)
                     {
                        
@@ -670,9 +660,8 @@ namespace ObroBex
                 }
 
                 SecondFeilds.Items.Clear();
-                foreach (XElement el in reportNode.Elements("Feilds").Elements("Items"))
+                foreach (XElement item in reportNode.Elements("Feilds").Elements("Items"))
                 {
-                    XElement item = el;
                     SecondFeilds.Items.Add(item.Value);
 
 
@@ -681,17 +670,15 @@ namespace ObroBex
                 Elements.SelectionMode = SelectionMode.None;
                 Elements.SelectionMode = SelectionMode.MultiSimple;
                 
-                foreach (XElement el in reportNode.Elements("Elements").Elements("Items"))
+                foreach (XElement item in reportNode.Elements("Elements").Elements("Items"))
                 {
-                    XElement item = el;
                     for (int i = 0; i < Elements.Items.Count; i++)
                     {
-                        string strdid;
-                        strdid = "";
+                        string id;
                         if (item.Value.StartsWith("Task"))
                         {
-                            strdid = item.Value.Replace("Task_", "");
-                            if ((Elements.Items[i] as Task).EUID.ToString().Equals(strdid))
+                            id = item.Value.Replace("Task_", "");
+                            if ((Elements.Items[i] as Task).EUID.ToString().Equals(id))
                             {
                                 Elements.SelectedIndex = i;
                                 break;
@@ -699,8 +686,8 @@ namespace ObroBex
                         }
                         else
                         {
-                            strdid = item.Value.Replace("User_", "");
-                            if ((Elements.Items[i] as User).Userid.ToString().Equals(strdid))
+                            id = item.Value.Replace("User_", "");
+                            if ((Elements.Items[i] as User).Userid.ToString().Equals(id))
                                 Elements.SelectedIndex = i;
                         }
                     }
@@ -764,7 +751,7 @@ namespace ObroBex
         {
             foreach (object item in FirstFields.SelectedItems)
             {
-                bool notAlreadyIn = false;
+                bool alreadyIn = false;
                 string strSelected="";
                 if (item is string)
                     strSelected=item.ToString ();
@@ -779,11 +766,11 @@ namespace ObroBex
                     {
                         if (has.ToString() == strSelected)
                         {
-                            notAlreadyIn = true;
+                            alreadyIn = true;
                             break;
                         }
                     }
-                    if (!notAlreadyIn)
+                    if (!alreadyIn)
                         SecondFeilds.Items.Add(strSelected);
                 
             }

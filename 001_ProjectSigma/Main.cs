@@ -122,8 +122,8 @@ namespace ObroBex
         private void findToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.Find(); }
         private void indentToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.Indent(); }
         private void outdentToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.OutDent(); }
-        private void expandToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.Epanded(true); }
-        private void collapseToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.Epanded(false); }
+        private void expandToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.Expand(true); }
+        private void collapseToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.Expand(false); }
         private void fontToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.ChangeFont(); }
         private void textColourToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.ChangeForeColor(); }
         private void backgroundColourToolStripMenuItem_Click(object sender, EventArgs e) { if (Active != null) Active.ChangeBackColor(); }

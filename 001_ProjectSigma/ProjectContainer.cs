@@ -59,7 +59,7 @@ namespace ObroBex
             UCAssignmentView.Projectobject = projectobject;
             UCAssignmentView.UpdateGanttvisualEvent += new BaseControl.GanttVisualChanged(pgantt_UpdateGanttvisual);
             UCAssignmentView.ReadyForUndoEvent += new BaseControl.MakeReadyForUndo(ReadyForUndo);
-            projectobject.TaskSelected += new global::ObroBex.ProjectEngine.Project.TaskIsSelected(projectobject_TaskSelected);
+            projectobject.TaskSelected += new Project.TaskIsSelected(projectobject_TaskSelected);
 
             BaseControl UCMasterPlanView = new UCMasterPlanView();
             UCMasterPlanView.Projectobject = projectobject;
@@ -397,7 +397,6 @@ namespace ObroBex
         {
             UCAllocation u = (UCAllocation)ViewsPanel.Single(uc => uc.Name.Equals("UCAllocation"));
             u.Position = Position;
-            String s = u.Name;
             MainSplitter.Panel2Collapsed = true;
             if (Position == 2)
             {
@@ -468,7 +467,6 @@ namespace ObroBex
 
         public void ViewProjectGantt(int position)
         {
-            SaveTemplate sf = new SaveTemplate();
             UCProjectGantt u = (UCProjectGantt)ViewsPanel.Single(uc => uc.Name.ToLower().Equals("ucprojectgantt")); ;
             u.Position = position;
             AddToPanel(u, position);
@@ -797,14 +795,14 @@ namespace ObroBex
             }
         }
 
-        internal void Epanded(bool p)
+        internal void Expand(bool expand)
         {
             Control c = MainSplitter.Panel1.Controls[0];
             switch (c.Name)
             {
                 case "UCProjectGantt":
                     UCProjectGantt pg = (UCProjectGantt)c;
-                    pg.ExpandSelectedNode(p);
+                    pg.ExpandSelectedNode(expand);
                     break;
             }
         }

@@ -39,7 +39,7 @@ namespace ObroBex.Usercontrols
             this.panelResult = new System.Windows.Forms.Panel();
             this.lblof = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
-            this.lblSetp1 = new System.Windows.Forms.Label();
+            this.lblStep1 = new System.Windows.Forms.Label();
             this.btnElse = new System.Windows.Forms.Button();
             this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
             this.ActionBox = new System.Windows.Forms.ComboBox();
@@ -249,7 +249,7 @@ namespace ObroBex.Usercontrols
             // 
             this.panelResult.Controls.Add(this.lblof);
             this.panelResult.Controls.Add(this.label7);
-            this.panelResult.Controls.Add(this.lblSetp1);
+            this.panelResult.Controls.Add(this.lblStep1);
             this.panelResult.Controls.Add(this.btnElse);
             this.panelResult.Controls.Add(this.dateTimePicker2);
             this.panelResult.Controls.Add(this.ActionBox);
@@ -284,14 +284,14 @@ namespace ObroBex.Usercontrols
             this.label7.TabIndex = 24;
             this.label7.Text = "'s";
             // 
-            // lblSetp1
+            // lblStep1
             // 
-            this.lblSetp1.AutoSize = true;
-            this.lblSetp1.Location = new System.Drawing.Point(435, 8);
-            this.lblSetp1.Name = "lblSetp1";
-            this.lblSetp1.Size = new System.Drawing.Size(37, 13);
-            this.lblSetp1.TabIndex = 22;
-            this.lblSetp1.Text = "to the:";
+            this.lblStep1.AutoSize = true;
+            this.lblStep1.Location = new System.Drawing.Point(435, 8);
+            this.lblStep1.Name = "lblStep1";
+            this.lblStep1.Size = new System.Drawing.Size(37, 13);
+            this.lblStep1.TabIndex = 22;
+            this.lblStep1.Text = "to the:";
             // 
             // btnElse
             // 
@@ -691,7 +691,7 @@ namespace ObroBex.Usercontrols
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label lblSetp1;
+        private System.Windows.Forms.Label lblStep1;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label lblof;
     }

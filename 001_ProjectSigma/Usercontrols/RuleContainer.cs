@@ -20,7 +20,7 @@ namespace ObroBex.Usercontrols
 
         private int rulenumber { get; set; }
         List<string> FilterSelection = new List<string>();
-        List<ObroBex.ProjectEngine.CustomFiledsDropDown> lst = new List<ProjectEngine.CustomFiledsDropDown>();
+        List<ObroBex.ProjectEngine.CustomFiledsDropDown> dropDownValues = new List<ProjectEngine.CustomFiledsDropDown>();
         public RuleContainer(int RuleNumber)
             : this()
         {
@@ -106,7 +106,6 @@ namespace ObroBex.Usercontrols
             ObroBex.ProjectEngine.CustomFiledsTitles titles = ProjectEngine.Project.ActiveProject.TaskCustomFieldsTitle;
             if (Custom > 0)
                 titles = ProjectEngine.Project.ActiveProject.ProjectCustomFieldsTitle;
-            Type type = titles.GetType();
             combo.Items.Add("Select");
             if (ProjectOwn)
             {
@@ -134,30 +133,30 @@ namespace ObroBex.Usercontrols
                 combo.Items.Add("Scrum Status");
             }
 
-            List<String> lst = new List<String>();
+            List<String> titlesList = new List<String>();
             
                 for (int i = 1; i <= 10; i++)
                 {
                     for (int x = 0; x < 4; x++)
                     {
-                        string ans = "Text";
+                        string fieldType = "Text";
                         if (x == 1)
-                            ans = "Number";
+                            fieldType = "Number";
                         else if (x == 2)
-                            ans = "Date";
+                            fieldType = "Date";
                         else if (x == 3)
-                            ans = "YesNo";
+                            fieldType = "YesNo";
 
-                        if (titles.IsEnabled(ans + i.ToString()))
+                        if (titles.IsEnabled(fieldType + i.ToString()))
                         {
-                            string ColumnAns = titles.GetTextTitle(ans + i.ToString());
-                            lst.Add(ColumnAns);
+                            string columnTitle = titles.GetTextTitle(fieldType + i.ToString());
+                            titlesList.Add(columnTitle);
                         }
                     }
                 }
      
 
-                foreach (string st in lst.OrderBy(txt => txt))
+                foreach (string st in titlesList.OrderBy(txt => txt))
                 {
                     combo.Items.Add(st);
                 }
@@ -218,12 +217,11 @@ namespace ObroBex.Usercontrols
                 AddFilterSelection(Feilds.SelectedItem.ToString());
                 Operator.Visible = true;
                 Operator.Items.Clear();
-                bool isScrum = false;
-                isScrum = Feilds.SelectedItem.ToString().Equals("Scrum Status");
+                bool isScrum = Feilds.SelectedItem.ToString().Equals("Scrum Status");
                 GetCustomList(0, Feilds.SelectedItem.ToString());
                 Operator.Items.Add("Select");
                 Operator.Items.Add("Is Equal to");
-                if (!isScrum && lst.Count == 0)
+                if (!isScrum && dropDownValues.Count == 0)
                 {
                     Operator.Items.Add("Is Less Than");
                     Operator.Items.Add("Is Greater Than");
@@ -265,37 +263,37 @@ namespace ObroBex.Usercontrols
                 GetCustomList(0, Feilds.SelectedItem.ToString());
                 if (Feilds.SelectedItem.ToString().Equals("Scrum Status"))
                 {
-                    lst.Clear();
+                    dropDownValues.Clear();
                     ObroBex.ProjectEngine.CustomFiledsDropDown val = new ProjectEngine.CustomFiledsDropDown();
                     val.Value = "TODO";
                     val.Name = "TODO";
-                    lst.Add(val);
+                    dropDownValues.Add(val);
                      val = new ProjectEngine.CustomFiledsDropDown();
                     val.Value = "DOING";
                     val.Name = "DOING";
-                    lst.Add(val);
+                    dropDownValues.Add(val);
                      val = new ProjectEngine.CustomFiledsDropDown();
                     val.Value = "DONE";
                     val.Name = "DONE";
-                    lst.Add(val);
+                    dropDownValues.Add(val);
                      val = new ProjectEngine.CustomFiledsDropDown();
                      val.Value = "TESTED";
                      val.Name = "TESTED";
-                     lst.Add(val);
+                     dropDownValues.Add(val);
                 }
-                if (lst.Count() > 0)
+                if (dropDownValues.Count() > 0)
                 {
                     ObroBex.ProjectEngine.CustomFiledsDropDown val = new ProjectEngine.CustomFiledsDropDown();
                     val.Value = "-1";
                     val.Name = "Select";
-                    lst.Insert(0, val);
-                    cbCompare.DataSource = lst;
+                    dropDownValues.Insert(0, val);
+                    cbCompare.DataSource = dropDownValues;
                     cbCompare.ValueMember = "Value";
                     cbCompare.DisplayMember = "Name";
                     cbCompare.SelectedIndex = 0;
 
                 }
-                if (lst.Count == 0)
+                if (dropDownValues.Count == 0)
                 {
                     txtFreetext.Visible = true;
                     txtFreetext.Location = cbCompare.Location;
@@ -338,8 +336,8 @@ namespace ObroBex.Usercontrols
                 object[] s = { "IF", TaskFeilds.SelectedItem, Feilds.SelectedItem, Operator.SelectedItem, null, null, "DELETE" };
                 if (cbCompare.Visible)
                 {
-                    ObroBex.ProjectEngine.CustomFiledsDropDown text = cbCompare.SelectedItem as ObroBex.ProjectEngine.CustomFiledsDropDown;
-                    s[4] = text.Name;
+                    ObroBex.ProjectEngine.CustomFiledsDropDown choice = cbCompare.SelectedItem as ObroBex.ProjectEngine.CustomFiledsDropDown;
+                    s[4] = choice.Name;
                 }
                 else
                 {
@@ -457,54 +455,54 @@ namespace ObroBex.Usercontrols
         internal void Save()
         {
 
-            string Text = txtRuleName.Text + "_CONDITION_";
+            string ruleText = txtRuleName.Text + "_CONDITION_";
             for (int i = 0; i < theRuleView.Rows.Count; i++)
             {
                 for (int a = 1; a < 6; a++)
                 {
 
-                    Text += theRuleView.Rows[i].Cells[a].Value.ToString() + "\t";
+                    ruleText += theRuleView.Rows[i].Cells[a].Value.ToString() + "\t";
                     if (a == 5)
                     {
-                        Text += "\n";
+                        ruleText += "\n";
                     }
                 }
             }
             if (theRuleView.Rows.Count == 0 && ActionGridView.Rows.Count + dataGridViewElse.Rows.Count > 0)
-                Text += "\n";
-            Text += "_ACTION_"; ;
+                ruleText += "\n";
+            ruleText += "_ACTION_"; ;
             for (int i = 0; i < ActionGridView.Rows.Count; i++)
             {
                 for (int a = 0; a < 5; a++)
                 {
-                    Text += ActionGridView.Rows[i].Cells[a].Value.ToString() + "\t";
+                    ruleText += ActionGridView.Rows[i].Cells[a].Value.ToString() + "\t";
                     if (a == 4)
                     {
-                        Text += "\n";
+                        ruleText += "\n";
                     }
                 }
             }
 
             if (dataGridViewElse.Rows.Count > 0)
-                Text += (Text.EndsWith("\n") ? "" : "\n") + "_OTHERWISE_";
+                ruleText += (ruleText.EndsWith("\n") ? "" : "\n") + "_OTHERWISE_";
 
             for (int i = 0; i < dataGridViewElse.Rows.Count; i++)
             {
                 for (int a = 0; a < 5; a++)
                 {
-                    Text += dataGridViewElse.Rows[i].Cells[a].Value.ToString() + "\t";
+                    ruleText += dataGridViewElse.Rows[i].Cells[a].Value.ToString() + "\t";
                     if (a == 4)
                     {
-                        Text += "\n";
+                        ruleText += "\n";
                     }
                 }
             }
             if (ProjectEngine.Project.ActiveProject.Settings.Rules.Count <= rulenumber)
             {
-                ProjectEngine.Project.ActiveProject.Settings.Rules.Add(Text);
+                ProjectEngine.Project.ActiveProject.Settings.Rules.Add(ruleText);
 
             }else
-                    ProjectEngine.Project.ActiveProject.Settings.Rules[rulenumber]=Text;
+                    ProjectEngine.Project.ActiveProject.Settings.Rules[rulenumber]=ruleText;
 
         }
         #endregion
@@ -527,7 +525,7 @@ namespace ObroBex.Usercontrols
             ActionBox.Visible=false;
             lblof.Visible = false;
             cmbResultFields.Visible = false;
-            lblSetp1.Visible = false;
+            lblStep1.Visible = false;
             resultBox.Visible = false;
             cmResult.Visible = false;
             dateTimePicker2.Visible = false;
@@ -555,24 +553,22 @@ namespace ObroBex.Usercontrols
         }
         private void GetCustomList(int proj, string text)
         {
-            lst = new List<ProjectEngine.CustomFiledsDropDown>();
+            dropDownValues = new List<ProjectEngine.CustomFiledsDropDown>();
             ObroBex.ProjectEngine.CustomFiledsTitles Ctitles = ProjectEngine.Project.ActiveProject.TaskCustomFieldsTitle;
             if (proj == 1)
                 Ctitles = ProjectEngine.Project.ActiveProject.ProjectCustomFieldsTitle;
-            int istSpace = text.IndexOf(" ");
 
 
             if (Ctitles.IsCustomFields(text))
             {
                 if (Ctitles.IsEnabled(text))
                 {
-                    List<ProjectEngine.CustomFiledsDropDown> lst2 = new List<ProjectEngine.CustomFiledsDropDown>();
-                    lst2 = Ctitles.GetTextList(text);
+                    List<ProjectEngine.CustomFiledsDropDown> lst2 = Ctitles.GetTextList(text);
                     if (lst2 != null)
                     {
                         string xml = ProjectEngine.Helper.XmlSerializeToString(lst2);
 
-                        lst = ProjectEngine.Helper.XmlDeserializeFromString<List<ProjectEngine.CustomFiledsDropDown>>(xml);
+                        dropDownValues = ProjectEngine.Helper.XmlDeserializeFromString<List<ProjectEngine.CustomFiledsDropDown>>(xml);
                     }
                 }
             }
@@ -587,7 +583,7 @@ namespace ObroBex.Usercontrols
             resultBox.Location = cmResult.Location;
             ActionBox.Visible = false;
             lblof.Visible = false;
-            lblSetp1.Visible = false;
+            lblStep1.Visible = false;
             if (cmbResultFields.SelectedIndex > 0)
             {
                 
@@ -602,7 +598,7 @@ namespace ObroBex.Usercontrols
             
             ActionBox.Visible = true;
             cmResult.Visible = true;
-            lblSetp1.Visible = true;
+            lblStep1.Visible = true;
             lblof.Visible = true;
             GetCustomList(rslObject.SelectedIndex, cmbResultFields.SelectedItem.ToString());
             if (cmbResultFields.SelectedItem.ToString().Equals("Visibility"))
@@ -611,21 +607,21 @@ namespace ObroBex.Usercontrols
                     ObroBex.ProjectEngine.CustomFiledsDropDown val = new ObroBex.ProjectEngine.CustomFiledsDropDown();
                     val.Value = "false";
                     val.Name = "Hidden";
-                    lst.Add(val);
+                    dropDownValues.Add(val);
                     val = new ObroBex.ProjectEngine.CustomFiledsDropDown();
                     val.Value = "true";
                     val.Name = "Unhidden";
-                    lst.Add(val);
+                    dropDownValues.Add(val);
             }
 
-            if (lst.Count() > 0)
+            if (dropDownValues.Count() > 0)
             {
                 
                 ObroBex.ProjectEngine.CustomFiledsDropDown val = new ObroBex.ProjectEngine.CustomFiledsDropDown();
                 val.Value="-1";
                 val.Name="Select";
-                lst.Insert(0,val);
-                cmResult.DataSource = lst;
+                dropDownValues.Insert(0,val);
+                cmResult.DataSource = dropDownValues;
                 cmResult.ValueMember = "Value";
                 cmResult.DisplayMember = "Name";
                 cmResult.SelectedIndex = 0;
@@ -730,8 +726,8 @@ namespace ObroBex.Usercontrols
                 s[3] = s[3] ?? (ActionBox.SelectedIndex == 0 ? "To" : "With");
                 if (cmResult.Visible)
                 {
-                    ObroBex.ProjectEngine.CustomFiledsDropDown text = cmResult.SelectedItem as ObroBex.ProjectEngine.CustomFiledsDropDown;
-                    s[4] = text.Name;
+                    ObroBex.ProjectEngine.CustomFiledsDropDown choice = cmResult.SelectedItem as ObroBex.ProjectEngine.CustomFiledsDropDown;
+                    s[4] = choice.Name;
                 }
                 else
                 {
@@ -815,40 +811,39 @@ namespace ObroBex.Usercontrols
             dateTimePicker2.Visible = false;
         }
 
-        private void AddFields(ListBox combo)
+        private void AddFields(ListBox list)
         {
-            combo.Items.Clear();
+            list.Items.Clear();
             ObroBex.ProjectEngine.CustomFiledsTitles titles = ProjectEngine.Project.ActiveProject.TaskCustomFieldsTitle;
-            Type type = titles.GetType();
 
-            combo.Items.Add("BaseLine");
-            combo.Items.Add("Scrum Status");
+            list.Items.Add("BaseLine");
+            list.Items.Add("Scrum Status");
 
-            List<String> lst = new List<String>();
+            List<String> titlesList = new List<String>();
 
             for (int i = 1; i <= 10; i++)
             {
                 for (int x = 0; x < 4; x++)
                 {
-                    string ans = "Text";
+                    string fieldType = "Text";
                     if (x == 1)
-                        ans = "Number";
+                        fieldType = "Number";
                     else if (x == 2)
-                        ans = "Date";
+                        fieldType = "Date";
                     else if (x == 3)
-                        ans = "YesNo";
+                        fieldType = "YesNo";
 
-                    if (titles.IsEnabled(ans + i.ToString()))
+                    if (titles.IsEnabled(fieldType + i.ToString()))
                     {
-                        string ColumnAns = titles.GetTextTitle(ans + i.ToString());
-                        lst.Add(ColumnAns);
+                        string columnTitle = titles.GetTextTitle(fieldType + i.ToString());
+                        titlesList.Add(columnTitle);
                     }
                 }
             }
 
-            foreach (string st in lst.OrderBy(txt => txt))
+            foreach (string st in titlesList.OrderBy(txt => txt))
             {
-                combo.Items.Add(st);
+                list.Items.Add(st);
             }
         }
         private void WriteRule()
@@ -881,8 +876,8 @@ namespace ObroBex.Usercontrols
                     if (view.Rows[i].Cells[4].Value == null)
                         view.Rows[i].Cells[4].Value = "";
                     string Valuemessage = view.Rows[i].Cells[4].Value.ToString();
-                    ProjectEngine.SynatxTranslater.OBJValue obj = new ProjectEngine.SynatxTranslater.OBJValue();
-                    obj.Parse(Valuemessage);
+                    ProjectEngine.SynatxTranslater.OBJValue parsedValue = new ProjectEngine.SynatxTranslater.OBJValue();
+                    parsedValue.Parse(Valuemessage);
                     int ProjectSummery = 0;
                     if (view.Rows[i].Cells[1].Value.ToString().IndexOf("Summary") >= 0)
                         ProjectSummery = 1;
@@ -902,7 +897,7 @@ namespace ObroBex.Usercontrols
                             break;
                         case "Or":
                             Message += "Set the " + view.Rows[i].Cells[1].Value.ToString() + "'s {" + view.Rows[i].Cells[2].Value.ToString() + "} ,  to YES, if ONLY one the the following: {";
-                            foreach (string value in obj.Values)
+                            foreach (string value in parsedValue.Values)
                                 Message += value + " ,";
                             Message = Message.Substring(0, Message.Length - 2);
                             Message += "} are sat to YES.";
@@ -913,15 +908,15 @@ namespace ObroBex.Usercontrols
                                 Message += " to YES, if all values of the following: {";
                             else
                                 Message += " to the Text value of the following: {";
-                            foreach (string value in obj.Values)
+                            foreach (string value in parsedValue.Values)
                                 Message += value + " ,";
                             Message = Message.Substring(0, Message.Length - 2);
                             if (ProjectSummery == 0)
                                 Message += "} are sat to YES.";
                             break;
                         default:
-                            Message += "Set the " + view.Rows[i].Cells[1].Value.ToString() + "'s {" + view.Rows[i].Cells[2].Value.ToString() + "} ,  to " +obj.Command+ " value of the following: {";
-                            foreach (string value in obj.Values)
+                            Message += "Set the " + view.Rows[i].Cells[1].Value.ToString() + "'s {" + view.Rows[i].Cells[2].Value.ToString() + "} ,  to " +parsedValue.Command+ " value of the following: {";
+                            foreach (string value in parsedValue.Values)
                                 Message += value + " ,";
                             Message = Message.Substring(0, Message.Length - 2);
                             Message += "}.";

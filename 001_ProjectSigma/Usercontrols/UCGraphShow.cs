@@ -227,14 +227,11 @@ namespace ObroBex.Usercontrols
 			
 			tasklist.Items.Clear();
 
-            ProjectBase v = Project.ActiveProject;
-
-            tasklist.Items.Add(v);
+            tasklist.Items.Add(Project.ActiveProject);
 
             foreach (Task tsk in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsMilestone == false && (!checkBox1.Checked || tsk.IsSummary == true) && (!Project.ActiveProject.Settings.ScrumEnabled || Project.ActiveProject.Settings.ScrumEnabled && tsk.Status == ScrumStatus.SPRINT)))
             {
-                v = tsk;
-                tasklist.Items.Add(v);
+                tasklist.Items.Add(tsk);
             }
 
             tasklist.DisplayMember = "Name";
@@ -248,7 +245,6 @@ namespace ObroBex.Usercontrols
         public void GetPrintArea(Panel pnl)
         { 
             MemoryImage = new Bitmap(pnl.Width, pnl.Height);
-            Rectangle viewRect = new Rectangle(0,0, pnl.Width, pnl.Height);
             pnl.DrawToBitmap(MemoryImage, new Rectangle(0,0, pnl.Width, pnl.Height));
         }
         
@@ -286,41 +282,41 @@ namespace ObroBex.Usercontrols
 
 		private void refresh()
 		{
-			ProjectBase v = (ProjectBase)tasklist.SelectedItem;
-            if (v == null) return;
+			ProjectBase selected = (ProjectBase)tasklist.SelectedItem;
+            if (selected == null) return;
 
 			foreach (Control old in this.flowLayoutPanel1.Controls.Cast<Control>().ToList()) old.Dispose();
 			this.flowLayoutPanel1.Controls.Clear();
 			
-			Chart ch = this.AddTimeChart(v);
+			Chart ch = this.AddTimeChart(selected);
 			if (listBox1.SelectedIndices.Contains(0)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
-			ch = this.AddBudgetChart(v);
+			ch = this.AddBudgetChart(selected);
 			if (ch != null)
 				if (listBox1.SelectedIndices.Contains(1)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
-			ch = this.AddActualChart(v);
+			ch = this.AddActualChart(selected);
 			if (ch != null)
 				if (listBox1.SelectedIndices.Contains(2)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
-			ch = this.AddBurnDownChart(v);
+			ch = this.AddBurnDownChart(selected);
 			if (listBox1.SelectedIndices.Contains(3)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
-			ch = this.AddScurve(v);
+			ch = this.AddScurve(selected);
 			if (listBox1.SelectedIndices.Contains(4)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
-			ch = this.ProjectAnalysis(v);
+			ch = this.ProjectAnalysis(selected);
 			if (listBox1.SelectedIndices.Contains(5)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 			
-			ch = this.AddScurveEV(v);
+			ch = this.AddScurveEV(selected);
 			if (ch != null)
 			{
 				if (listBox1.SelectedIndices.Contains(6)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
-				ch = this.ProjectAnalysisEV(v);
+				ch = this.ProjectAnalysisEV(selected);
 				if (listBox1.SelectedIndices.Contains(7)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 
-				ch = this.ProjectAnalysisNotProcent(v);
+				ch = this.ProjectAnalysisNotProcent(selected);
 				if (listBox1.SelectedIndices.Contains(8)) flowLayoutPanel1.Controls.Add(ch); else ch.Dispose();
 			}
 		}
@@ -356,9 +352,9 @@ namespace ObroBex.Usercontrols
 
 		private Chart AddScurveEV(ProjectBase Selected)
 		{
-			Scurve v = new ObroBex.ProjectEngine.Scurve();
+			Scurve scurve = new ObroBex.ProjectEngine.Scurve();
 			Chart c = GetChartInstance();
-			v.CalculateScurveEv(Selected);
+			scurve.CalculateScurveEv(Selected);
 
 			ChartArea chartarea = c.ChartAreas[0];
 
@@ -389,21 +385,21 @@ namespace ObroBex.Usercontrols
 			//populate datatable with the values
 
 			Decimal sum = 0;
-			if (v.YtdCurrent.Sum(all => all.Value) != 0)
+			if (scurve.YtdCurrent.Sum(all => all.Value) != 0)
 			{
-				foreach (KeyValuePair<DateTime, Decimal> value in v.YtdCurrent)
+				foreach (KeyValuePair<DateTime, Decimal> value in scurve.YtdCurrent)
 				{
 					sum += value.Value;
 					table.Rows.Add("Planned", value.Key, sum);
 				}
 				sum = 0;
-				foreach (KeyValuePair<DateTime, Decimal> value in v.YtdActual)
+				foreach (KeyValuePair<DateTime, Decimal> value in scurve.YtdActual)
 				{
 					sum += value.Value;
 					table.Rows.Add("Actual", value.Key, sum);
 				}
 				sum = 0;
-				foreach (KeyValuePair<DateTime, Decimal> value in v.YtdBaseline)
+				foreach (KeyValuePair<DateTime, Decimal> value in scurve.YtdBaseline)
 				{
 					sum += value.Value;
 					table.Rows.Add("EarnedValue", value.Key, sum);
@@ -733,7 +729,7 @@ namespace ObroBex.Usercontrols
 			c.Titles.Add(t);
 
 
-			List<ChartData> ChartData = new List<ChartData>();
+			List<ChartData> points = new List<ChartData>();
 
 			//add planned data
 			ChartData cd = new ChartData();
@@ -741,23 +737,23 @@ namespace ObroBex.Usercontrols
 			if (basedata != null && basedata.WorkBaselineWork > 0)
 			{
 				cd.XData = "BaseLine Work"; cd.YData = basedata.WorkBaselineWork;
-				ChartData.Add(cd);
+				points.Add(cd);
 			}
 
 			cd = new ChartData();
 			cd.XData = "Work";
 			cd.YData = basedata.Work;
-			ChartData.Add(cd);
+			points.Add(cd);
 
 			cd = new ChartData();
 			cd.XData = "Actual Work";
 			cd.YData = basedata.ActualWork;
-			ChartData.Add(cd);
+			points.Add(cd);
 
 			cd = new ChartData();
 			cd.XData = "Remaining Work";
 			cd.YData = basedata.RemainingWork;
-			ChartData.Add(cd);
+			points.Add(cd);
 
 			//add actual data
 
@@ -772,7 +768,7 @@ namespace ObroBex.Usercontrols
 
 			c.Series.Add(series);
 
-			c.DataSource = ChartData;
+			c.DataSource = points;
 
 			return c;
 		}
@@ -792,20 +788,20 @@ namespace ObroBex.Usercontrols
 			c.Titles.Add(t);
 
 
-			List<ChartData> ChartData = new List<ChartData>();
+			List<ChartData> points = new List<ChartData>();
 
 			//add planned data
 			ChartData cd = new ChartData();
 			cd.XData = "Budget";
 			cd.YData = basedata.Budget;
 
-			if (basedata.Budget != 0) ChartData.Add(cd);
+			if (basedata.Budget != 0) points.Add(cd);
 
 			cd = new ChartData();
 			cd.XData = "Remaining Budget";
 			cd.YData = basedata.Budget - basedata.AC_ACWP;
 
-			if (basedata.Budget > 0) ChartData.Add(cd);
+			if (basedata.Budget > 0) points.Add(cd);
 
 			//add actual data
 			Series series = new Series();
@@ -820,7 +816,7 @@ namespace ObroBex.Usercontrols
 
 			c.Series.Add(series);
 
-			c.DataSource = ChartData;
+			c.DataSource = points;
 
 			return c;
 		}
@@ -839,32 +835,32 @@ namespace ObroBex.Usercontrols
 			t.Text = "Costs/Estimates";
 			c.Titles.Add(t);
 
-			List<ChartData> ChartData = new List<ChartData>();
+			List<ChartData> points = new List<ChartData>();
 
 			//add planned data
 			ChartData cd = new ChartData();
 			cd.XData = "Planned value";
 			cd.YData = basedata.PV_BCWS;
 
-			if (basedata.EstimateCost != basedata.PV_BCWS) ChartData.Add(cd);
+			if (basedata.EstimateCost != basedata.PV_BCWS) points.Add(cd);
 
 			cd = new ChartData();
 			if (basedata.FixedPrice == 0) cd.XData = "Estimated Cost"; else cd.XData = "Fixed Cost";
 			cd.YData = basedata.EstimateCost;
 
-			ChartData.Add(cd);
+			points.Add(cd);
 
 			cd = new ChartData();
 			cd.XData = "Actual Cost";
 			cd.YData = basedata.AC_ACWP;
 
-			ChartData.Add(cd);
+			points.Add(cd);
 
 			cd = new ChartData();
 			cd.XData = "Remaining Cost";
 			cd.YData = basedata.ETC;
 
-			ChartData.Add(cd);
+			points.Add(cd);
 
 			//add actual data
 			Series series = new Series();
@@ -879,7 +875,7 @@ namespace ObroBex.Usercontrols
 
 			c.Series.Add(series);
 
-			c.DataSource = ChartData;
+			c.DataSource = points;
 
 			return c;
 		}
