@@ -98,16 +98,16 @@ namespace ObroBex.ProjectEngine
         {
             get {
                 if (Project.ActiveProject.GetAllTasks().Any(ie => ie.EUID == TaskEUID))
-                {  decimal p;
-                decimal p_wr = WorkBaselineWork == 0 ? Work : WorkBaselineWork;
-                    p = Project.ActiveProject.GetAllTasks().Single(ie => ie.EUID == TaskEUID).TimePrice;
-                    if (p == 0)
-                        p = Project.ActiveProject.Users.Single(ie => ie.Userid == UserID).CalcHourlyPrice();
+                {  decimal price;
+                decimal work = WorkBaselineWork == 0 ? Work : WorkBaselineWork;
+                    price = Project.ActiveProject.GetAllTasks().Single(ie => ie.EUID == TaskEUID).TimePrice;
+                    if (price == 0)
+                        price = Project.ActiveProject.Users.Single(ie => ie.Userid == UserID).CalcHourlyPrice();
 
                     
 
                 
-                    return p_wr * p;
+                    return work * price;
                     
 
                 }
@@ -123,8 +123,7 @@ namespace ObroBex.ProjectEngine
                 tp = tp == 0 ? Project.ActiveProject.Users.Single(ie => ie.Userid == UserID).CalcHourlyPrice() : tp;
 
 
-                decimal pv = Work * tp;
-                return pv;
+                return Work * tp;
             }
         }
 
@@ -134,8 +133,7 @@ namespace ObroBex.ProjectEngine
             {
                 decimal tp = Project.ActiveProject.GetAllTasks().Single(ie => ie.EUID == TaskEUID).TimePrice;
                 tp = tp == 0 ? Project.ActiveProject.Users.Single(ie => ie.Userid == UserID).CalcHourlyPrice() : tp;
-                decimal pv = WorkBaselineWork * tp;
-                return pv;
+                return WorkBaselineWork * tp;
             }
         }
 
@@ -154,8 +152,7 @@ namespace ObroBex.ProjectEngine
             {
                 decimal tp = Project.ActiveProject.GetAllTasks().Single(ie => ie.EUID == TaskEUID).TimePrice;
                 tp = tp == 0 ? Project.ActiveProject.Users.Single(ie => ie.Userid == UserID).CalcHourlyPrice() : tp;
-                decimal ac = tp * ActualWork;
-                return ac;
+                return tp * ActualWork;
             }
         }
 
@@ -167,8 +164,7 @@ namespace ObroBex.ProjectEngine
                 tp = tp == 0 ? Project.ActiveProject.Users.Single(ie => ie.Userid == UserID).CalcHourlyPrice() : tp;
 
                 
-                decimal etc = tp * RemainingWork;
-                return etc;
+                return tp * RemainingWork;
             }
         }
     }

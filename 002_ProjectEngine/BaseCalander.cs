@@ -75,13 +75,13 @@ namespace ObroBex.ProjectEngine
         public DateTime SubtractDays(DateTime date, double days)
         {
             DateTime UpdatedDate = date;
-            double updatedd = (double)WorkingHours * days;
+            double remainingHours = (double)WorkingHours * days;
             TimeSpan endwork = TimeSpan.FromHours((double)WorkFinish);
-            while (updatedd > 0)
+            while (remainingHours > 0)
             {
                 if (UpdatedDate.Hour > WorkStart && UpdatedDate.Hour <= endwork.Hours && !IsHolliday(UpdatedDate))
                 {
-                    updatedd--;
+                    remainingHours--;
                 }
                 UpdatedDate = UpdatedDate.AddHours(-1);
             }
@@ -91,7 +91,6 @@ namespace ObroBex.ProjectEngine
         public int CalcDuration(DateTime Fromdate, DateTime Todate)
         {
             int dayCount = 0;
-            double updatedd = (double)WorkFinish;
             while (Fromdate < Todate)
             {
                 Fromdate = Fromdate.AddHours(1);
@@ -119,13 +118,13 @@ namespace ObroBex.ProjectEngine
         public DateTime AddDays(DateTime date, double days)
         {
             DateTime UpdatedDate = date;
-            double updatedd = (double)WorkingHours * days;
+            double remainingHours = (double)WorkingHours * days;
             TimeSpan endwork = TimeSpan.FromHours((double)WorkFinish);
-            while (updatedd > 0)
+            while (remainingHours > 0)
             {
                 if (UpdatedDate.Hour >= WorkStart && UpdatedDate.Hour < endwork.Hours && !IsHolliday(UpdatedDate))
                 {
-                    updatedd--;
+                    remainingHours--;
                 }
                 UpdatedDate = UpdatedDate.AddHours(1);
             }
@@ -134,8 +133,7 @@ namespace ObroBex.ProjectEngine
         
         public TimeSpan GetStartWork()
         {
-            TimeSpan startWork= TimeSpan.FromHours((double)workStart);
-            return startWork;
+            return TimeSpan.FromHours((double)workStart);
         }
         
         public double CalculateDays(DateTime Startdate, DateTime Finishdate)
@@ -151,26 +149,26 @@ namespace ObroBex.ProjectEngine
         public bool IsHolliday(DateTime Currentdate, int Userid)
         {
             if (Userid == 0) return IsHolliday(Currentdate);
-            BaseCalander _UserCalendar = Project.ActiveProject.Users.FirstOrDefault(cal => cal.Userid == Userid).BaseCalander;
-            bool IsWeekend = Currentdate.DayOfWeek == DayOfWeek.Sunday || Currentdate.DayOfWeek == DayOfWeek.Saturday;
-            if (_UserCalendar.CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date))
+            BaseCalander userCalendar = Project.ActiveProject.Users.FirstOrDefault(cal => cal.Userid == Userid).BaseCalander;
+            bool isHoliday = Currentdate.DayOfWeek == DayOfWeek.Sunday || Currentdate.DayOfWeek == DayOfWeek.Saturday;
+            if (userCalendar.CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date))
             {
-                if (IsWeekend && _UserCalendar.CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && cal.Working)) IsWeekend = false;
-                if (!IsWeekend && _UserCalendar.CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && !cal.Working)) IsWeekend = true;
+                if (isHoliday && userCalendar.CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && cal.Working)) isHoliday = false;
+                if (!isHoliday && userCalendar.CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && !cal.Working)) isHoliday = true;
             }
-            else IsWeekend = IsHolliday(Currentdate);
-            return IsWeekend;
+            else isHoliday = IsHolliday(Currentdate);
+            return isHoliday;
         }
 
         private bool IsHolliday(DateTime Currentdate)
         {
-            bool IsWeekend = Currentdate.DayOfWeek == DayOfWeek.Sunday || Currentdate.DayOfWeek == DayOfWeek.Saturday;
+            bool isHoliday = Currentdate.DayOfWeek == DayOfWeek.Sunday || Currentdate.DayOfWeek == DayOfWeek.Saturday;
 
-            if (IsWeekend && CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && cal.Working)) IsWeekend = false;
+            if (isHoliday && CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && cal.Working)) isHoliday = false;
 
-            if (!IsWeekend && CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && !cal.Working)) IsWeekend = true;
+            if (!isHoliday && CalPeriod.Any(cal => cal.From.Date <= Currentdate.Date && cal.To.Date >= Currentdate.Date && !cal.Working)) isHoliday = true;
 
-            return IsWeekend;
+            return isHoliday;
         }
         
     }

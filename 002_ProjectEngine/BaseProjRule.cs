@@ -22,7 +22,6 @@ namespace ObroBex.ProjectEngine
             var Start = pbase.Start;
             var unit = pbase.Unit / 100;
             decimal work = 0;
-            decimal projectWorkingHours = Project.ActiveProject.BaseCalander.WorkingHours;
             decimal projectWorkStart = Project.ActiveProject.BaseCalander.WorkStart;
             decimal projectWorkFinish = Project.ActiveProject.BaseCalander.WorkFinish;
             var userid = pbase.TypeName == TransationType.Assignment ? pbase.AssignmentObject.UserID : 0;
@@ -31,32 +30,31 @@ namespace ObroBex.ProjectEngine
                 pbase.Finish = pbase.Finish.AddDays(1);
             }
             double duration = (pbase.Finish - Start).TotalHours;
-            TimeSpan projectWorkStartSpan = TimeSpan.FromHours((double)projectWorkFinish);
-            TimeSpan projectWorkFinishSpan = TimeSpan.FromHours((double)projectWorkStart);
+            TimeSpan workFinishSpan = TimeSpan.FromHours((double)projectWorkFinish);
+            TimeSpan workStartSpan = TimeSpan.FromHours((double)projectWorkStart);
 
-            DateTime dht, dh, dhj, dhj2;
+            DateTime nextHour, dayWorkEnd, nextDay;
             while (duration > 0)
             {
-                dht = Start.AddHours(1);
-                dh = new DateTime(dht.Year, dht.Month, dht.Day, projectWorkStartSpan.Hours, projectWorkStartSpan.Minutes, projectWorkStartSpan.Seconds);
+                nextHour = Start.AddHours(1);
+                dayWorkEnd = new DateTime(nextHour.Year, nextHour.Month, nextHour.Day, workFinishSpan.Hours, workFinishSpan.Minutes, workFinishSpan.Seconds);
                 if (Project.ActiveProject.BaseCalander.IsHolliday(Start, userid))
                 {
                     Start = Start.AddHours(24);
                 }
                 else
                 {
-                    if (dht <= dh)
+                    if (nextHour <= dayWorkEnd)
                     {
                         if (duration < 1)
-                            Start = Start.AddHours((double)duration);
+                            Start = Start.AddHours(duration);
                         else Start = Start.AddHours(1);
                         work++;
                     }
                     else
                     {
-                        dhj = Start.AddDays(1);
-                        dhj2 = new DateTime(dhj.Year, dhj.Month, dhj.Day, projectWorkFinishSpan.Hours, projectWorkFinishSpan.Minutes, 0);
-                        Start = dhj2;
+                        nextDay = Start.AddDays(1);
+                        Start = new DateTime(nextDay.Year, nextDay.Month, nextDay.Day, workStartSpan.Hours, workStartSpan.Minutes, 0);
                     }
                 }
                 duration = (pbase.Finish - Start).TotalHours;
@@ -89,7 +87,6 @@ namespace ObroBex.ProjectEngine
             var Start = pbase.Start;
             var userid = pbase.TypeName == TransationType.Assignment ? pbase.AssignmentObject.UserID : 0;
             decimal work = 0;
-            decimal projectWorkingHours = Project.ActiveProject.BaseCalander.WorkingHours;
             decimal projectWorkStart = Project.ActiveProject.BaseCalander.WorkStart;
             decimal projectWorkFinish = Project.ActiveProject.BaseCalander.WorkFinish;
             while (Project.ActiveProject.BaseCalander.IsHolliday(pbase.Finish, userid))
@@ -97,31 +94,30 @@ namespace ObroBex.ProjectEngine
                 pbase.Finish = pbase.Finish.AddDays(1);
             }
             double duration = (pbase.finish - Start).TotalHours;
-            TimeSpan projectWorkStartSpan = TimeSpan.FromHours((double)projectWorkFinish);
-            TimeSpan projectWorkFinishSpan = TimeSpan.FromHours((double)projectWorkStart);
-            DateTime dht, dh, dhj, dhj2;
+            TimeSpan workFinishSpan = TimeSpan.FromHours((double)projectWorkFinish);
+            TimeSpan workStartSpan = TimeSpan.FromHours((double)projectWorkStart);
+            DateTime nextHour, dayWorkEnd, nextDay;
             while (duration > 0)
             {
-                dht = Start.AddHours(1);
-                dh = new DateTime(dht.Year, dht.Month, dht.Day, projectWorkStartSpan.Hours, projectWorkStartSpan.Minutes, projectWorkStartSpan.Seconds);
+                nextHour = Start.AddHours(1);
+                dayWorkEnd = new DateTime(nextHour.Year, nextHour.Month, nextHour.Day, workFinishSpan.Hours, workFinishSpan.Minutes, workFinishSpan.Seconds);
                 if (Project.ActiveProject.BaseCalander.IsHolliday(Start, userid))
                 {
                     Start = Start.AddHours(24);
                 }
                 else
                 {
-                    if (dht <= dh)
+                    if (nextHour <= dayWorkEnd)
                     {
                         if (duration < 1)
-                            Start = Start.AddHours((double)duration);
+                            Start = Start.AddHours(duration);
                         else Start = Start.AddHours(1);
                         work++;
                     }
                     else
                     {
-                        dhj = Start.AddDays(1);
-                        dhj2 = new DateTime(dhj.Year, dhj.Month, dhj.Day, projectWorkFinishSpan.Hours, projectWorkFinishSpan.Minutes, 0);
-                        Start = dhj2;
+                        nextDay = Start.AddDays(1);
+                        Start = new DateTime(nextDay.Year, nextDay.Month, nextDay.Day, workStartSpan.Hours, workStartSpan.Minutes, 0);
                     }
                 }
                 duration = (pbase.Finish - Start).TotalHours;
@@ -157,7 +153,6 @@ namespace ObroBex.ProjectEngine
             decimal totalvalue = Value != 0 ? Value : pbase.actualwork;
             pbase.ValueChanged = 0;
             decimal unit = pbase.Unit / 100;
-            decimal projectWorkStart = Project.ActiveProject.BaseCalander.WorkStart;
             for (int i = 0; i <= days; i++)
             {
                 DateTime dt = pbase.Start.AddDays(i);
@@ -172,8 +167,8 @@ namespace ObroBex.ProjectEngine
                     }
                     else if (pbase.Start.Date == dt.Date)
                     {
-                        decimal a = pbase.Start.Hour + (pbase.Start.Minute / 60m);
-                        hours = (Project.ActiveProject.BaseCalander.WorkFinish - a) * unit;
+                        decimal startHour = pbase.Start.Hour + (pbase.Start.Minute / 60m);
+                        hours = (Project.ActiveProject.BaseCalander.WorkFinish - startHour) * unit;
                     }
 
                     if(totalvalue > hours)
@@ -209,40 +204,39 @@ namespace ObroBex.ProjectEngine
             }
 
 			pbase.Start = Start;
-            DateTime dhorca = Start;
+            DateTime current = Start;
             decimal projectWorkingHours = Project.ActiveProject.BaseCalander.WorkingHours;
             decimal projectWorkStart = Project.ActiveProject.BaseCalander.WorkStart;
-            decimal projectWorkFinish1 = projectWorkStart + projectWorkingHours;
-            TimeSpan projectWorkStartSpan = TimeSpan.FromHours((double)projectWorkFinish1);
-            TimeSpan projectWorkFinishSpan = TimeSpan.FromHours((double)projectWorkStart);
+            decimal projectWorkFinish = projectWorkStart + projectWorkingHours;
+            TimeSpan workFinishSpan = TimeSpan.FromHours((double)projectWorkFinish);
+            TimeSpan workStartSpan = TimeSpan.FromHours((double)projectWorkStart);
             while (Work > 0)
             {
-                DateTime dht = dhorca.AddHours(1);
-                DateTime dh = new DateTime(dht.Year, dht.Month, dht.Day, projectWorkStartSpan.Hours, projectWorkStartSpan.Minutes, projectWorkStartSpan.Seconds);
-                if (Project.ActiveProject.BaseCalander.IsHolliday(dhorca, userid))
+                DateTime nextHour = current.AddHours(1);
+                DateTime dayWorkEnd = new DateTime(nextHour.Year, nextHour.Month, nextHour.Day, workFinishSpan.Hours, workFinishSpan.Minutes, workFinishSpan.Seconds);
+                if (Project.ActiveProject.BaseCalander.IsHolliday(current, userid))
                 {
-                    dhorca = dhorca.AddHours(24);
+                    current = current.AddHours(24);
                 }
                 else
                 {
-                    if (dht <= dh)
+                    if (nextHour <= dayWorkEnd)
                     {
                         if (Work < 1)
-                            dhorca = dhorca.AddHours((double)Work);
-                        else dhorca = dhorca.AddHours(1);
+                            current = current.AddHours((double)Work);
+                        else current = current.AddHours(1);
                         Work--;
                     }
                     else
                     {
-                        DateTime dhj = dhorca.AddDays(1);
-                        DateTime dhj2 = new DateTime(dhj.Year, dhj.Month, dhj.Day, projectWorkFinishSpan.Hours, projectWorkFinishSpan.Minutes, 0);
-                        dhorca = dhj2;
+                        DateTime nextDay = current.AddDays(1);
+                        current = new DateTime(nextDay.Year, nextDay.Month, nextDay.Day, workStartSpan.Hours, workStartSpan.Minutes, 0);
                     }
                 }
             }
             pbase.duration = pbase.localwork / unit;
-            pbase.finish = dhorca;
-            return dhorca;
+            pbase.finish = current;
+            return current;
         }
     }
 }

@@ -144,8 +144,8 @@ namespace ObroBex.ProjectEngine
                 name = name.Substring(name.IndexOf("("), name.Length - name.IndexOf("("));
                 name = name.Replace("(", "").Replace(")","").Trim();
             }
-            Type InfoObject = this.GetType();
-            FieldInfo fi = InfoObject.GetField(name);
+            Type type = this.GetType();
+            FieldInfo fi = type.GetField(name);
             if (fi != null)
             {
                 res = true;
@@ -160,8 +160,8 @@ namespace ObroBex.ProjectEngine
                 name = name.Substring(name.IndexOf("("), name.Length - name.IndexOf("("));
                 name = name.Replace("(", "").Replace(")", "").Trim();
             }
-            Type InfoObject = this.GetType();
-            FieldInfo fi = InfoObject.GetField(name + "Enabled");
+            Type type = this.GetType();
+            FieldInfo fi = type.GetField(name + "Enabled");
             if (fi != null)
             {
                 res = (bool)fi.GetValue(this);
@@ -197,8 +197,8 @@ namespace ObroBex.ProjectEngine
             }
             if (IsEnabled(name))
             {
-                Type InfoObject = this.GetType();
-                FieldInfo fi = InfoObject.GetField(name);
+                Type type = this.GetType();
+                FieldInfo fi = type.GetField(name);
                 res = fi.GetValue(this).ToString() + "(" + name + ")";
             }
             return res;
@@ -211,18 +211,16 @@ namespace ObroBex.ProjectEngine
                 name = name.Substring(name.IndexOf("("), name.Length - name.IndexOf("("));
                 name = name.Replace("(", "").Replace(")", "").Trim();
                 if (name.StartsWith("Text"))
-                    res = name.GetType();
+                    res = typeof(string);
                 else if (name.StartsWith("Date"))
-                    res = DateTime.Now.GetType();
+                    res = typeof(DateTime);
                 else if (name.StartsWith("Number"))
                 {
-                    decimal v = 0;
-                    res = v.GetType();
+                    res = typeof(decimal);
                 }
                 else if (name.StartsWith("YesNo"))
                 {
-                    bool v = false;
-                    res = v.GetType();
+                    res = typeof(bool);
                 }
             }
             return res;
@@ -270,14 +268,14 @@ namespace ObroBex.ProjectEngine
                 default:
                     if (name.StartsWith("YesNo"))
                     {
-                        CustomFiledsDropDown yes = new CustomFiledsDropDown();
-                        yes.Value = "true";
-                        yes.Name = "Yes"; 
-                        res.Add(yes);
-                        yes = new CustomFiledsDropDown();
-                        yes.Value = "false";
-                        yes.Name = "No";
-                        res.Add(yes);
+                        CustomFiledsDropDown item = new CustomFiledsDropDown();
+                        item.Value = "true";
+                        item.Name = "Yes"; 
+                        res.Add(item);
+                        item = new CustomFiledsDropDown();
+                        item.Value = "false";
+                        item.Name = "No";
+                        res.Add(item);
                     }
                     break;
 

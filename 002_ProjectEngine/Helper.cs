@@ -43,8 +43,7 @@ namespace ObroBex.ProjectEngine
         public static int GetWeekNumber(DateTime dtPassed)
         {
             CultureInfo ciCurr = CultureInfo.CurrentCulture;
-            int weekNum = ciCurr.Calendar.GetWeekOfYear(dtPassed, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-            return weekNum;
+            return ciCurr.Calendar.GetWeekOfYear(dtPassed, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
         public static string GetMppText(string name)
@@ -84,16 +83,16 @@ namespace ObroBex.ProjectEngine
             {
                 HEX = HEX.Replace("#", "");
                 if (HEX.Length == 6) HEX = "FF" + HEX; // no alpha: opaque, as Color.Name writes it (AARRGGBB)
-                string valRedString = HEX.Substring(0, 2);
-                string valGreenString = HEX.Substring(2, 2);
-                string valBlueString = HEX.Substring(4, 2);
-                string valAlphaString = HEX.Substring(6, 2);
+                string alphaString = HEX.Substring(0, 2);
+                string redString = HEX.Substring(2, 2);
+                string greenString = HEX.Substring(4, 2);
+                string blueString = HEX.Substring(6, 2);
 
-                int valRed = Int32.Parse(valRedString, NumberStyles.HexNumber);
-                int valGreen = Int32.Parse(valGreenString, NumberStyles.HexNumber);
-                int valBlue = Int32.Parse(valBlueString, NumberStyles.HexNumber);
-                int valAlpha = Int32.Parse(valAlphaString, NumberStyles.HexNumber);
-                c = Color.FromArgb(valRed, valGreen, valBlue, valAlpha);
+                int alpha = Int32.Parse(alphaString, NumberStyles.HexNumber);
+                int red = Int32.Parse(redString, NumberStyles.HexNumber);
+                int green = Int32.Parse(greenString, NumberStyles.HexNumber);
+                int blue = Int32.Parse(blueString, NumberStyles.HexNumber);
+                c = Color.FromArgb(alpha, red, green, blue);
             }
             else
                 c = Color.FromName(HEX);
@@ -138,8 +137,7 @@ namespace ObroBex.ProjectEngine
             try
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                decimal d = Convert.ToDecimal(value);
-                return d;
+                return Convert.ToDecimal(value);
 
             }
             catch (Exception err)
@@ -156,8 +154,7 @@ namespace ObroBex.ProjectEngine
         {
             try
             {
-                decimal d = Convert.ToDecimal(value);
-                return d;
+                return Convert.ToDecimal(value);
 
             }
             catch (Exception err)
@@ -168,16 +165,16 @@ namespace ObroBex.ProjectEngine
 
         public static bool IsDate(object value)
         {
-            bool test = false;
+            bool isDate = false;
 
             try
             {
                 DateTime d = Convert.ToDateTime(value);
-                if (d > DateTime.MinValue.AddDays(10)) test = true;
+                if (d > DateTime.MinValue.AddDays(10)) isDate = true;
             }
             catch { }
 
-            return test;
+            return isDate;
         }
 
         public static decimal FilterNumber(object value)
@@ -202,9 +199,8 @@ namespace ObroBex.ProjectEngine
             if (fi == null) return null;
             else
             {
-                object fieldValue = srcObj.GetType().InvokeMember(fi.Name,
+                return srcObj.GetType().InvokeMember(fi.Name,
                        BindingFlags.GetField, null, srcObj, null);
-                return fieldValue;
             }
         }
 

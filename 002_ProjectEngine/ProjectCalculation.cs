@@ -11,20 +11,18 @@ namespace ObroBex.ProjectEngine
 
         public DateTime CalcStartTime(DateTime StartTime)
         {
-            DateTime ds = new DateTime(StartTime.Year, StartTime.Month, StartTime.Day,
+            return new DateTime(StartTime.Year, StartTime.Month, StartTime.Day,
                 (int)Project.ActiveProject.BaseCalander.WorkStart,0,0);
-            return ds;
         }
         public DateTime CalcFinishTime(DateTime StartTime)
         {
-            DateTime df = StartTime.AddHours((double)Project.ActiveProject.BaseCalander.WorkingHours);
-            return df;
+            return StartTime.AddHours((double)Project.ActiveProject.BaseCalander.WorkingHours);
         }
         /// <summary>
         /// Start was changed, notifie it
         /// </summary>
         /// <param name="Item"></param>
-        private void StarteChanged(ProjectBase Item)
+        private void OnItemStartChanged(ProjectBase Item)
         {
             if (ItemStartChanged != null)
             {
@@ -49,7 +47,7 @@ namespace ObroBex.ProjectEngine
                     else
                     {
                         CalcFinishDate(Item);
-                        StarteChanged(Item);
+                        OnItemStartChanged(Item);
                     }
                     break;
 
@@ -64,7 +62,7 @@ namespace ObroBex.ProjectEngine
                         Item.localwork = Convert.ToDecimal(Item.ValueChanged) * Project.ActiveProject.BaseCalander.WorkingHours;
                         Item.ValueChanged = 0;
                         CalcFinishDate(Item);
-                        StarteChanged(Item);
+                        OnItemStartChanged(Item);
                     }
                     break;
 

@@ -8,7 +8,6 @@ namespace ObroBex.ProjectEngine
     {
         #region Constructor/Destructor
 
-        private DateTime baselinetime;
         private ProjectBase projectbase;
 
         private Dictionary<DateTime, decimal> ytdBaseline = new Dictionary<DateTime, Decimal>();
@@ -80,11 +79,10 @@ namespace ObroBex.ProjectEngine
             TimeSpan ts = projectbase.Finish - projectbase.Start;
 
             decimal Ac_work = projectbase.ActualWork;
-            decimal daymax = projectbase.DayDuration;
-            double duration = ts.TotalHours / 20;
-            var daily_work = daymax > 0 ? projectbase.PV_BCWS / daymax : 0;
-            var daily_baseline = daymax > 0 ? projectbase.EV_BCWP / daymax : 0;
-            var daily_actual = daymax > 0 ? projectbase.AC_ACWP / daymax : 0;
+            decimal dayDuration = projectbase.DayDuration;
+            var dailyPlannedValue = dayDuration > 0 ? projectbase.PV_BCWS / dayDuration : 0;
+            var dailyEarnedValue = dayDuration > 0 ? projectbase.EV_BCWP / dayDuration : 0;
+            var dailyActualCost = dayDuration > 0 ? projectbase.AC_ACWP / dayDuration : 0;
             int days = ts.Days;
             ytdActual.Add(start, 0);
             ytdCurrent.Add(start, 0);
@@ -100,16 +98,16 @@ namespace ObroBex.ProjectEngine
                 {
                     if (!ytdActual.Any(dta => dta.Key == dt))
                         ytdActual.Add(dt, 0);
-                    ytdActual[dt] = ytdActual[dt] + daily_actual;
+                    ytdActual[dt] = ytdActual[dt] + dailyActualCost;
                 }
 
                 if (!ytdCurrent.Any(dta => dta.Key == dt))
                     ytdCurrent.Add(dt, 0);
-                ytdCurrent[dt] = ytdCurrent[dt] + daily_work;
+                ytdCurrent[dt] = ytdCurrent[dt] + dailyPlannedValue;
 
                 if (!ytdBaseline.Any(dta => dta.Key == dt))
                     ytdBaseline.Add(dt, 0);
-                ytdBaseline[dt] = ytdBaseline[dt] + daily_baseline;
+                ytdBaseline[dt] = ytdBaseline[dt] + dailyEarnedValue;
             }
             return false;
         }
@@ -123,13 +121,13 @@ namespace ObroBex.ProjectEngine
             if (tasks.Count == 0)
                 tasks.Add((Task)projectbase);
 
-            foreach (Task tsk in tasks.OrderBy(str => str.Start))
+            foreach (Task tsk in tasks.OrderBy(t => t.Start))
             {
                 bool stop = false;
                 DateTime start = tsk.Start.Date;
                 DateTime finish = tsk.Finish.Date;
                 decimal taskdays = Math.Round(tsk.Duration / Project.ActiveProject.WorkingHours, 2);
-                decimal daymax = taskdays == 0 ? 0 : tsk.Work / taskdays;
+                decimal dailyWork = taskdays == 0 ? 0 : tsk.Work / taskdays;
                 Dictionary<DateTime, decimal> ytd = ytdCurrent;
                 switch (type)
                 {
@@ -137,7 +135,7 @@ namespace ObroBex.ProjectEngine
                         if (Project.ActiveProject.StatusDate.Date < finish)
                             finish = Project.ActiveProject.StatusDate.Date;
                         ytd = ytdActual;
-                        daymax = taskdays == 0 ? 0 : tsk.Work * (tsk.WorkPercent / 100) / taskdays;
+                        dailyWork = taskdays == 0 ? 0 : tsk.Work * (tsk.WorkPercent / 100) / taskdays;
                         break;
                     case CurveType.BaseLine:
                         BaseLine baseline = tsk.LatestBaseline;
@@ -151,7 +149,7 @@ namespace ObroBex.ProjectEngine
                         start = baseline.Start.Date;
                         finish = baseline.Finish.Date;
                         decimal baselinedays = Math.Round( baseline.Duration / Project.ActiveProject.WorkingHours,2);
-                        daymax = baselinedays == 0 ? 0 : baseline.Work / baselinedays;
+                        dailyWork = baselinedays == 0 ? 0 : baseline.Work / baselinedays;
                         break;
                 }
                 if (stop)
@@ -167,8 +165,7 @@ namespace ObroBex.ProjectEngine
 
                     if (!ytd.Any(dta => dta.Key == dt))
                         ytd.Add(dt, 0);
-                    decimal val = ytd[dt];
-                    ytd[dt] = val + daymax;
+                    ytd[dt] += dailyWork;
                 }
             }
             return false;

@@ -8,10 +8,6 @@ namespace ObroBex.ProjectEngine
     {
         ProjectBase affectedObject;
 
-        Project.TaskColumns Taskcolumns;
-
-        OBJValue vParser = new OBJValue();
-
         public class OBJValue
         {
             public string Command { get; set; }
@@ -281,8 +277,7 @@ namespace ObroBex.ProjectEngine
 
             string[] ruleParams = Condition.Split('\n');
             string joinRule = "";
-            bool reverdv = false;
-            List<bool> previousRules = new List<bool>();
+            bool result = false;
             foreach (string rule in ruleParams)
             {
                 bool currentrule = false;
@@ -290,62 +285,61 @@ namespace ObroBex.ProjectEngine
                 string[] ruleProp = rule.Split('\t');
                 if ((ruleProp[0] == "Task" && affectedObject.Children.Count > 0) || (ruleProp[0] != "Task" && affectedObject.Children.Count==0))
                     continue;
-                object atValue = GetObjectValue(ruleProp[1], affectedObject);
-                string pValue = ruleProp[3];
+                object fieldValue = GetObjectValue(ruleProp[1], affectedObject);
+                string ruleValue = ruleProp[3];
                 if (Project.ActiveProject.TaskCustomFieldsTitle.IsCustomFields(ruleProp[1]))
                 {
-                    atValue =affectedObject.GetCustomValue(ruleProp[1],false);
+                    fieldValue =affectedObject.GetCustomValue(ruleProp[1],false);
                 }
 
-                if ((pValue.EndsWith("h") || pValue.EndsWith("d") || pValue.EndsWith("%")) && Helper.IsNumeric(pValue.Substring(0, pValue.Length - 1)))
-                    pValue = pValue.Substring(0, pValue.Length - 1);
-                bool nmbr = Helper.IsNumeric(pValue) && Helper.IsNumeric(atValue);
-                bool date = Helper.IsDate(pValue) && Helper.IsDate(atValue);
-                Type type = Project.ActiveProject.TaskCustomFieldsTitle.GetFieldType(ruleProp[1]);
+                if ((ruleValue.EndsWith("h") || ruleValue.EndsWith("d") || ruleValue.EndsWith("%")) && Helper.IsNumeric(ruleValue.Substring(0, ruleValue.Length - 1)))
+                    ruleValue = ruleValue.Substring(0, ruleValue.Length - 1);
+                bool bothNumeric = Helper.IsNumeric(ruleValue) && Helper.IsNumeric(fieldValue);
+                bool bothDates = Helper.IsDate(ruleValue) && Helper.IsDate(fieldValue);
                 switch (ruleProp[2])
                 {
                     case "Is Equal to":
-                        if (nmbr)
+                        if (bothNumeric)
                         {
-                            if (Convert.ToDecimal(pValue) == Convert.ToDecimal(atValue))
+                            if (Convert.ToDecimal(ruleValue) == Convert.ToDecimal(fieldValue))
                                 currentrule = true;
                         }
                         else
-                         if (date)
+                         if (bothDates)
                         {
-                            if (Convert.ToDateTime(pValue) == Convert.ToDateTime(atValue))
+                            if (Convert.ToDateTime(ruleValue) == Convert.ToDateTime(fieldValue))
                                 currentrule = true;
                         }
                         else
                         {
 
-                            if (atValue != null && pValue.ToString().ToLower() == atValue.ToString().ToLower())
+                            if (fieldValue != null && ruleValue.ToLower() == fieldValue.ToString().ToLower())
                                 currentrule = true;                           
 
                         }
                         break;
                     case "Is Less Than":
-                        if (nmbr && Convert.ToDecimal(atValue) < Convert.ToDecimal(pValue))
+                        if (bothNumeric && Convert.ToDecimal(fieldValue) < Convert.ToDecimal(ruleValue))
                             currentrule = true;
                         else
-                        if (date && Convert.ToDateTime(atValue) < Convert.ToDateTime(pValue))
+                        if (bothDates && Convert.ToDateTime(fieldValue) < Convert.ToDateTime(ruleValue))
                             currentrule = true;
                         break;
                     case "Is Greater Than":
-                        if (nmbr && Convert.ToDecimal(atValue) > Convert.ToDecimal(pValue))
+                        if (bothNumeric && Convert.ToDecimal(fieldValue) > Convert.ToDecimal(ruleValue))
                             currentrule = true;
                         else
-                        if (date && Convert.ToDateTime(atValue) > Convert.ToDateTime(pValue))
+                        if (bothDates && Convert.ToDateTime(fieldValue) > Convert.ToDateTime(ruleValue))
                             currentrule = true;
                         break;
                     case "Is different from":
-                        if (nmbr)
-                            currentrule = Convert.ToDecimal(pValue) != Convert.ToDecimal(atValue);
+                        if (bothNumeric)
+                            currentrule = Convert.ToDecimal(ruleValue) != Convert.ToDecimal(fieldValue);
                         else
-                        if (date)
-                            currentrule = Convert.ToDateTime(pValue) != Convert.ToDateTime(atValue);
+                        if (bothDates)
+                            currentrule = Convert.ToDateTime(ruleValue) != Convert.ToDateTime(fieldValue);
                         else
-                        if (atValue != null && !pValue.ToLower().Equals(atValue.ToString().ToLower()))
+                        if (fieldValue != null && !ruleValue.ToLower().Equals(fieldValue.ToString().ToLower()))
                      currentrule = true;
                         break;
                     case "Is Changed":
@@ -356,28 +350,28 @@ namespace ObroBex.ProjectEngine
 
                 if (joinRule.Equals(""))
                 {
-                    reverdv = currentrule;
+                    result = currentrule;
                 }
 
                 if (joinRule.Equals("AND"))
                 {
-                    reverdv = reverdv && currentrule ? true : false;
+                    result = result && currentrule;
                 }
                 else
                     if (joinRule.Equals("OR"))
                     {
-                        reverdv = reverdv || currentrule ? true : false;
+                        result = result || currentrule;
                     }
 
                 joinRule = ruleProp[4];
             }
-            if (!joinRule.Equals("THEN")) reverdv = false;
-            return reverdv;
+            if (!joinRule.Equals("THEN")) result = false;
+            return result;
         }
-        private void ExecuteRule(string RuleString2)
+        private void ExecuteRule(string actionsText)
         {
 
-            string[] actions = RuleString2.Split('\n');
+            string[] actions = actionsText.Split('\n');
 
 
             foreach (string actionString in actions)
@@ -386,7 +380,6 @@ namespace ObroBex.ProjectEngine
                 {
                     string[] paramString = actionString.Split('\t');
                     string action = paramString[0];
-                    int affectedObjectId = affectedObject.EUID;
                     ProjectBase ObjecttoAffect = affectedObject;
 
                     if (paramString[1] == "Summary task" && (affectedObject as Task).Parent == null)
@@ -398,7 +391,7 @@ namespace ObroBex.ProjectEngine
                     else
                         if(paramString[1]=="Project")
                      ObjecttoAffect=Project.ActiveProject;
-                    object atValue = GetObjectValue(paramString[2], affectedObject);
+                    object fieldValue = GetObjectValue(paramString[2], affectedObject);
 
                     OBJValue vParser = new OBJValue();
                     vParser.Parse(paramString[4]);
@@ -408,7 +401,7 @@ namespace ObroBex.ProjectEngine
                             SetObjectValue(paramString[2], vParser.Values[0], ObjecttoAffect);
                             break;
                         case "Add":
-                            if ((!Helper.IsNumeric(vParser.Values[0])) || (!Helper.IsNumeric(atValue)))
+                            if ((!Helper.IsNumeric(vParser.Values[0])) || (!Helper.IsNumeric(fieldValue)))
                                 continue;
                             break;
                         case "Multiply":
@@ -418,56 +411,53 @@ namespace ObroBex.ProjectEngine
                         case "Divide":
                             break;
                         case "Sum":
-                            decimal Numbers = 0;
-                            foreach (string aff in vParser.Values)
+                            decimal sum = 0;
+                            foreach (string fieldName in vParser.Values)
                             {
-                                string Affect = (string)aff;
-                                object value = GetObjectValue(Affect, affectedObject);
+                                object value = GetObjectValue(fieldName, affectedObject);
                                 if (value != null && Helper.IsNumeric(value))
                                 {
-                                    Numbers += Convert.ToDecimal(value);
+                                    sum += Convert.ToDecimal(value);
                                 }
 
                             }
-                            SetObjectValue(paramString[2], Numbers, ObjecttoAffect);
+                            SetObjectValue(paramString[2], sum, ObjecttoAffect);
                             break;
                         case "And":
-                            bool bnd = true;
-                            foreach (string aff in vParser.Values)
+                            bool allTrue = true;
+                            foreach (string fieldName in vParser.Values)
                             {
-                                string Affect = (string)aff;
-                                object value = GetObjectValue(Affect, affectedObject);
+                                object value = GetObjectValue(fieldName, affectedObject);
                                 if (value.GetType().ToString().EndsWith("Boolean"))
-                                    bnd = bnd && (bool)value;
+                                    allTrue = allTrue && (bool)value;
                                 else
-                                    bnd = false;
-                                if (!bnd)
+                                    allTrue = false;
+                                if (!allTrue)
                                 {
                                     break;
                                 }
 
 
                             }
-                            SetObjectValue(paramString[2], bnd, ObjecttoAffect);
+                            SetObjectValue(paramString[2], allTrue, ObjecttoAffect);
                             break;
                         case "Or":
-                            bool or = false;
-                            foreach (string aff in vParser.Values)
+                            bool anyTrue = false;
+                            foreach (string fieldName in vParser.Values)
                             {
-                                string Affect = (string)aff;
-                                object value = GetObjectValue(Affect, affectedObject);
+                                object value = GetObjectValue(fieldName, affectedObject);
                                 if (value.GetType().ToString().EndsWith("Boolean"))
-                                    or = (bool)value;
+                                    anyTrue = (bool)value;
                                 else
-                                    or = false;
-                                if (or)
+                                    anyTrue = false;
+                                if (anyTrue)
                                 {
                                     break;
                                 }
 
 
                             }
-                            SetObjectValue(paramString[2], or, ObjecttoAffect);
+                            SetObjectValue(paramString[2], anyTrue, ObjecttoAffect);
                             break;
 
                     }
@@ -485,31 +475,31 @@ namespace ObroBex.ProjectEngine
             {
                 if (rule.Equals("_CONDITION__ACTION_") || rule.Equals("_ACTION_")) continue;
                 string ruleName = rule.Substring(0, rule.IndexOf("_CONDITION_"));
-                string ruleparams = rule.Replace(ruleName + "_CONDITION_", "");
-                string ruleParams = ruleparams.Substring(0, ruleparams.IndexOf("\n_ACTION_"));
+                string ruleBody = rule.Replace(ruleName + "_CONDITION_", "");
+                string conditions = ruleBody.Substring(0, ruleBody.IndexOf("\n_ACTION_"));
 
 
                 if (Field != null)
                     Field = Field.Replace("_", " ");
                 
-                    if (Field == null || ruleParams.IndexOf(Field) > 0)
+                    if (Field == null || conditions.IndexOf(Field) > 0)
                     {
-                        if (ParseCondition(ruleParams))
+                        if (ParseCondition(conditions))
                         {
-                            int indexOff = ruleparams.Length;
-                            if (ruleparams.IndexOf("\n_OTHERWISE_") > 0) indexOff = ruleparams.IndexOf("\n_OTHERWISE_");
-                            string RuleString = ruleparams.Substring(ruleparams.IndexOf("\n_ACTION_"), indexOff - ruleparams.IndexOf("\n_ACTION_"));
-                            RuleString = RuleString.Replace("\n_ACTION_", "");
-                            ExecuteRule(RuleString);
+                            int actionsEnd = ruleBody.Length;
+                            if (ruleBody.IndexOf("\n_OTHERWISE_") > 0) actionsEnd = ruleBody.IndexOf("\n_OTHERWISE_");
+                            string actionsText = ruleBody.Substring(ruleBody.IndexOf("\n_ACTION_"), actionsEnd - ruleBody.IndexOf("\n_ACTION_"));
+                            actionsText = actionsText.Replace("\n_ACTION_", "");
+                            ExecuteRule(actionsText);
                         }
                         else
                         {
 
-                            if (ruleparams.IndexOf("\n_OTHERWISE_") > 0)
+                            if (ruleBody.IndexOf("\n_OTHERWISE_") > 0)
                             {
-                                string RuleString = ruleparams.Substring(ruleparams.IndexOf("\n_OTHERWISE_"), ruleparams.Length - ruleparams.IndexOf("\n_OTHERWISE_"));
-                                RuleString = RuleString.Replace("\n_OTHERWISE_", "");
-                                ExecuteRule(RuleString);
+                                string actionsText = ruleBody.Substring(ruleBody.IndexOf("\n_OTHERWISE_"), ruleBody.Length - ruleBody.IndexOf("\n_OTHERWISE_"));
+                                actionsText = actionsText.Replace("\n_OTHERWISE_", "");
+                                ExecuteRule(actionsText);
                             }
                         }
 

@@ -10,11 +10,11 @@ namespace ObroBex.ProjectEngine
             get { return workingDate; }
             set { workingDate = value; }
         }
-        private decimal hour;
+        private decimal hours;
         public decimal Hours 
         {
-            get { return hour; }
-            set { hour = value; }
+            get { return hours; }
+            set { hours = value; }
         }
         private decimal overtime;
         public decimal Overtime

@@ -7,8 +7,8 @@ namespace ObroBex.ProjectEngine
     {
         #region Constructor/Destructor
 
-        private int utilID;
-        private string utilName;
+        private int userId;
+        private string userName;
         private decimal unittotal;
         private DateTime day;
 
@@ -18,16 +18,16 @@ namespace ObroBex.ProjectEngine
         /// </summary>
         public int userID
         {
-            get { return utilID; }
-            set { utilID = value; }
+            get { return userId; }
+            set { userId = value; }
         }
         /// <summary>
         /// Gets and sets the Name
         /// </summary>
         public string Name
         {
-            get { return utilName; }
-            set { utilName = value; }
+            get { return userName; }
+            set { userName = value; }
         }
         /// <summary>
         /// Gets and sets the UnitTotal
