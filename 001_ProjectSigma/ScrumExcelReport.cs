@@ -53,65 +53,65 @@ namespace ObroBex
                 i++;
 
                 //CreatePoint
-                int PointX = 2;
-                int PointBX = 2;
-                int PointD = 2;
-                int PointDy = 5;
-                int PointT = 2;
-                int PointTy = 11;
-                int PointC = 2;
-                int PointCy = 8;
+                int todoRow = 2;
+                int todoColumn = 2;
+                int doingRow = 2;
+                int doingColumn = 5;
+                int testedRow = 2;
+                int testedColumn = 11;
+                int doneRow = 2;
+                int doneColumn = 8;
 
                 //write point on board
                 foreach (Task tsk in sprint.Children.Where(it =>it.Status!=ScrumStatus.Not_Scrum && it.Status!=ScrumStatus.SPRINT).OrderBy(it => it.Status))
                 {
-                    int X = 0;
-                    int Y = 0;
+                    int row = 0;
+                    int column = 0;
 
                     switch(tsk.Status)
                     {
                         case ScrumStatus.ToDo:
-                            X=PointX;
-                            Y=PointBX;
+                            row=todoRow;
+                            column=todoColumn;
                             break;
 
                         case ScrumStatus.Doing:
-                            X=PointD;
-                            Y=PointDy;
+                            row=doingRow;
+                            column=doingColumn;
                             break;
 
                         case ScrumStatus.Tested:
-                            X=PointT;
-                            Y=PointTy;
+                            row=testedRow;
+                            column=testedColumn;
                             break;
 
                         case ScrumStatus.Done:
-                            X=PointC;
-                            Y=PointCy;
+                            row=doneRow;
+                            column=doneColumn;
                             break;
                     }
 
                     //write Point on board
-                    ExportToFullScrumBoards(tsk, excelSheet, ref X, Y);
+                    ExportToFullScrumBoards(tsk, excelSheet, ref row, column);
 
 
                     //update position
                     switch (tsk.Status)
                     {
                         case ScrumStatus.ToDo:
-                            PointX = X;
+                            todoRow = row;
                             break;
 
                         case ScrumStatus.Doing:
-                            PointD = X;
+                            doingRow = row;
                             break;
 
                         case ScrumStatus.Tested:
-                            PointT = X;
+                            testedRow = row;
                             break;
 
                         case ScrumStatus.Done:
-                            PointC = X;
+                            doneRow = row;
                             break;
                     }
 
@@ -129,7 +129,7 @@ namespace ObroBex
 
 
             // start the file
-            System.Diagnostics.Process SHKernelProcess = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
 
             //close the excel
             foreach (object obj in ObjList)
@@ -149,13 +149,11 @@ namespace ObroBex
             TimeSpan tsstart = current - projectbase.Start;
             TimeSpan tsfinish = projectbase.Finish - projectbase.Start;
 
-            double percentcomplete = tsstart.TotalHours / tsfinish.TotalHours;
 
             decimal work = projectbase.ActualWork;
             decimal TotalDay = projectbase.DayDuration;
 
-            double hourToAdd = 0;
-            hourToAdd = (tsfinish.TotalHours / 20);
+            double hourToAdd = (tsfinish.TotalHours / 20);
 
             decimal PV = TotalDay > 0 ? projectbase.PV_BCWS / TotalDay : 0;
 
@@ -232,7 +230,7 @@ namespace ObroBex
             ExcelApp.Quit();
 
             // start the file
-            System.Diagnostics.Process SHKernelProcess = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
         }
 
         internal void CreateEarnvalue(ProjectBase tsk,int i)
@@ -397,15 +395,15 @@ namespace ObroBex
 
                 //create colour for elements
                 i = 4;
-                foreach (Task tasks in sprint.Children.Where(it => it.Status != ScrumStatus.SPRINT && it.EUID >0).OrderBy(it => it.Status))
+                foreach (Task task in sprint.Children.Where(it => it.Status != ScrumStatus.SPRINT && it.EUID >0).OrderBy(it => it.Status))
                 {
-                    excelSheet.Cells[i, 1] = tasks.ID;
-                    excelSheet.Cells[i, 2] = tasks.Name;
-                    excelSheet.Cells[i, 3] = tasks.Start;
-                    excelSheet.Cells[i, 4] = tasks.Note;
+                    excelSheet.Cells[i, 1] = task.ID;
+                    excelSheet.Cells[i, 2] = task.Name;
+                    excelSheet.Cells[i, 3] = task.Start;
+                    excelSheet.Cells[i, 4] = task.Note;
                     ((Excel.Range)excelSheet.Cells[i, 4]).EntireRow.RowHeight = Project.ActiveProject.ScrumNoteHeight ;
-                    excelSheet.Cells[i, 5] =  Project.ActiveProject.ScrumETCShow == 0 ? tasks.RemainingWork.ToString() : tasks.WorkPercent.ToString() + "%";
-                    excelSheet.Cells[i, 6] = tasks.Status.ToString();
+                    excelSheet.Cells[i, 5] =  Project.ActiveProject.ScrumETCShow == 0 ? task.RemainingWork.ToString() : task.WorkPercent.ToString() + "%";
+                    excelSheet.Cells[i, 6] = task.Status.ToString();
 
                     Xa = excelSheet.Cells[i, 2];
                     Xb = excelSheet.Cells[i, 6];
@@ -420,7 +418,7 @@ namespace ObroBex
 
 
 
-                    switch (tasks.Status)
+                    switch (task.Status)
                     {
                         case ScrumStatus.ToDo:
                             excelSheet.get_Range(Xa, Xb).Cells.Interior.Color =  ColorTranslator.ToOle(System.Drawing.Color.Orange);
@@ -455,7 +453,7 @@ namespace ObroBex
 
 
             // start the file
-            System.Diagnostics.Process SHKernelProcess = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
 
             //close the excel
             foreach (object obj in ObjList)
@@ -464,21 +462,21 @@ namespace ObroBex
 
         }
 
-        private void ExportToFullScrumList(Task Sprint, Excel.Worksheet ws,ref int x, int y)
+        private void ExportToFullScrumList(Task item, Excel.Worksheet ws,ref int x, int y)
         {
             x = x + 1;
             object Xa = ws.Cells[x, y];
 
             ws.Cells[x, y] = "Sprint:";
-            ws.Cells[x, y + 1] = Sprint.Name;
+            ws.Cells[x, y + 1] = item.Name;
             x = x + 1;
 
             ws.Cells[x, y] = "Start:";
-            ws.Cells[x, y + 1] = Sprint.Start;
+            ws.Cells[x, y + 1] = item.Start;
             x = x + 1;
 
             ws.Cells[x, y] = "User Story:";
-            ws.Cells[x, y + 1] = Sprint.Note;
+            ws.Cells[x, y + 1] = item.Note;
             ((Excel.Range)ws.Cells[x, y]).EntireRow.RowHeight = Project.ActiveProject.ScrumNoteHeight;
             ((Excel.Range)ws.Cells[x, y]).VerticalAlignment =  Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignTop;
             ((Excel.Range)ws.Cells[x, y + 1]).VerticalAlignment =  Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignTop;
@@ -487,10 +485,10 @@ namespace ObroBex
 
 
             ws.Cells[x, y] = "ETC:";
-            ws.Cells[x, y + 1] = Sprint.RemainingWork;
+            ws.Cells[x, y + 1] = item.RemainingWork;
             x = x + 1;
             ws.Cells[x, y] = "Status:";
-            ws.Cells[x, y + 1] = Sprint.Status.ToString();
+            ws.Cells[x, y + 1] = item.Status.ToString();
 
             
             object Xc = ws.Cells[x, y + 1];
@@ -504,21 +502,21 @@ namespace ObroBex
             x = x + 1;
         }
 
-        private void ExportToFullScrumBoards(Task Sprint, Excel.Worksheet ws, ref int x, int y)
+        private void ExportToFullScrumBoards(Task item, Excel.Worksheet ws, ref int x, int y)
         {
             x = x + 1;
             object Xa = ws.Cells[x, y];
 
             ws.Cells[x, y] = "Sprint:";
-            ws.Cells[x, y + 1] = Sprint.Name;
+            ws.Cells[x, y + 1] = item.Name;
             x = x + 1;
 
             ws.Cells[x, y] = "Start:";
-            ws.Cells[x, y + 1] = Sprint.Start;
+            ws.Cells[x, y + 1] = item.Start;
             x = x + 1;
 
             ws.Cells[x, y] = "User Story:";
-            ws.Cells[x, y + 1] = Sprint.Note;
+            ws.Cells[x, y + 1] = item.Note;
 
             ((Excel.Range)ws.Cells[x, y]).EntireRow.RowHeight = Project.ActiveProject.ScrumNoteHeight;
 
@@ -529,10 +527,10 @@ namespace ObroBex
 
 
             ws.Cells[x, y] = "ETC:";
-            ws.Cells[x, y + 1] = Sprint.RemainingWork;
+            ws.Cells[x, y + 1] = item.RemainingWork;
             x = x + 1;
             ws.Cells[x, y] = "Status:";
-            ws.Cells[x, y + 1] = Sprint.Status.ToString();
+            ws.Cells[x, y + 1] = item.Status.ToString();
 
 
             object Xc = ws.Cells[x, y + 1];
@@ -640,11 +638,11 @@ namespace ObroBex
             int wscurent = 1;
             object missing = System.Reflection.Missing.Value;
             List<Task> lstask = Project.ActiveProject.GetAllTasks().Where(tsk => (SprintId == 0 || tsk.EUID == SprintId) && tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).ToList();
-            Task fsk = lstask.OrderBy(scr => scr.Start).FirstOrDefault();
-            Task lst = lstask.OrderBy(scr => scr.Finish).FirstOrDefault();
+            Task firstSprint = lstask.OrderBy(scr => scr.Start).FirstOrDefault();
+            Task firstFinishedSprint = lstask.OrderBy(scr => scr.Finish).FirstOrDefault();
             List<object> ObjList = new List<object>();
 
-            if (fsk != null && lst != null && SprintId == 0)
+            if (firstSprint != null && firstFinishedSprint != null && SprintId == 0)
             {
 
                 //create general summary
@@ -764,7 +762,7 @@ namespace ObroBex
          
 
             // start the file
-            System.Diagnostics.Process SHKernelProcess = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process excelProcess = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
 
             //release
             foreach (object sh in ObjList)
@@ -772,7 +770,7 @@ namespace ObroBex
 
         //wait until close
             if (SprintId > 0)
-                SHKernelProcess.WaitForExit();
+                excelProcess.WaitForExit();
 
         }
 
@@ -803,12 +801,12 @@ namespace ObroBex
             }
 
 
-            Task fsk = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary && tsk.EUID > 0).OrderBy(scr => scr.Start).FirstOrDefault();
-            Task lst = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary).OrderBy(scr => scr.Finish).LastOrDefault();
+            Task firstTask = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary && tsk.EUID > 0).OrderBy(scr => scr.Start).FirstOrDefault();
+            Task lastTask = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary).OrderBy(scr => scr.Finish).LastOrDefault();
 
 
             //Use Project
-            if (fsk != null && lst != null && UseProject)
+            if (firstTask != null && lastTask != null && UseProject)
             {
 
                 decimal work = Project.ActiveProject.GetAllTasks().Where(tsk => !tsk.IsSummary).Sum(tsk => tsk.Work);
@@ -831,7 +829,7 @@ namespace ObroBex
                 wsSHeet.get_Range(Xa, Xb).Cells.Font.Size = 20;
                 wsSHeet.get_Range(Xa, Xb).Cells.Font.Bold = true;
 
-                ExportToFullScrumExcel(fsk.Start, lst.Finish, workBase == 0 ? work : workBase, ActualWork, wsSHeet,false,0,graph);
+                ExportToFullScrumExcel(firstTask.Start, lastTask.Finish, workBase == 0 ? work : workBase, ActualWork, wsSHeet,false,0,graph);
                 wsSHeet.Activate();
 
             }// End General sheet 
@@ -869,7 +867,6 @@ namespace ObroBex
                     ObjList.Add(excelSheet);
 
 
-                    string name = "";
                 DateTime start = lstask.Where(tsk =>!tsk.IsMilestone).OrderBy(tsk => tsk.Start).First().Start;
                 DateTime finish = lstask.Where(tsk => !tsk.IsMilestone).OrderBy(tsk => tsk.Finish).Last().Finish;
                 decimal Work = 0;
@@ -939,14 +936,14 @@ namespace ObroBex
                         excelSheet.get_Range(Xa, Xb).Cells.Font.Size = 20;
                         excelSheet.get_Range(Xa, Xb).Cells.Font.Bold = true;
 
-                        decimal Work = Ul.Where(asda => asda.ass.UserID == IDUser).Sum(asda => asda.ass.Work);
-                        decimal WorkBase = Ul.Where(asda => asda.ass.UserID == IDUser).Sum(asda => asda.ass.WorkBaselineWork);
+                        decimal Work = Ul.Where(row => row.ass.UserID == IDUser).Sum(row => row.ass.Work);
+                        decimal WorkBase = Ul.Where(row => row.ass.UserID == IDUser).Sum(row => row.ass.WorkBaselineWork);
                         decimal cost = (WorkBase == 0 ? Work : WorkBase) != 0 ? Project.ActiveProject.EstimateCost / (WorkBase == 0 ? Work : WorkBase) : 0;
-                        decimal ActualWork = Ul.Where(asda => asda.ass.UserID == IDUser).Sum(asda => asda.ass.ActualWork);
+                        decimal ActualWork = Ul.Where(row => row.ass.UserID == IDUser).Sum(row => row.ass.ActualWork);
 
 
-                        DateTime start = Ul.Where(asda => asda.ass.UserID == IDUser).OrderBy(asda => asda.ass.Start).First().ass.Start;
-                        DateTime finish = Ul.Where(asda => asda.ass.UserID == IDUser).OrderBy(asda => asda.ass.Finish).Last().ass.Finish;
+                        DateTime start = Ul.Where(row => row.ass.UserID == IDUser).OrderBy(row => row.ass.Start).First().ass.Start;
+                        DateTime finish = Ul.Where(row => row.ass.UserID == IDUser).OrderBy(row => row.ass.Finish).Last().ass.Finish;
 
                         ExportToFullScrumExcel(start, finish, WorkBase == 0 ? Work : WorkBase, ActualWork, excelSheet, false, 0 , graph  );
 
@@ -969,7 +966,7 @@ namespace ObroBex
             ExcelApp.Quit();
 
             // start the file
-            System.Diagnostics.Process SHKernelProcess = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
 
 
 
@@ -981,7 +978,7 @@ namespace ObroBex
 
         }
 
-        private void ExportToFullScrumExcel(object Object, bool sprint, Excel.Worksheet ws, bool burnUp, bool Graph)
+        private void ExportToFullScrumExcel(object source, bool sprint, Excel.Worksheet ws, bool burnUp, bool Graph)
         {
             string Letter = "D";
 
@@ -1005,8 +1002,8 @@ namespace ObroBex
             #region Content
             line++;
             #region BigContent
-            Type ot = Object.GetType();
-            DataTable dt = ot.Name == "User" ? GlobalData.GetDataSetBurnDownChart((User)Object) : GlobalData.GetDataSetBurnDownChart((ProjectBase)Object, true);
+            Type sourceType = source.GetType();
+            DataTable dt = sourceType.Name == "User" ? GlobalData.GetDataSetBurnDownChart((User)source) : GlobalData.GetDataSetBurnDownChart((ProjectBase)source, true);
 
             DataView myView = dt.DefaultView;
             myView.Sort = "date";
@@ -1083,7 +1080,7 @@ namespace ObroBex
             int firstrow = 2;
             int line = firstrow;
             int column = 1;
-            int DraftColumn= 1;
+            int BurnUpColumn= 1;
             int CostColumn = 1;
             #endregion
 
@@ -1128,7 +1125,7 @@ namespace ObroBex
             if (burnUp)
             {
                 ws.Cells[line - 1, column] = "Burn up Trend";
-                DraftColumn= column;
+                BurnUpColumn= column;
                 ws.Cells[line, column] = burnupTrend;
                 column++;
                 Letter = "E";
@@ -1202,7 +1199,7 @@ namespace ObroBex
                 ws.Cells[line, 3] = Predicted;
 
                 if (burnUp)
-                    ws.Cells[line, DraftColumn] = burnupTrend;
+                    ws.Cells[line, BurnUpColumn] = burnupTrend;
 
                 if (ActualCost > 0)
                     ws.Cells[line, CostColumn] = Actualvalue;

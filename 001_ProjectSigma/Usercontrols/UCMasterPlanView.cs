@@ -22,7 +22,7 @@ namespace ObroBex.Usercontrols
         {
             InitializeComponent();
             this.Load += new System.EventHandler(this.UCMasterPlanView_Load);
-            this.Resize += new EventHandler(UCAssignmentList_Resize);
+            this.Resize += new EventHandler(UCMasterPlanView_Resize);
             MasterPlanGantt.Grid.BackColor = Color.White;
             MasterPlanGantt.Grid.OnBeforeEditCell +=
                 new EditCellHandler(Grid_OnBeforeEditCell);
@@ -175,7 +175,7 @@ namespace ObroBex.Usercontrols
             beforeEdit.editAllowed = false;
         }
 
-        private void UCAssignmentList_Resize(object sender, EventArgs e)
+        private void UCMasterPlanView_Resize(object sender, EventArgs e)
         {
         }
 
@@ -257,7 +257,7 @@ namespace ObroBex.Usercontrols
                 //option 2 = end of week
                 case 2:
                     //ok now we need to check what day of the weeks it is and use the option end = 0 
-                    int AddDayDiff = 5 - (int)NewPoint.DayOfWeek;
+                    int AddDayDiff = (int)DayOfWeek.Friday - (int)NewPoint.DayOfWeek;
                     NewPoint = NewPoint.AddDays(AddDayDiff);
                     tsfinish = TimeSpan.FromHours((double)Projectobject.WorkFinish);
                     NewPoint = new DateTime(NewPoint.Year,
@@ -295,7 +295,7 @@ namespace ObroBex.Usercontrols
             else
             {
                 ReadyForUndo();
-                ObroBex.classes.BaseGantt.DataChanged(Projectobject, NewPoint, Convert.ToInt32(EUID), (int)Project.TaskColumns.Finish);
+                ObroBex.classes.BaseGantt.DataChanged(Projectobject, NewPoint, EUID, (int)Project.TaskColumns.Finish);
             }
         }
 
@@ -341,7 +341,7 @@ namespace ObroBex.Usercontrols
                 case 2:
                     //ok now we need to check what day of the weeks it is and use the option end = 0 
                     //option 2 = start of week
-                    int AddDayDiffback = (int)NewPoint.DayOfWeek - 1;
+                    int AddDayDiffback = (int)NewPoint.DayOfWeek - (int)DayOfWeek.Monday;
                     NewPoint = NewPoint.AddDays((AddDayDiffback * -1));
                      tsStart = TimeSpan.FromHours((double)Projectobject.WorkStart);
                     NewPoint = new DateTime(NewPoint.Year,

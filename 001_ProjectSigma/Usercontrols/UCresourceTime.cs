@@ -46,11 +46,11 @@ namespace ObroBex.Usercontrols
 
         void ressoursesheet_OnGridRedrawn(object sender, EventArgs e)
         {
-            GridNode topsheet = ressoursesheet.GridStructure.TopNode;
-            if(topsheet!=null)
+            GridNode topNode = ressoursesheet.GridStructure.TopNode;
+            if(topNode!=null)
             {
-                int taskid = (int)topsheet.GetCell(8).Content.Value;
-                GridNode node = FindNodeByRow(taskid, Detailview.GridStructure.RootNodes);
+                int row = (int)topNode.GetCell(8).Content.Value;
+                GridNode node = FindNodeByRow(row, Detailview.GridStructure.RootNodes);
                 if(node!=null)
                 Detailview.GridStructure.TopNode = node;
             }
@@ -58,45 +58,45 @@ namespace ObroBex.Usercontrols
      
       
        
-        private GridNode FillOneNode(GridNode DetailNode,GridNode parent,bool FillLeft,string Name, CellLayout layout)
+        private GridNode FillOneNode(GridNode rightNode,GridNode leftNode,bool FillLeft,string Name, CellLayout layout)
         {
 
-            GridNode grid = newgrid.RootNodes.AddNode();
+            GridNode printNode = newgrid.RootNodes.AddNode();
             for (int i = 0; i < 8; i++)
             {
 
                 if (FillLeft)
-                    grid.GetCell(i).Content.Value = parent.GetCell(i).Content.Value;
+                    printNode.GetCell(i).Content.Value = leftNode.GetCell(i).Content.Value;
 
-                grid.GetCell(i).Layout = layout;
+                printNode.GetCell(i).Layout = layout;
             }
 
             CellLayout wlayout = new CellLayout();
             wlayout.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
             wlayout.BackgroundColor = Color.FromKnownColor(KnownColor.LightGray);
             wlayout.BackgroundUse = true;
-            grid.GetCell(9).Layout = wlayout;
+            printNode.GetCell(9).Layout = wlayout;
 
-            grid.GetCell(9).Content.Value = Name;
+            printNode.GetCell(9).Content.Value = Name;
      
 
-            AddDetail(grid, DetailNode, layout);
+            AddDetail(printNode, rightNode, layout);
             
-            return grid;
+            return printNode;
 
 
         }
         
-        private void FillGridNodesPrint(GridNodes Leftgrids,GridNodes Rightgrids,bool isFirstLevel)
+        private void FillGridNodesPrint(GridNodes leftNodes,GridNodes rightNodes,bool isFirstLevel)
         {
             bool odd = true;
          
             int count = 0;
 
-            for (int i = 0; i < Leftgrids.Count; i++)
+            for (int i = 0; i < leftNodes.Count; i++)
             {
                 
-                GridNode left = Leftgrids[i];
+                GridNode left = leftNodes[i];
                 
                 
                 CellLayout layout = new CellLayout();
@@ -114,18 +114,18 @@ namespace ObroBex.Usercontrols
                     layout = left.GetCell(7).Layout;
                
                
-                 GridNode right = Rightgrids[i + count];
+                 GridNode right = rightNodes[i + count];
 
                  FillOneNode(right, left, true, "Work", layout);
                     
 
-                 right = Rightgrids[i + count+1];
+                 right = rightNodes[i + count+1];
                 FillOneNode(right, left, false, "Actual Work", layout);
 
                 
                 GridNodes TimeRight = right.SubNodes;
 
-                right = Rightgrids[i + count+2];
+                right = rightNodes[i + count+2];
                 GridNode unit = FillOneNode(right, left, false, "units", layout);
                 if (IsTaskUsage)
                     unit.Visible = false;
@@ -150,19 +150,17 @@ namespace ObroBex.Usercontrols
            
             newgrid.RootNodes.Clear();
             newgrid.Columns.Clear();
-            GridColumn newcol,col;
-            foreach (GridColumn col1 in ressoursesheet.Columns)
+            GridColumn newcol;
+            foreach (GridColumn col in ressoursesheet.Columns)
             {
-                col = col1;
                 
                 newcol = newgrid.Columns.AddNew(CellType.Text);
                 newcol.Title = col.Title;
                 newcol.Width = col.Width;
                 newcol.Hide = col.Hide;
             }
-            foreach (GridColumn col1 in Detailview.Columns)
+            foreach (GridColumn col in Detailview.Columns)
             {
-                col = col1;
 
                 newcol = newgrid.Columns.AddNew(CellType.Text);
                 newcol.Title = col.Title;
@@ -244,7 +242,7 @@ namespace ObroBex.Usercontrols
         private void pda_PrintPage__(object sender, PrintPageEventArgs ev)
         {
             bool HasMorePages = false;
-            Rectangle vPrintArea = Rectangle.FromLTRB(5, 5, (int)ev.MarginBounds.Right - 5, (int)ev.MarginBounds.Bottom - 10);
+            Rectangle vPrintArea = Rectangle.FromLTRB(5, 5, ev.MarginBounds.Right - 5, ev.MarginBounds.Bottom - 10);
             newgrid.PrintPage(ev.Graphics, vPrintArea, ref HasMorePages);
             foreach (GridColumn col in newgrid.Columns)
             {
@@ -272,7 +270,7 @@ namespace ObroBex.Usercontrols
         {
         
             bool HasMorePages = false;
-            Rectangle vPrintArea = Rectangle.FromLTRB(5, 5, (int)ev.MarginBounds.Right-5, (int)ev.MarginBounds.Bottom-5);
+            Rectangle vPrintArea = Rectangle.FromLTRB(5, 5, ev.MarginBounds.Right-5, ev.MarginBounds.Bottom-5);
 
             bool right;
 
@@ -298,8 +296,8 @@ namespace ObroBex.Usercontrols
 
                 if (!right)
                 {
-                    int Sheetwaith = newgrid.ScrollbarNodes.Maximum*20;
-                    if ((ev.MarginBounds.Bottom) * CountY < Sheetwaith && newgrid.ScrollbarNodes.Maximum<newgrid.RootNodes.Count)
+                    int sheetHeight = newgrid.ScrollbarNodes.Maximum*20;
+                    if ((ev.MarginBounds.Bottom) * CountY < sheetHeight && newgrid.ScrollbarNodes.Maximum<newgrid.RootNodes.Count)
                     {
                         newgrid.ScrollbarNodes.Value = (ev.MarginBounds.Bottom * CountY) / 20;
                         CountY++;
@@ -371,7 +369,6 @@ namespace ObroBex.Usercontrols
         
         private void Detailview_OnGridRedrawn(object sender, EventArgs e)
         {
-           int i = 0;
         }
 
        #region scroll events
@@ -442,12 +439,12 @@ namespace ObroBex.Usercontrols
             GridNode Detailnode = Detailview.GridStructure.TopNode;
 
 
-            var agg = Projectobject.GetAllAssignments().Where(allass => TaskEUID == 0 ||  allass.TaskEUID == TaskEUID).ToList();
+            var taskAssignments = Projectobject.GetAllAssignments().Where(allass => TaskEUID == 0 ||  allass.TaskEUID == TaskEUID).ToList();
             
             var assignments = from user in Projectobject.Users
-                              join ass in agg
+                              join ass in taskAssignments
                               on user.Userid equals ass.UserID
-                              join tsk in Projectobject.GetAllTasks().Where(allass => TaskEUID == 0 || allass.EUID == TaskEUID).ToList()
+                              join tsk in Projectobject.GetAllTasks().Where(tsk => TaskEUID == 0 || tsk.EUID == TaskEUID).ToList()
                               on ass.TaskEUID equals tsk.EUID
                               select new { user, ass, tsk };
             lastid = 0;
@@ -473,10 +470,8 @@ namespace ObroBex.Usercontrols
                 int leftsideid = IsTaskUsage ? a.tsk.EUID : a.user.Userid;
                 int rightsideid = IsTaskUsage ? a.user.Userid : a.tsk.EUID;
 
-                string leftsideName = "";
-                string rightsideName = "";
-                leftsideName = IsTaskUsage ? a.user.Name + " " + a.user.LastName : a.tsk.Name;
-                rightsideName = IsTaskUsage ? a.tsk.Name : a.user.Name + " " + a.user.LastName;
+                string rightsideName = IsTaskUsage ? a.user.Name + " " + a.user.LastName : a.tsk.Name;
+                string leftsideName = IsTaskUsage ? a.tsk.Name : a.user.Name + " " + a.user.LastName;
 
                 if (lastid != leftsideid)
                 {
@@ -493,7 +488,7 @@ namespace ObroBex.Usercontrols
                     node.GetCell(0).Layout = Layout;
 
                     node.GetCell(2).Layout = Layout;
-                    node.GetCell(2).Content.Value = rightsideName;
+                    node.GetCell(2).Content.Value = leftsideName;
                     node.GetCell(1).Layout = Layout;
                     node.GetCell(3).Layout = Layout;
                     node.GetCell(4).Layout = Layout;
@@ -513,12 +508,12 @@ namespace ObroBex.Usercontrols
                     }
                     else
                     {
-                        var asss = Projectobject.GetAllAssignments().Where(ass => ass.UserID == lastid);
-                        node.GetCell(3).Content.Value = asss.OrderBy(ass => ass.Start).First().Start;
-                        node.GetCell(4).Content.Value = asss.OrderBy(ass => ass.Finish).Last().Finish;
-                        node.GetCell(5).Content.Value = Math.Round(asss.Sum(ass=>ass.Work), 2).ToString() + "h";
-                        node.GetCell(6).Content.Value = Math.Round(asss.Sum(ass => ass.ActualWork)).ToString() + "h";
-                        node.GetCell(7).Content.Value = Math.Round(asss.Sum(ass => ass.RemainingWork)).ToString() + "h";
+                        var userAssignments = Projectobject.GetAllAssignments().Where(ass => ass.UserID == lastid);
+                        node.GetCell(3).Content.Value = userAssignments.OrderBy(ass => ass.Start).First().Start;
+                        node.GetCell(4).Content.Value = userAssignments.OrderBy(ass => ass.Finish).Last().Finish;
+                        node.GetCell(5).Content.Value = Math.Round(userAssignments.Sum(ass=>ass.Work), 2).ToString() + "h";
+                        node.GetCell(6).Content.Value = Math.Round(userAssignments.Sum(ass => ass.ActualWork)).ToString() + "h";
+                        node.GetCell(7).Content.Value = Math.Round(userAssignments.Sum(ass => ass.RemainingWork)).ToString() + "h";
  
                     }
                     node.GetCell(8).Content.Value = countNode;
@@ -542,7 +537,7 @@ namespace ObroBex.Usercontrols
 
                 wheretoadd.GetCell(0).Content.Value = leftsideid;
                 wheretoadd.GetCell(1).Content.Value = rightsideid;
-                wheretoadd.GetCell(2).Content.Value = leftsideName;
+                wheretoadd.GetCell(2).Content.Value = rightsideName;
                 wheretoadd.GetCell(3).Content.Value = a.ass.Start;
                 wheretoadd.GetCell(4).Content.Value = a.ass.Finish;
                 wheretoadd.GetCell(5).Content.Value = Math.Round(a.ass.Work, 2).ToString() + "h";
@@ -555,7 +550,7 @@ namespace ObroBex.Usercontrols
 
 
             ressoursesheet.GridStructure.TopNode = topnode;
-            Detailnode = Detailview.GridStructure.TopNode = Detailnode;
+            Detailview.GridStructure.TopNode = Detailnode;
 
 
 
@@ -621,38 +616,38 @@ namespace ObroBex.Usercontrols
                 if(!parent)
                     assignments.RemoveAll(ass => !((IsTaskUsage ? ass.UserID : ass.TaskEUID) == Secondid));
 
-                decimal WorkValue = 0;
-                decimal ActWorkValue = 0;
+                decimal actualHours = 0;
+                decimal plannedHours = 0;
                 decimal unit = 0;
                 wgn.GetCell(index).Layout = layout;
                 agn.GetCell(index).Layout = layout;
                 ugn.GetCell(index).Layout = layout;
                 foreach (Assignments item in assignments.Where(ass => ass.Start.Date <= dt.Date && ass.Finish.Date >= dt.Date))
                 {
-                    WorkValue += item.TimeScaleData.Where(tsd => tsd.WorkingDate.Date == dt).Sum(tsd => tsd.Hours);
+                    actualHours += item.TimeScaleData.Where(tsd => tsd.WorkingDate.Date == dt).Sum(tsd => tsd.Hours);
 
                     double hours =0;
 
                     if (item.Start.Date == dt.Date && item.Start.Date == item.Finish.Date)
                     {
                         hours = (item.Finish - item.Start).TotalHours;
-                        ActWorkValue += (decimal)hours;
+                        plannedHours += (decimal)hours;
 
                     }
                     else if (item.Start.Date == dt.Date)
                     {
                         hours = item.Start.Hour + item.Start.Minute / 60.0;
-                        ActWorkValue += Projectobject.WorkFinish - (decimal)hours;
+                        plannedHours += Projectobject.WorkFinish - (decimal)hours;
 
                     }
                     else if (item.Finish.Date == dt.Date)
                     {
                         hours = item.Finish.Hour + item.Finish.Minute / 60.0;
-                        ActWorkValue += (decimal)hours - Projectobject.WorkStart;
+                        plannedHours += (decimal)hours - Projectobject.WorkStart;
                     }
                     else if (item.Start.Date < dt.Date && item.Finish.Date > dt.Date)
                     {
-                        ActWorkValue += Projectobject.WorkingHours;
+                        plannedHours += Projectobject.WorkingHours;
                     }
 
                     var UserAlloc = Projectobject.UserAllocation.FirstOrDefault(usa => usa.userID == item.UserID && usa.Day == dt.Date);
@@ -690,26 +685,25 @@ namespace ObroBex.Usercontrols
 
 
 
-                if (WorkValue > 0)
+                if (actualHours > 0)
                 {
-                    agn.GetCell(index).Content.Value = Math.Round(WorkValue, 2).ToString() + "h";
+                    agn.GetCell(index).Content.Value = Math.Round(actualHours, 2).ToString() + "h";
                    
                 }
 
-                if (ActWorkValue > 0)
+                if (plannedHours > 0)
                 {
 
-                    wgn.GetCell(index).Content.Value = Math.Round(ActWorkValue, 2).ToString() + "h";
+                    wgn.GetCell(index).Content.Value = Math.Round(plannedHours, 2).ToString() + "h";
                   
                 }
 
                 ugn.GetCell(index).Content.Value = unit.ToString() + "%";
             }
 
-            GridNode fn = IsTaskUsage ?agn:ugn;
 
 
-            return fn;
+            return IsTaskUsage ? agn : ugn;
         }
 
         Dictionary<DateTime, int> Index = new Dictionary<DateTime, int>();
@@ -717,48 +711,48 @@ namespace ObroBex.Usercontrols
         {
             Detailview.GridStructure.Columns.Clear();
 
-            GridColumn gcss;
+            GridColumn column;
 
-            gcss = Detailview.GridStructure.Columns.AddNew(CellType.Text);
-            gcss.ReadOnly = true;
-            gcss.Width = 120;
-            gcss.Title = "";
-            gcss.AllowMove = false;
-            gcss.LayoutName = "Default";
+            column = Detailview.GridStructure.Columns.AddNew(CellType.Text);
+            column.ReadOnly = true;
+            column.Width = 120;
+            column.Title = "";
+            column.AllowMove = false;
+            column.LayoutName = "Default";
 
-            gcss = Detailview.GridStructure.Columns.AddNew(CellType.Text);
-            gcss.ReadOnly = true;
-            gcss.Hide = true;
-            gcss.Width = 20;
-            gcss.Title = "[+]";
-            gcss.Tree = true;
-            gcss.AllowMove = false;
-            gcss.LayoutName = "Default";
+            column = Detailview.GridStructure.Columns.AddNew(CellType.Text);
+            column.ReadOnly = true;
+            column.Hide = true;
+            column.Width = 20;
+            column.Title = "[+]";
+            column.Tree = true;
+            column.AllowMove = false;
+            column.LayoutName = "Default";
 
-            gcss = Detailview.GridStructure.Columns.AddNew(CellType.Text);
-            gcss.ReadOnly = true;
-            gcss.Hide = true;
-            gcss.Width = 80;
-            gcss.Title = "FirstId";
-            gcss.AllowMove = false;
-            gcss.LayoutName = "Default";
+            column = Detailview.GridStructure.Columns.AddNew(CellType.Text);
+            column.ReadOnly = true;
+            column.Hide = true;
+            column.Width = 80;
+            column.Title = "FirstId";
+            column.AllowMove = false;
+            column.LayoutName = "Default";
 
 
-            gcss = Detailview.GridStructure.Columns.AddNew(CellType.Text);
-            gcss.ReadOnly = true;
-            gcss.Hide = true;
-            gcss.Width = 80;
-            gcss.Title = "secondif";
-            gcss.AllowMove = false;
-            gcss.LayoutName = "Default";
+            column = Detailview.GridStructure.Columns.AddNew(CellType.Text);
+            column.ReadOnly = true;
+            column.Hide = true;
+            column.Width = 80;
+            column.Title = "secondif";
+            column.AllowMove = false;
+            column.LayoutName = "Default";
 
-            gcss = Detailview.GridStructure.Columns.AddNew(CellType.Text);
-            gcss.ReadOnly = true;
-            gcss.Hide = true;
-            gcss.Width = 80;
-            gcss.Title = "id";
-            gcss.AllowMove = false;
-            gcss.LayoutName = "Default";
+            column = Detailview.GridStructure.Columns.AddNew(CellType.Text);
+            column.ReadOnly = true;
+            column.Hide = true;
+            column.Width = 80;
+            column.Title = "id";
+            column.AllowMove = false;
+            column.LayoutName = "Default";
 
 
             int columnIndex = 5;
@@ -766,19 +760,19 @@ namespace ObroBex.Usercontrols
             for (DateTime dt = Start.Date; dt <= Finish.Date; dt = dt.AddDays(1))
             {
                 Index.Add(dt, columnIndex);
-                gcss = Detailview.GridStructure.Columns.AddNew(CellType.Text);
+                column = Detailview.GridStructure.Columns.AddNew(CellType.Text);
                 columnIndex++;
 
 
-                gcss.Width = 75;
-                gcss.Title = dt.ToShortDateString();
-                gcss.AllowMove = false;
+                column.Width = 75;
+                column.Title = dt.ToShortDateString();
+                column.AllowMove = false;
 
                 CellLayout layout = new CellLayout();
                 layout.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
-                gcss.ColumnCell.Layout = layout;
-                gcss.Layout.HorzAlign = StringAlignment.Center;
-                gcss.Layout.VertAlign = StringAlignment.Center;
+                column.ColumnCell.Layout = layout;
+                column.Layout.HorzAlign = StringAlignment.Center;
+                column.Layout.VertAlign = StringAlignment.Center;
 
                 
             }
