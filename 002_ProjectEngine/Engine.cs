@@ -161,8 +161,8 @@ namespace ObroBex.ProjectEngine
             var allValues = Enum.GetValues(typeof(TaskColumns));
             foreach (TaskColumns value in allValues)
             {
-                string Name = Enum.GetName(typeof(TaskColumns), value);
-                bool b = false;
+                string columnName = Enum.GetName(typeof(TaskColumns), value);
+                bool hide = false;
                 switch (value)
                 {
                     case TaskColumns.Unit:
@@ -238,10 +238,10 @@ namespace ObroBex.ProjectEngine
                     case TaskColumns.Planned_Value:
                     case TaskColumns.Estimated_Finish:
                     case TaskColumns.Delay_Percent:
-                        if (Refresh) b = true;
+                        if (Refresh) hide = true;
                         break;
                 }
-                if (Refresh) AddColumns(value, Name, 0, b);
+                if (Refresh) AddColumns(value, columnName, 0, hide);
                 else UpdateColumn(value);
             }
         }
@@ -330,11 +330,9 @@ namespace ObroBex.ProjectEngine
             else if ((value >= TaskColumns.Text1 && value <= TaskColumns.Text10) || (value >= TaskColumns.YesNo1 && value <= TaskColumns.YesNo10))
             {
                 string field = value + "Enabled";
-                Type t = TaskCustomFieldsTitle.GetType();
-                var properti = t.GetField(field);
-                var Referencevalue = properti.GetValue(TaskCustomFieldsTitle);
-                bool state = (bool)Referencevalue;
-                if (state)
+                var enabledField = TaskCustomFieldsTitle.GetType().GetField(field);
+                bool enabled = (bool)enabledField.GetValue(TaskCustomFieldsTitle);
+                if (enabled)
                 {
                     if ((GetTextCustomFieldsCollection(value).Count > 0) || (value >= TaskColumns.YesNo1 && value <= TaskColumns.YesNo10))
                         diff.CellType = "CT";
@@ -344,74 +342,72 @@ namespace ObroBex.ProjectEngine
 
         public void AddColumns(TaskColumns value, string Name, int width, bool hide)
         {
-            bool b = true;
             ColumnDiff diff = new ColumnDiff();
             diff.ColType = value;
             diff.Name = Name.Replace("_", " ");
             UpdateColumn(diff, value, Name, width, hide);
 
-            if (b) MenuList.Add(diff);
+            MenuList.Add(diff);
         }
 
-        public List<CustomFiledsDropDown> GetTextCustomFieldsCollection(TaskColumns Name)
+        public List<CustomFiledsDropDown> GetTextCustomFieldsCollection(TaskColumns column)
         {
-            List<CustomFiledsDropDown> Co = new List<CustomFiledsDropDown>();
-            switch (Name)
+            List<CustomFiledsDropDown> items = new List<CustomFiledsDropDown>();
+            switch (column)
             {
                 case TaskColumns.Text1:
-                    Co = TaskCustomFieldsTitle.TextList1;
+                    items = TaskCustomFieldsTitle.TextList1;
                     break;
                 case TaskColumns.Text2:
-                    Co = TaskCustomFieldsTitle.TextList2;
+                    items = TaskCustomFieldsTitle.TextList2;
                     break;
                 case TaskColumns.Text3:
-                    Co = TaskCustomFieldsTitle.TextList3;
+                    items = TaskCustomFieldsTitle.TextList3;
                     break;
                 case TaskColumns.Text4:
-                    Co = TaskCustomFieldsTitle.TextList4;
+                    items = TaskCustomFieldsTitle.TextList4;
                     break;
                 case TaskColumns.Text5:
-                    Co = TaskCustomFieldsTitle.TextList5;
+                    items = TaskCustomFieldsTitle.TextList5;
                     break;
                 case TaskColumns.Text6:
-                    Co = TaskCustomFieldsTitle.TextList6;
+                    items = TaskCustomFieldsTitle.TextList6;
                     break;
                 case TaskColumns.Text7:
-                    Co = TaskCustomFieldsTitle.TextList7;
+                    items = TaskCustomFieldsTitle.TextList7;
                     break;
                 case TaskColumns.Text8:
-                    Co = TaskCustomFieldsTitle.TextList8;
+                    items = TaskCustomFieldsTitle.TextList8;
                     break;
                 case TaskColumns.Text9:
-                    Co = TaskCustomFieldsTitle.TextList9;
+                    items = TaskCustomFieldsTitle.TextList9;
                     break;
                 case TaskColumns.Text10:
-                    Co = TaskCustomFieldsTitle.TextList10;
+                    items = TaskCustomFieldsTitle.TextList10;
                     break;
                 default:
                     CustomFiledsDropDown c = new CustomFiledsDropDown();
 
                     c.Name = "Yes";
                     c.Value = "true";
-                    Co.Add(c);
+                    items.Add(c);
 
                     c = new CustomFiledsDropDown();
                     c.Name = "No";
                     c.Value = "false";
-                    Co.Add(c);
+                    items.Add(c);
 
                     break;
             }
-            if (Co == null)
-                Co = new List<CustomFiledsDropDown>();
+            if (items == null)
+                items = new List<CustomFiledsDropDown>();
 
-            return Co;
+            return items;
         }
 
         public int GetCellPosition(TaskColumns colvalue)
         {
-            var index = MenuList.IndexOf(MenuList.Single(ml => ml.ColType == colvalue));
-            return index;
+            return MenuList.IndexOf(MenuList.Single(ml => ml.ColType == colvalue));
         }
 
         private static Project MainProject = null;
@@ -537,14 +533,14 @@ namespace ObroBex.ProjectEngine
 
                 if (lastItem != null && ((lastItem.Parent == null && item.Parent == null) || (lastItem.Parent != null && item.Parent != null && lastItem.Parent.EUID == item.Parent.EUID)))
                 {
-                    List<TaskLink> hasThisEitemsucessors = this.TaskLinks.Where(tsk => tsk.FromTaskEUID == lastItem.EUID).ToList();
-                    string temp = Helper.XmlSerializeToString(hasThisEitemsucessors);
-                    hasThisEitemsucessors = Helper.XmlDeserializeFromString<List<TaskLink>>(temp);
+                    List<TaskLink> successorLinks = this.TaskLinks.Where(tsk => tsk.FromTaskEUID == lastItem.EUID).ToList();
+                    string temp = Helper.XmlSerializeToString(successorLinks);
+                    successorLinks = Helper.XmlDeserializeFromString<List<TaskLink>>(temp);
 
                     string newpredecessor = lastItem.ID.ToString() + ";";
                     string curpredecessor = item.ID.ToString() + ";";
 
-                    foreach (TaskLink lk in hasThisEitemsucessors)
+                    foreach (TaskLink lk in successorLinks)
                     {
                         Task currentpredecessor = GetAllTasks().Single(ts => ts.EUID == lk.ToTaskEUID);
                         string pred = currentpredecessor.Predecessor + ";";
@@ -553,7 +549,7 @@ namespace ObroBex.ProjectEngine
                         AddTasklink(pred, lk.ToTaskEUID);
                     }
 
-                    if (hasThisEitemsucessors.Count() > 0) //the line has succsessors, so we need to add a new
+                    if (successorLinks.Count() > 0) //the line has succsessors, so we need to add a new
                         AddTasklink(newpredecessor, returemptyid);
                 }
 
@@ -600,7 +596,7 @@ namespace ObroBex.ProjectEngine
             if (status == ScrumStatus.SPRINT)
             {
                 int index = AddEmptyLine(item.ID + 1);
-                int euid = UndoTaskEmpty(Convert.ToInt32(index));
+                int euid = UndoTaskEmpty(index);
                 ChangeTaskName("Work Item", euid);
                 Outdent(euid);
                 GetAllTasks().Where(tsk => tsk.EUID == euid).First().Status = ScrumStatus.ToDo;
@@ -660,11 +656,11 @@ namespace ObroBex.ProjectEngine
         public void ChangeWork(decimal value, int EUID)
         {
             if (value < 0) return;
-            var tsklast = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
-            if (tsklast.IsSummary || tsklast.IsEmpty) return;
-            tsklast.ChangeWork(value);
-            if (tsklast.AssignemtsList.Count > 0)
-                tsklast.AssignemtsList.ForEach(ass => ass.ChangeWork(value / tsklast.AssignemtsList.Count));
+            var task = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
+            if (task.IsSummary || task.IsEmpty) return;
+            task.ChangeWork(value);
+            if (task.AssignemtsList.Count > 0)
+                task.AssignemtsList.ForEach(ass => ass.ChangeWork(value / task.AssignemtsList.Count));
             UpdateLinks(EUID);
         }
 
@@ -678,12 +674,12 @@ namespace ObroBex.ProjectEngine
         public void ChangeRemaingWork(decimal value, int EUID)
         {
             if (value < 0) return;
-            var tsklast = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
-            if (tsklast.IsSummary || tsklast.IsEmpty) return;
-            tsklast.ChangeRemaingWork(value);
-            if (tsklast.AssignemtsList.Count > 0)
-                tsklast.AssignemtsList.ForEach(ass => ass.ChangeRemaingWork(value / tsklast.AssignemtsList.Count));
-            var aw = tsklast.ActualWork;
+            var task = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
+            if (task.IsSummary || task.IsEmpty) return;
+            task.ChangeRemaingWork(value);
+            if (task.AssignemtsList.Count > 0)
+                task.AssignemtsList.ForEach(ass => ass.ChangeRemaingWork(value / task.AssignemtsList.Count));
+            var aw = task.ActualWork;
             UpdateLinks(EUID);
         }
 
@@ -701,11 +697,11 @@ namespace ObroBex.ProjectEngine
         public void ChangeDuration(decimal value, int EUID)
         {
             if (value < 0) return;
-            var tsklast = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
-            if (tsklast.IsSummary || tsklast.IsEmpty) return;
-            tsklast.ChangeDuration(value);
-            if (tsklast.AssignemtsList.Count > 0)
-                tsklast.AssignemtsList.ForEach(ass => ass.ChangeDuration(value / tsklast.AssignemtsList.Count));
+            var task = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
+            if (task.IsSummary || task.IsEmpty) return;
+            task.ChangeDuration(value);
+            if (task.AssignemtsList.Count > 0)
+                task.AssignemtsList.ForEach(ass => ass.ChangeDuration(value / task.AssignemtsList.Count));
             UpdateLinks(EUID);
         }
 
@@ -724,11 +720,11 @@ namespace ObroBex.ProjectEngine
         public void ChangeActualWork(decimal value, int EUID)
         {
             if (value < 0) return;
-            var tsklast = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
-            if (tsklast.IsSummary || tsklast.IsEmpty) return;
-            tsklast.ChangeActualWork(value);
-            if (tsklast.AssignemtsList.Count > 0)
-                tsklast.AssignemtsList.ForEach(ass => ass.ChangeActualWork(value / tsklast.AssignemtsList.Count));
+            var task = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
+            if (task.IsSummary || task.IsEmpty) return;
+            task.ChangeActualWork(value);
+            if (task.AssignemtsList.Count > 0)
+                task.AssignemtsList.ForEach(ass => ass.ChangeActualWork(value / task.AssignemtsList.Count));
             UpdateLinks(EUID);
             StatusDate = DateTime.Now;
         }
@@ -747,11 +743,11 @@ namespace ObroBex.ProjectEngine
         public void ChangeWorkPercent(decimal value, int EUID)
         {
             if (value < 0 || value > 100) return;
-            var tsklast = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
-            if (tsklast.IsSummary || tsklast.IsEmpty) return;
-            tsklast.ChangeWorkPercent(value);
-            if (tsklast.AssignemtsList.Count > 0)
-                tsklast.AssignemtsList.ForEach(ass => ass.ChangeWorkPercent(value));
+            var task = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
+            if (task.IsSummary || task.IsEmpty) return;
+            task.ChangeWorkPercent(value);
+            if (task.AssignemtsList.Count > 0)
+                task.AssignemtsList.ForEach(ass => ass.ChangeWorkPercent(value));
             UpdateLinks(EUID);
         }
 
@@ -767,16 +763,15 @@ namespace ObroBex.ProjectEngine
             }
             else
             {
-                var second = tsk.AssignemtsList.Single(ass => ass.EUID == AssignmentID);
-                DateTime x = tsk.Start;
-                DateTime y = tsk.Finish;
-                second.ChangeStartDate(value);
-                if (second.Start < x)
+                var assignment = tsk.AssignemtsList.Single(ass => ass.EUID == AssignmentID);
+                DateTime oldStart = tsk.Start;
+                assignment.ChangeStartDate(value);
+                if (assignment.Start < oldStart)
                 {
                     foreach (var item in TaskLinks.Where(tlsk => tlsk.ToTaskEUID == EUID))
                     {
-                        Task of = GetAllTasks().First(pp => pp.EUID == item.FromTaskEUID);
-                        item.Lag = baseCalander.CalculateDays(of.Finish, value);
+                        Task predecessor = GetAllTasks().First(pp => pp.EUID == item.FromTaskEUID);
+                        item.Lag = baseCalander.CalculateDays(predecessor.Finish, value);
                     }
 
                     if (TaskLinks.Where(tlsk => tlsk.FromTaskEUID == EUID || tlsk.ToTaskEUID == EUID).Count() > 0)
@@ -802,10 +797,10 @@ namespace ObroBex.ProjectEngine
             {
                 if (tsk.IsSummary)
                 {
-                    DateTime prjStart = tsk.Start;
+                    DateTime summaryStart = tsk.Start;
                     foreach (Task t in tsk.Children)
                     {
-                        TimeSpan d = t.Start - prjStart;
+                        TimeSpan d = t.Start - summaryStart;
                         ChangeStartDate(value.Add(d), t.EUID);
                     }
                 }
@@ -814,8 +809,8 @@ namespace ObroBex.ProjectEngine
             {
                 foreach (var item in TaskLinks.Where(tlsk => tlsk.ToTaskEUID == EUID))
                 {
-                    Task of = GetAllTasks().First(pp => pp.EUID == item.FromTaskEUID);
-                    item.Lag = baseCalander.CalculateDays(of.Finish, value);
+                    Task predecessor = GetAllTasks().First(pp => pp.EUID == item.FromTaskEUID);
+                    item.Lag = baseCalander.CalculateDays(predecessor.Finish, value);
                 }
 
                 tsk.ChangeStartDate(value);
@@ -850,7 +845,6 @@ namespace ObroBex.ProjectEngine
             {
                 foreach (var item in TaskLinks.Where(tlsk => tlsk.FromTaskEUID == task.EUID))
                 {
-                    bool hasSucessor = true;
                     Task tskto = GetAllTasks().First(tsk => tsk.EUID == item.ToTaskEUID);
                     if (task.Finish < tskto.LagDate)
                         item.Lag = baseCalander.CalculateDays(task.Finish, tskto.LagDate);
@@ -860,8 +854,7 @@ namespace ObroBex.ProjectEngine
                         item.Lag = baseCalander.CalculateDays(task.Finish, tskto.Start);
 
                     UpdateSuccsessor(tskto.EUID);
-                    if (hasSucessor)
-                        UpdateSuccsessorsLag(tskto);
+                    UpdateSuccsessorsLag(tskto);
                 }
             }
             catch (Exception) { }
@@ -878,9 +871,9 @@ namespace ObroBex.ProjectEngine
         public void ChangeUnit(decimal value, int EUID)
         {
             if (value > 100 || value <= 0) return;
-            var tsklast = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
-            if (tsklast.IsSummary || tsklast.IsEmpty) return;
-            tsklast.ChangeUnit(value);
+            var task = GetAllTasks().Where(tsk => tsk.EUID == EUID).First();
+            if (task.IsSummary || task.IsEmpty) return;
+            task.ChangeUnit(value);
             UpdateLinks(EUID);
         }
 
@@ -944,22 +937,21 @@ namespace ObroBex.ProjectEngine
 
         public void AddLinesMargin()
         {
-            int totalEmptyLines = GetAllTasks().Count(tsk => tsk.IsEmpty);
-            var BiggerID = GetAllTasks().OrderBy(tsk => tsk.ID).LastOrDefault(tsk => !tsk.IsEmpty); //pega a ID da task mais baixo que n da para remover
-            var SmallerID = GetAllTasks().OrderBy(tsk => tsk.ID).LastOrDefault(tsk => tsk.IsEmpty); //pega a ID da task mais alta tem que se remover
+            var lastTask = GetAllTasks().OrderBy(tsk => tsk.ID).LastOrDefault(tsk => !tsk.IsEmpty); //pega a ID da task mais baixo que n da para remover
+            var lastEmptyLine = GetAllTasks().OrderBy(tsk => tsk.ID).LastOrDefault(tsk => tsk.IsEmpty); //pega a ID da task mais alta tem que se remover
             int CalcID = 0;
             int SmallerCalc = 0;
             int diferenca = 0;
             int startingpoint = 0;
-            if (BiggerID != null && SmallerID != null)
+            if (lastTask != null && lastEmptyLine != null)
             {
-                startingpoint = SmallerID.ID;
-                CalcID = (BiggerID.ID - SmallerID.ID); // calcula quantas linhas a Task que interessa esta abaixo
+                startingpoint = lastEmptyLine.ID;
+                CalcID = (lastTask.ID - lastEmptyLine.ID); // calcula quantas linhas a Task que interessa esta abaixo
                 if (CalcID < 0)
-                    SmallerCalc = BiggerID.ID;
+                    SmallerCalc = lastTask.ID;
                 else
                 {
-                    SmallerCalc = BiggerID.ID;
+                    SmallerCalc = lastTask.ID;
                 }
             }
 
@@ -975,8 +967,8 @@ namespace ObroBex.ProjectEngine
             if (diferenca >= 0) //quando o calculo necessita de aumentar linhas
             {
                 SmallerCalc++;
-                int z = SmallerCalc + diferenca;
-                for (int i = SmallerCalc; i <= z; i++)
+                int lastNewId = SmallerCalc + diferenca;
+                for (int i = SmallerCalc; i <= lastNewId; i++)
                 {
                     Task tsk = new Task();
                     tsk.ID = i;
@@ -1014,10 +1006,10 @@ namespace ObroBex.ProjectEngine
             return A.AddAssignment(Userid);
         }
 
-        public List<int> AddAssignment(List<User> Userids, int EUID)
+        public List<int> AddAssignment(List<User> userList, int EUID)
         {
             Task A = GetAllTasks().FirstOrDefault(ts => ts.EUID == EUID);
-            return A.AddAssignment(Userids);
+            return A.AddAssignment(userList);
         }
 
         private void RemoveTaskPredecessor(int FromTaskEUID, int ToTaskEUID)
@@ -1047,7 +1039,6 @@ namespace ObroBex.ProjectEngine
 
         private void ProjectCalculation_ItemStartChanged(object sender, EventArgs e)
         {
-            Task t = sender as Task;
         }
 
         public void UpdateLinks(int EUID)
@@ -1083,12 +1074,12 @@ namespace ObroBex.ProjectEngine
         {
             DateTime MaxDate = DateTime.MinValue;
             int oldday = 0;
-            bool qenao = true;
+            bool isFirst = true;
             foreach (Task ii in FromTasks.OrderByDescending(tsk => tsk.Finish))
             {
-                if (qenao)
+                if (isFirst)
                 {
-                    qenao = false;
+                    isFirst = false;
                     MaxDate = baseCalander.AddDays(ii.Finish, 0.1).AddHours(-1);
                     oldday = SelectedLag[ii.ID];
                 }
@@ -1103,75 +1094,71 @@ namespace ObroBex.ProjectEngine
             }
         }
 
-        public void AddTasklink(string FromTaskid, int ToTaskEUID)
+        public void AddTasklink(string predecessors, int ToTaskEUID)
         {
-            string[] id = FromTaskid.Split(';');
-            List<int> ilist = new List<int>();
-            Dictionary<int, int> id_lag = new Dictionary<int, int>();
+            string[] entries = predecessors.Split(';');
+            List<int> predecessorIds = new List<int>();
+            Dictionary<int, int> lagById = new Dictionary<int, int>();
 
-            foreach (string ids in id)
+            foreach (string ids in entries)
             {
-                var el = ids;
+                var idText = ids;
                 int curlag = 0;
                 if (ids.IndexOf("+") > 0)
                 {
-                    el = ids.Substring(0, ids.IndexOf("+"));
-                    string dis = ids.Substring(ids.IndexOf("+"), ids.Length - ids.IndexOf("+"));
-                    dis = dis.Replace(" ", "").Replace("+", "").Replace("d", "");
-                    if (Helper.IsNumeric(dis))
+                    idText = ids.Substring(0, ids.IndexOf("+"));
+                    string lagText = ids.Substring(ids.IndexOf("+"), ids.Length - ids.IndexOf("+"));
+                    lagText = lagText.Replace(" ", "").Replace("+", "").Replace("d", "");
+                    if (Helper.IsNumeric(lagText))
                     {
-                        curlag = Convert.ToInt32(dis) + 1;
+                        curlag = Convert.ToInt32(lagText) + 1;
                     }
                 }
-                if (Helper.IsInteger(el))
+                if (Helper.IsInteger(idText))
                 {
-                    ilist.Add(Convert.ToInt32(el));
-                    if (!id_lag.Any(la => la.Key == Convert.ToInt32(el)))
-                        id_lag.Add(Convert.ToInt32(el), curlag);
+                    predecessorIds.Add(Convert.ToInt32(idText));
+                    if (!lagById.Any(la => la.Key == Convert.ToInt32(idText)))
+                        lagById.Add(Convert.ToInt32(idText), curlag);
                 }
             }
-            IEnumerable<Task> taskLinklists = GetAllTasks().Where(ts => !ts.IsEmpty).Join(ilist, alltasks => alltasks.ID, ids => ids, (alltasks, ids) => alltasks);
+            IEnumerable<Task> taskLinklists = GetAllTasks().Where(ts => !ts.IsEmpty).Join(predecessorIds, alltasks => alltasks.ID, ids => ids, (alltasks, ids) => alltasks);
             var FromTasks = taskLinklists.ToList(); // this is a good filter, take the list of taks links which is the same of tkas
-            List<TaskLink> ltkl = new List<TaskLink>();
-            List<Task> ldel = new List<Task>();
-            foreach (Task kl in FromTasks) // validacao de loops
+            List<TaskLink> linksToRemove = new List<TaskLink>();
+            List<Task> loopingTasks = new List<Task>();
+            foreach (Task fromTask in FromTasks) // validacao de loops
             {
-                Task ruri = kl;
-                if (!ValidateTaskLinks(ToTaskEUID, ruri.EUID))
-                    ldel.Add(ruri);
+                if (!ValidateTaskLinks(ToTaskEUID, fromTask.EUID))
+                    loopingTasks.Add(fromTask);
 
             }
-            foreach (Task ll in ldel) // remocao de loops
+            foreach (Task loopingTask in loopingTasks) // remocao de loops
             {
-                Task ruri = ll;
-                FromTasks.Remove(ruri);
+                FromTasks.Remove(loopingTask);
             }
-            ValidateLinkLags(id_lag, FromTasks, 0);
+            ValidateLinkLags(lagById, FromTasks, 0);
 
             foreach (var item in this.TaskLinks.Where(tll => tll.ToTaskEUID == ToTaskEUID).ToList()) // remocao de tasks que nao estao na lista
             {
                 if (!FromTasks.Any(tsk => tsk.EUID == item.FromTaskEUID))
                 {
-                    ltkl.Add(item);
+                    linksToRemove.Add(item);
                 }
             }
 
-            foreach (var item in ltkl)
+            foreach (var item in linksToRemove)
             {
                 Task thetask = GetAllTasks().First(tsk => tsk.EUID == item.ToTaskEUID);
-                Task thelaskask = GetAllTasks().First(tsk => tsk.EUID == item.FromTaskEUID);
-                DateTime MaxDate = baseCalander.AddDays(thelaskask.Finish, 0);
+                Task fromTask = GetAllTasks().First(tsk => tsk.EUID == item.FromTaskEUID);
+                DateTime MaxDate = baseCalander.AddDays(fromTask.Finish, 0);
                 if (thetask.LagDate == DateTime.MinValue)
                     thetask.LagDate = MaxDate;
                 thetask.ChangeStartDate(thetask.LagDate);
                 this.TaskLinks.Remove(item);
             }
 
-            foreach (Task ii in FromTasks.OrderByDescending(tsk => tsk.Finish)) //add last
+            foreach (Task fromTask in FromTasks.OrderByDescending(tsk => tsk.Finish)) //add last
             {
-                Task thetask = ii;
-
-                TaskLink tl = AddTaskPredecessor(thetask.EUID, ToTaskEUID, id_lag[thetask.ID]);
+                AddTaskPredecessor(fromTask.EUID, ToTaskEUID, lagById[fromTask.ID]);
             }
 
             OrderPredecessors(ToTaskEUID);
@@ -1233,7 +1220,6 @@ namespace ObroBex.ProjectEngine
 
         private void CreatePaste(Task ParentTask, Task PosTask, List<Task> TaskChildren)
         {
-            List<Assignments> TempAssignmentList = new List<Assignments>();
             foreach (Task ch in TaskChildren.OrderBy(ch => ch.ID))
             {
                 Task JustCreatedTask = new Task();
@@ -1277,18 +1263,18 @@ namespace ObroBex.ProjectEngine
             }
         }
 
-        private void CreateCopyPasteLinks(List<Task> Children)
+        private void CreateCopyPasteLinks(List<Task> pastedTasks)
         {
-            IEnumerable<TaskLink> ie;
+            IEnumerable<TaskLink> links;
             string copytasktext;
             Task otherchild;
-            foreach (Task item in Children.OrderByDescending(ch => ch.ID))
+            foreach (Task item in pastedTasks.OrderByDescending(ch => ch.ID))
             {
-                ie = TaskLinks.Where(tln => tln.ToTaskEUID == item.CopyPasteEUID);
+                links = TaskLinks.Where(tln => tln.ToTaskEUID == item.CopyPasteEUID);
                 copytasktext = "";
-                foreach (var item1 in ie)
+                foreach (var item1 in links)
                 {
-                    otherchild = Children.FirstOrDefault(tsk => tsk.CopyPasteEUID == item1.FromTaskEUID);
+                    otherchild = pastedTasks.FirstOrDefault(tsk => tsk.CopyPasteEUID == item1.FromTaskEUID);
                     if (otherchild != null)
                     {
                         copytasktext = copytasktext + otherchild.ID.ToString() + ";";
@@ -1296,7 +1282,7 @@ namespace ObroBex.ProjectEngine
                 }
                 AddTasklink(copytasktext, item.EUID);
             }
-            Children.ForEach(ts => ts.CopyPasteEUID = 0);
+            pastedTasks.ForEach(ts => ts.CopyPasteEUID = 0);
         }
 
         public void PastTask(int position)
@@ -1355,17 +1341,17 @@ namespace ObroBex.ProjectEngine
 
         void OrderPredecessors(int ToEUID) //update the activities to new lag
         {
-            TaskLink Tsklinks = TaskLinks.Where(tsk => tsk.ToTaskEUID == ToEUID).OrderByDescending(tsk => tsk.Lag).FirstOrDefault();
-            if (Tsklinks != null)
+            TaskLink longestLagLink = TaskLinks.Where(tsk => tsk.ToTaskEUID == ToEUID).OrderByDescending(tsk => tsk.Lag).FirstOrDefault();
+            if (longestLagLink != null)
             {
-                Task StartTask = GetAllTasks().Single(ts => ts.EUID == Tsklinks.FromTaskEUID);
-                Task Endask = GetAllTasks().Single(ts => ts.EUID == ToEUID);
-                double newdays = Tsklinks.Lag;
+                Task StartTask = GetAllTasks().Single(ts => ts.EUID == longestLagLink.FromTaskEUID);
+                Task EndTask = GetAllTasks().Single(ts => ts.EUID == ToEUID);
+                double newdays = longestLagLink.Lag;
                 DateTime newdate = baseCalander.AddDays(StartTask.Finish, newdays - 1); //calcula a nova data
-                if (Endask.IsSummary)
-                    ChangeStartDate(newdate, Endask.EUID);
+                if (EndTask.IsSummary)
+                    ChangeStartDate(newdate, EndTask.EUID);
                 else
-                    Endask.ChangeStartDate(newdate);
+                    EndTask.ChangeStartDate(newdate);
 
                 UpdateLinks(ToEUID);
             }
@@ -1443,15 +1429,15 @@ namespace ObroBex.ProjectEngine
 
         private void cleanupTasklinks()
         {
-            List<TaskLink> tasks = new List<TaskLink>();
+            List<TaskLink> linksToRemove = new List<TaskLink>();
             foreach (var item in TaskLinks)
             {
                 if (!GetAllTasks().Any(tsk => tsk.EUID == item.FromTaskEUID))
-                    tasks.Add(item);
+                    linksToRemove.Add(item);
                 else if (!GetAllTasks().Any(tsk => tsk.EUID == item.ToTaskEUID))
-                    tasks.Add(item);
+                    linksToRemove.Add(item);
             }
-            foreach (var item in tasks)
+            foreach (var item in linksToRemove)
             {
                 TaskLinks.Remove(item);
             }
@@ -1482,17 +1468,17 @@ namespace ObroBex.ProjectEngine
                 Task task = GetAllTasks().First(tsk => tsk.ID == TaskID);
                 if (TaskLinks.Any(rts => rts.FromTaskEUID == task.EUID || rts.ToTaskEUID == task.EUID))
                 {
-                    List<int> tasksintart = new List<int>();
+                    List<int> linkedTaskEuids = new List<int>();
                     foreach (TaskLink item in TaskLinks.Where(rts => rts.FromTaskEUID == task.EUID || rts.ToTaskEUID == task.EUID))
                     {
                         if (item.ToTaskEUID == task.EUID)
-                            tasksintart.Add(item.FromTaskEUID);
+                            linkedTaskEuids.Add(item.FromTaskEUID);
                         else
-                            tasksintart.Add(item.ToTaskEUID);
+                            linkedTaskEuids.Add(item.ToTaskEUID);
                     }
                     TaskLinks.RemoveAll(rts => rts.FromTaskEUID == task.EUID || rts.ToTaskEUID == task.EUID);
 
-                    foreach (int item in tasksintart)
+                    foreach (int item in linkedTaskEuids)
                     {
                         Task othertask = GetAllTasks().First(tsk => tsk.EUID == item);
                         UpdateSuccsessorsLag(othertask);
@@ -1538,8 +1524,8 @@ namespace ObroBex.ProjectEngine
         {
             foreach (var item in GetAllTasks().Where(ts => !ts.IsEmpty && !ts.IsSummary).ToList())
             {
-                decimal dri = WorkStart - LastworkStart;
-                item.Start = item.Start.AddHours((double)dri);
+                decimal startShift = WorkStart - LastworkStart;
+                item.Start = item.Start.AddHours((double)startShift);
                 if (baseline)
                 {
                     item.Freeze();
@@ -1554,10 +1540,9 @@ namespace ObroBex.ProjectEngine
             {
                 SendStatusMessage?.Invoke("Saving...", false);
                 string xml = Helper.XmlSerializeToString(this);
-                string s3dFile = path;
-                XmlDocument dokument = new XmlDocument();
-                dokument.LoadXml(xml);
-                dokument.Save(s3dFile);
+                XmlDocument document = new XmlDocument();
+                document.LoadXml(xml);
+                document.Save(path);
                 SendStatusMessage?.Invoke("Project Saved...", true);
                 return true;
             }
@@ -1570,12 +1555,11 @@ namespace ObroBex.ProjectEngine
         private int LastIndex = 0;
         Task AddTempTask(List<Task> items, ref int LastId, bool DoOutdent, List<User> prjusers, Task NewParent, Project prj)
         {
-            bool outdent = DoOutdent;
-            Task temp2 = null;
+            Task firstTask = null;
             foreach (var item in items.OrderBy(ts => ts.ID))
             {
                 Task tempTask = new Task();
-                if (temp2 == null) temp2 = tempTask;
+                if (firstTask == null) firstTask = tempTask;
                 tempTask.EUID = -1;
                 tempTask.localwork = ActiveProject.WorkingHours;
 
@@ -1612,10 +1596,10 @@ namespace ObroBex.ProjectEngine
                     tempTask.Name = item.Name;
                     tempTask.BackColor = item.BackColor;
                     tempTask.CustomFields = item.CustomFields;
-                    DateTime im = item.Start.Add(t);
-                    var isa = TimeSpan.FromHours((double)WorkStart);
-                    im = new DateTime(im.Year, im.Month, im.Day, isa.Hours, isa.Minutes, 0);
-                    ChangeStartDate(im, tempTask.EUID);
+                    DateTime newStart = item.Start.Add(t);
+                    var workStartTime = TimeSpan.FromHours((double)WorkStart);
+                    newStart = new DateTime(newStart.Year, newStart.Month, newStart.Day, workStartTime.Hours, workStartTime.Minutes, 0);
+                    ChangeStartDate(newStart, tempTask.EUID);
                     if (item.Children.Count > 0)
                     {
                         AddTempTask(item.Children, ref LastId, true, prjusers, tempTask, prj);
@@ -1652,7 +1636,7 @@ namespace ObroBex.ProjectEngine
                     }
                 }
             }
-            return temp2;
+            return firstTask;
         }
 
         private void CopyTaskRest(ProjectBase source, ProjectBase Destination)
@@ -1664,9 +1648,8 @@ namespace ObroBex.ProjectEngine
         public void AddTemplates(string path, int Pos)
         {
             UpdateScreenenabled = false;
-            string Filelocation = path;
-            string old = File.ReadAllText(Filelocation);
-            Project InPrj = Helper.XmlDeserializeFromString<Project>(old);
+            string xml = File.ReadAllText(path);
+            Project InPrj = Helper.XmlDeserializeFromString<Project>(xml);
             Task lastTask = Children.Where(tsk => tsk.EUID > 0).OrderBy(tsk => tsk.ID).LastOrDefault();
             if (Pos == 0 && lastTask != null) Pos = lastTask.ID + 1;
             int LastId = Pos == 0 ? 1 : Pos;
@@ -1676,10 +1659,9 @@ namespace ObroBex.ProjectEngine
             else
                 LastIndex = actualTask.Parent.Children.IndexOf(actualTask);
 
-            DateTime tempStart = this.Start;
             TempTaskMap.Clear();
             ParentTrimEnd(InPrj.Children);
-            Task tasknew = AddTempTask(InPrj.Children, ref LastId, false, InPrj.Users, actualTask.Parent, InPrj);
+            AddTempTask(InPrj.Children, ref LastId, false, InPrj.Users, actualTask.Parent, InPrj);
             foreach (var item in InPrj.taskLinks)
             {
                 if (TempTaskMap.Any(tsk => tsk.Key == item.FromTaskEUID))
@@ -1702,35 +1684,34 @@ namespace ObroBex.ProjectEngine
             }
         }
 
-        private void ParentTrimEnd(List<Task> Children)
+        private void ParentTrimEnd(List<Task> tasks)
         {
             int lstprjindex = 0;
-            for (int i = Children.Count - 1; i >= 0; i--)
+            for (int i = tasks.Count - 1; i >= 0; i--)
             {
-                Task task = Children[i];
+                Task task = tasks[i];
                 if (task.EUID > 0)
                 {
-                    lstprjindex = Children.IndexOf(task);
+                    lstprjindex = tasks.IndexOf(task);
                     break;
                 }
             }
-            Children.RemoveAll(ts => Children.IndexOf(ts) > lstprjindex);
+            tasks.RemoveAll(ts => tasks.IndexOf(ts) > lstprjindex);
         }
         #region Public_Static_Methods
 
         public string LoadProject(string path)
         {
-            string rt = "false";
+            string result = "false";
             try
             {
                 if (File.Exists(path))
                 {
                     SendStatusMessage?.Invoke("Opening project...", false);
-                    string Filelocation = path;
-                    string old = File.ReadAllText(Filelocation);
-                    old = old.Replace("Finish Estimate", "Estimated Finish");
-                    old = old.Replace("Finish_Estimate", "Estimated_Finish");
-                    Project PrjNew = Helper.XmlDeserializeFromString<Project>(old);
+                    string xml = File.ReadAllText(path);
+                    xml = xml.Replace("Finish Estimate", "Estimated Finish");
+                    xml = xml.Replace("Finish_Estimate", "Estimated_Finish");
+                    Project PrjNew = Helper.XmlDeserializeFromString<Project>(xml);
                     if (PrjNew.Name.Equals("Project"))
                     {
                         PrjNew.Name = Path.GetFileNameWithoutExtension(path);
@@ -1740,15 +1721,15 @@ namespace ObroBex.ProjectEngine
                     ValidateMenuList();
                     UpdateAllocations();
                     cleanupTasklinks();
-                    rt = "true";
+                    result = "true";
                     SendStatusMessage?.Invoke("Project Open...", true);
                 }
             }
             catch (Exception)
             {
-                rt = "File is corrupt";
+                result = "File is corrupt";
             }
-            return rt;
+            return result;
         }
 
         public void ReloadProject(Project Newprj)
@@ -1894,9 +1875,9 @@ namespace ObroBex.ProjectEngine
         {
             var all = GetAllAssignments();
             userAllocation.Clear();
-            foreach (var User in Users.Where(us => us.IsGeneric == false))
+            foreach (var user in Users.Where(us => us.IsGeneric == false))
             {
-                var tempallocation = all.Where(ass => ass.UserID == User.Userid).ToList().OrderBy(ass => ass.Start).ToList();
+                var tempallocation = all.Where(ass => ass.UserID == user.Userid).ToList().OrderBy(ass => ass.Start).ToList();
                 for (int i = 0; i < tempallocation.Count; i++)
                 {
                     Assignments item = tempallocation[i];
@@ -2052,12 +2033,12 @@ namespace ObroBex.ProjectEngine
             }
         }
 
-        public static TaskColumns GetNameByIs(int id)
+        public static TaskColumns GetNameById(int id)
         {
             TaskColumns result = TaskColumns.Work_Percent;
-            var vv = Enum.GetValues(typeof(Project.TaskColumns));
+            var allValues = Enum.GetValues(typeof(Project.TaskColumns));
             int i = 0;
-            foreach (Project.TaskColumns item in vv)
+            foreach (Project.TaskColumns item in allValues)
             {
                 if (i == id)
                 {
@@ -2077,7 +2058,6 @@ namespace ObroBex.ProjectEngine
         {
             TimeSpan dif = TimeSpan.FromHours((double)this.WorkingHours);
             DateTime dt = new DateTime(StartDate.Year, StartDate.Month, StartDate.Day, dif.Hours, dif.Minutes, 0);
-            List<Task> alltsk = GetAllTasks();
             DateTime timestart = Start;
 
             foreach (Task item in GetAllTasks().OrderBy(tsk => tsk.ID).ToList())
@@ -2118,30 +2098,30 @@ namespace ObroBex.ProjectEngine
 
         public void AddToSummaries(int Euid, bool SameLevel)
         {
-            Task suc = GetAllTasks().Single(tsk => tsk.EUID == Euid);
+            Task sourceTask = GetAllTasks().Single(tsk => tsk.EUID == Euid);
             UpdateScreenenabled = false;
-            List<Task> parent = GetAllTasks().Where(tsk => tsk.IsSummary && !tsk.Children.Contains(suc) && (tsk.Outline == suc.Outline - 1 || !SameLevel)).ToList();
-            int curtopos = suc.Index;
-            foreach (Task item in parent)
+            List<Task> summaries = GetAllTasks().Where(tsk => tsk.IsSummary && !tsk.Children.Contains(sourceTask) && (tsk.Outline == sourceTask.Outline - 1 || !SameLevel)).ToList();
+            int position = sourceTask.Index;
+            foreach (Task item in summaries)
             {
-                string lg = Helper.XmlSerializeToString(suc);
-                Task Summary = Helper.XmlDeserializeFromString<Task>(lg);
+                string xml = Helper.XmlSerializeToString(sourceTask);
+                Task copy = Helper.XmlDeserializeFromString<Task>(xml);
 
                 var tsk = GetAllTasks().Where(ts => ts.EUID > 0).OrderBy(ts => ts.EUID);
                 var lasttsk = tsk.LastOrDefault();
-                Summary.EUID = lasttsk == null ? 1 : lasttsk.EUID + 1;
-                Summary.AssignemtsList.Clear(); // the copy's assignments are made anew below
+                copy.EUID = lasttsk == null ? 1 : lasttsk.EUID + 1;
+                copy.AssignemtsList.Clear(); // the copy's assignments are made anew below
 
                 DateTime TaskStart = item.Start;
-                if (curtopos < item.Children.Count)
-                    item.Children.Insert(curtopos, Summary);
+                if (position < item.Children.Count)
+                    item.Children.Insert(position, copy);
                 else
-                    item.Children.Add(Summary);
-                ChangeStartDate(TaskStart, Summary.EUID);
-                ChangeWork(Summary.Work, Summary.EUID);
-                ChangeActualWork(Summary.ActualWork, Summary.EUID);
-                ChangeTaskType(Summary.TaskType, Summary.EUID);
-                foreach (var assitem in suc.AssignemtsList)
+                    item.Children.Add(copy);
+                ChangeStartDate(TaskStart, copy.EUID);
+                ChangeWork(copy.Work, copy.EUID);
+                ChangeActualWork(copy.ActualWork, copy.EUID);
+                ChangeTaskType(copy.TaskType, copy.EUID);
+                foreach (var assitem in sourceTask.AssignemtsList)
                 {
                     User cuser = Users.Single(us => us.Userid == assitem.UserID);
                     var user = users.FirstOrDefault(us => us.Initials == cuser.Initials);
@@ -2154,13 +2134,13 @@ namespace ObroBex.ProjectEngine
                         user.Currency = cuser.Currency;
                     }
 
-                    int assid = Summary.AddAssignment(user.Userid);
-                    Assignments ass = Summary.AssignemtsList.Single(asss => asss.EUID == assid);
-                    ChangeWork(assitem.Work, Summary.EUID, assid);
-                    ChangeUnit(assitem.Unit, Summary.EUID, assid);
+                    int assid = copy.AddAssignment(user.Userid);
+                    Assignments ass = copy.AssignemtsList.Single(asss => asss.EUID == assid);
+                    ChangeWork(assitem.Work, copy.EUID, assid);
+                    ChangeUnit(assitem.Unit, copy.EUID, assid);
                     if (assitem.ActualWork > 0)
-                        ChangeActualWork(assitem.ActualWork, Summary.EUID, assid);
-                    CopyTaskRest(suc, Summary);
+                        ChangeActualWork(assitem.ActualWork, copy.EUID, assid);
+                    CopyTaskRest(sourceTask, copy);
                     CopyTaskRest(assitem, ass);
                 }
             }

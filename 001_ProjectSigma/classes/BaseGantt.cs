@@ -193,7 +193,7 @@ namespace ObroBex.classes
 
         internal static void DataChanged(Project projectobject, object Newvalue, int EUID, int id, int AssignmentID)
         {
-            var clickedvalue = Project.GetNameByIs(id);
+            var clickedvalue = Project.GetNameById(id);
             var EUIDx = EUID;
 
             switch (clickedvalue)
