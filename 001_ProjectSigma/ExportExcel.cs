@@ -38,11 +38,11 @@ namespace ObroBex
                         
                             if (node.GetCell(14).Content.Value == null || node.GetCell(14).Content.Value.ToString() == "-1" || node.GetCell(14).Content.Value == "")
                                 continue;
-                        int euid = (int)node.GetCell(0).Content.Value;
+                        int taskId = (int)node.GetCell(0).Content.Value;
 
                         int cel = 0;
-                        int ExportCoumn = 0;
-                        Task tsk = Project.ActiveProject.GetAllTasks().FirstOrDefault(t => t.ID == euid);
+                        int exportColumn = 0;
+                        Task tsk = Project.ActiveProject.GetAllTasks().FirstOrDefault(t => t.ID == taskId);
                         Color back = node.GetCell(1).Layout.BackgroundColor;
                         foreach (GridColumn col in List.Columns)
                         {
@@ -52,14 +52,14 @@ namespace ObroBex
                             if (col.Hide == false)
                             {
                                 back = node.GetCell(cel).Layout.BackgroundColor;
-                                end = ExcelApp.Cells[i, ExportCoumn + 1];
+                                end = ExcelApp.Cells[i, exportColumn + 1];
                                 object Value = node.GetCell(cel).Content.Value;
                                 if(title=="Note" && tsk!=null && tsk.Note!=null)
                                 {
                                     wsSHeet.get_Range(end, end).AddComment(tsk.Note);
                                    
                                 }
-                                ExcelApp.Cells[i, ExportCoumn + 1] = Value;
+                                ExcelApp.Cells[i, exportColumn + 1] = Value;
                                 int maxLen = 0;
                                 if (Value != null)
                                     maxLen = Value.ToString().Length;
@@ -70,7 +70,7 @@ namespace ObroBex
                                 object outlineLevel = node.GetCell(Project.ActiveProject.GetCellPosition( Project.TaskColumns.Outline)).Content.Value;
                                 if (outlineLevel!=null && Helper.IsNumeric( outlineLevel))
                                     wsSHeet.get_Range(end, end).EntireRow.OutlineLevel = Convert.ToInt32(outlineLevel);
-                                ExportCoumn++;
+                                exportColumn++;
                             }
                             cel++;
                         }
@@ -87,7 +87,6 @@ namespace ObroBex
             }
             catch (Exception exx)
             {
-                string ex = colTitle;
                 throw;
             }
 
@@ -116,15 +115,14 @@ namespace ObroBex
                 wsSHeet.get_Range(start, end).Cells.Font.Bold = true;
                 i = 2;
                 ExportChildnodes(List, List.RootNodes, ref i);
-                ((Microsoft.Office.Interop.Excel._Workbook)ExcelApp.ActiveWorkbook).SaveCopyAs(Excelpath);
-                ((Microsoft.Office.Interop.Excel._Workbook)ExcelApp.ActiveWorkbook).Saved = true;
+                ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
+                ExcelApp.ActiveWorkbook.Saved = true;
                 ExcelApp.Quit();
                 System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
             }
             catch (Exception ex)
             {  
-                string s = ex.Message;
-                MessageBox.Show(s, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -251,8 +249,7 @@ namespace ObroBex
                     theElements = new List<Task>();
                     foreach (var item in Elements.SelectedItems)
                     {
-                        object theitem = item;
-                        theElements.Add(theitem as Task);
+                        theElements.Add(item as Task);
                     }
                 }
                 int maximalTaskLen = 0;
@@ -300,14 +297,13 @@ namespace ObroBex
                     {
                         foreach (var item in Elements.SelectedItems)
                         {
-                            object theitem = item;
-                            theusers.Add(theitem as User);
+                            theusers.Add(item as User);
                         }
 
                         var originaldata = from ass in project.GetAllAssignments()
                                            join uss in theusers
                                              on ass.UserID equals uss.Userid
-                                           select (new { ass }).ass; //Join Assignments
+                                           select ass; //Join Assignments
                         theassignments = originaldata.ToList();
                     }
                     else
@@ -315,14 +311,13 @@ namespace ObroBex
                         List<Task> thetasks = new List<Task>();
                         foreach (var item in Elements.SelectedItems)
                         {
-                            object theitem = item;
-                            thetasks.Add(theitem as Task);
+                            thetasks.Add(item as Task);
                         }
 
                         var originaldata = from ass in project.GetAllAssignments()
                                            join tsk in thetasks
                                              on ass.TaskEUID equals tsk.EUID
-                                           select (new { ass }).ass; //Join Assignments
+                                           select ass; //Join Assignments
                         theassignments = originaldata.ToList();
                     }
                 }
@@ -360,18 +355,18 @@ namespace ObroBex
             }
             if (DrawGraph)
             {
-                Excel.ChartObjects cobjs = wsSHeet.ChartObjects(Type.Missing) as Excel.ChartObjects;
+                Excel.ChartObjects chartObjects = wsSHeet.ChartObjects(Type.Missing) as Excel.ChartObjects;
              
-                Excel.ChartObject cObjs = cobjs.Add(10, 50, 700, 500);
-                Excel.Chart chart = cObjs.Chart;
+                Excel.ChartObject chartObject = chartObjects.Add(10, 50, 700, 500);
+                Excel.Chart chart = chartObject.Chart;
                 object missing = System.Reflection.Missing.Value;
                 Excel.Range cells = wsSHeet.get_Range("A1", lastCell);
                chart.SetSourceData(cells, missing);
 
                 chart.ChartType = Excel.XlChartType.xlColumnClustered;
             }
-            ((Microsoft.Office.Interop.Excel._Workbook)ExcelApp.ActiveWorkbook).SaveCopyAs(Excelpath);
-            ((Microsoft.Office.Interop.Excel._Workbook)ExcelApp.ActiveWorkbook).Saved = true;
+            ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
+            ExcelApp.ActiveWorkbook.Saved = true;
             ExcelApp.Quit();
             System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
         }
@@ -468,7 +463,7 @@ namespace ObroBex
             TimeSpan spaning = lastdate - firstDate;
             for (int i = 0; i < spaning.Days + 1; i++)
             {
-                DateTime itemday = firstDate.Date.AddDays((double)i) ;
+                DateTime itemday = firstDate.Date.AddDays(i) ;
                 datecolumns.Add(itemday);
                 ExcelApp.Cells[1, i + 2] = itemday.Date; EndHeaderRow = ExcelApp.Cells[1, i + 2];
                 ((Excel.Range)ExcelApp.Cells[1, i + 2]).Orientation = 90;
@@ -479,7 +474,7 @@ namespace ObroBex
             int maximalLen = 0;
             wsSHeet.get_Range(TopHeaderRow, EndHeaderRow).Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
             
-            var initiallist = Project.ActiveProject.UserAllocation;
+            var allocations = Project.ActiveProject.UserAllocation;
             foreach (string item in collection.Items)
             {
                 if (maximalLen < item.Length)
@@ -488,7 +483,7 @@ namespace ObroBex
                 User theuser = Project.ActiveProject.Users.FirstOrDefault(us => us.Initials.Equals(theinitial));
                 if (theuser != null)
                 {
-                    var uservalue = from allo in initiallist //Assingments
+                    var uservalue = from allo in allocations //Assingments
                                                    where allo.userID==theuser.Userid
                                                    select allo;
                     ExportColumn = 2;
@@ -523,8 +518,8 @@ namespace ObroBex
                 ExportRow++;
             }
 
-            ((Microsoft.Office.Interop.Excel._Workbook)ExcelApp.ActiveWorkbook).SaveCopyAs(Excelpath);
-            ((Microsoft.Office.Interop.Excel._Workbook)ExcelApp.ActiveWorkbook).Saved = true;
+            ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
+            ExcelApp.ActiveWorkbook.Saved = true;
             ExcelApp.Quit();
             System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
         }

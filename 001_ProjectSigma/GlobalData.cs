@@ -172,8 +172,8 @@ namespace ObroBex
             else
                 if (MachCaseWholeWordChecked)
                 {
-                    string[] tsxsplit = thevalue.Split(' ');
-                    if (tsxsplit.Any(tsx => tsx.Equals(thetext)))
+                    string[] words = thevalue.Split(' ');
+                    if (words.Any(word => word.Equals(thetext)))
                     {
                         retvalue = true;
                     }
@@ -280,11 +280,11 @@ namespace ObroBex
                     BaseLine bl=basedata.GetBaseLineByDate(thedate);
                     if (bl != null)
                     {
-                        var retvalue = Math.Round(bl.Work, 2);
+                        var baselineWork = Math.Round(bl.Work, 2);
                         if (unit)
                             unittext = "h";
                         else unittext = "";
-                        value = retvalue + unittext;
+                        value = baselineWork + unittext;
                     }
                     break;
                 case "Resource":
@@ -295,8 +295,8 @@ namespace ObroBex
                         value = ((Assignments)basedata).Name;
                     break;
                 case "Task Name":
-                    Assignments basedata1 = (Assignments)basedata;
-                    value = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.EUID == basedata1.TaskEUID).First().Name;
+                    Assignments assignment = (Assignments)basedata;
+                    value = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.EUID == assignment.TaskEUID).First().Name;
                     break;
                 case "Name":
                     value = basedata.Name;
@@ -324,59 +324,59 @@ namespace ObroBex
                         value = ((Task)basedata).Status.ToString();
                     break;
                 case "Unit":
-                    var s1 = basedata.Unit;
+                    var units = basedata.Unit;
                     if (unit) unittext = "%";
                     else unittext = "";
-                    value = s1 + unittext;
+                    value = units + unittext;
                     break;
                 case "Work":
-                    decimal s2 = Math.Round(basedata.Work, 2);
+                    decimal work = Math.Round(basedata.Work, 2);
                     if (unit) unittext = "h";
-                    value = s2 + unittext;
+                    value = work + unittext;
                     break;
                 case "Actual Work":
-                    var s3 = Math.Round(basedata.ActualWork, 2);
+                    var actualWork = Math.Round(basedata.ActualWork, 2);
                     if (unit) unittext = "h";
-                    value = s3 + unittext;
+                    value = actualWork + unittext;
                     break;
                 case "Remaining Work":
-                    var s4 = Math.Round(basedata.RemainingWork, 2);
+                    var remainingWork = Math.Round(basedata.RemainingWork, 2);
                     if (unit) unittext = "h";
-                    value = s4 + unittext;
+                    value = remainingWork + unittext;
                     break;
                 case "Work Percent":
-                    decimal s5 = Math.Round(basedata.WorkPercent, 2);
+                    decimal workPercent = Math.Round(basedata.WorkPercent, 2);
                     if (unit) unittext = "%";
-                    value = s5 + unittext;
+                    value = workPercent + unittext;
                     break;
                 case "Duration":
-                    decimal s6 = Math.Round(basedata.DayDuration, 2);
+                    decimal duration = Math.Round(basedata.DayDuration, 2);
                     if (unit) unittext = "d";
-                    value = s6 + unittext;
+                    value = duration + unittext;
                     break;
                 case "Budget":
-                    decimal s7 = Math.Round(basedata.Budget, 2);
+                    decimal budget = Math.Round(basedata.Budget, 2);
                     if (unit) unittext = Project.ActiveProject.Currency;
-                    value = s7 + unittext;
+                    value = budget + unittext;
                     break;
                 case "Remaining Budget":
-                    var s8 = Math.Round(basedata.Budget - basedata.AC_ACWP, 2);
+                    var remainingBudget = Math.Round(basedata.Budget - basedata.AC_ACWP, 2);
                     if (unit) unittext = Project.ActiveProject.Currency;
-                    value = s8 + unittext;
+                    value = remainingBudget + unittext;
                     break;
                 case "EstimatedCost":
-                    var s9 = Math.Round(basedata.PV_BCWS, 2);
+                    var estimatedCost = Math.Round(basedata.PV_BCWS, 2);
                     if (unit) unittext = Project.ActiveProject.Currency;
-                    value = s9 + unittext; break;
+                    value = estimatedCost + unittext; break;
                 case "Actual Cost":
-                    var s10 = Math.Round(basedata.AC_ACWP, 2);
+                    var actualCost = Math.Round(basedata.AC_ACWP, 2);
                     if (unit) unittext = Project.ActiveProject.Currency;
-                    value = s10 + unittext;
+                    value = actualCost + unittext;
                     break;
                 case "EarnedValue":
-                    var s11 = Math.Round(basedata.EV_BCWP, 2);
+                    var earnedValue = Math.Round(basedata.EV_BCWP, 2);
                     if (unit) unittext = Project.ActiveProject.Currency;
-                    value = s11 + unittext;
+                    value = earnedValue + unittext;
                     break;
                 case "Estimated Finish":
 
@@ -384,9 +384,9 @@ namespace ObroBex
                     value = ((Task)basedata).DelayDateFinish;
                     break;
                 case "Delay %":
-                    var s12 = ((Task)basedata).Delayed_Percent;
+                    var delayPercent = ((Task)basedata).Delayed_Percent;
                     if (unit) unittext = "%";
-                    value = s12 + unittext;
+                    value = delayPercent + unittext;
                     break;
                 case "Note":
 
@@ -419,8 +419,7 @@ namespace ObroBex
         }
         public static void AddCustomline(ListBox lb)
         {
-            CustomFiledsTitles cf = new CustomFiledsTitles();
-            cf = Project.ActiveProject.TaskCustomFieldsTitle;
+            CustomFiledsTitles cf = Project.ActiveProject.TaskCustomFieldsTitle;
 
 
             for (int i = 1; i <= 10; i++)
@@ -428,10 +427,10 @@ namespace ObroBex
                 var cfname = "Text" + i.ToString();
                 if (cf.IsCustomFields(cfname))
                 {
-                    string g = cf.GetTextTitle(cfname);
-                    if (g.Length > 0)
+                    string title = cf.GetTextTitle(cfname);
+                    if (title.Length > 0)
                     {
-                        lb.Items.Add(g);
+                        lb.Items.Add(title);
                     }
                 }
             }
@@ -441,10 +440,10 @@ namespace ObroBex
                 var cfname = "Number" + i.ToString();
                 if (cf.IsCustomFields(cfname))
                 {
-                    string g = cf.GetTextTitle(cfname);
-                    if (g.Length > 0)
+                    string title = cf.GetTextTitle(cfname);
+                    if (title.Length > 0)
                     {
-                        lb.Items.Add(g);
+                        lb.Items.Add(title);
                     }
                 }
             }
@@ -454,10 +453,10 @@ namespace ObroBex
                 var cfname = "Date" + i.ToString();
                 if (cf.IsCustomFields(cfname))
                 {
-                    string g = cf.GetTextTitle(cfname);
-                    if (g.Length > 0)
+                    string title = cf.GetTextTitle(cfname);
+                    if (title.Length > 0)
                     {
-                        lb.Items.Add(g);
+                        lb.Items.Add(title);
                     }
                 }
             }
@@ -466,10 +465,10 @@ namespace ObroBex
                 var cfname = "YesNo" + i.ToString();
                 if (cf.IsCustomFields(cfname))
                 {
-                    string g = cf.GetTextTitle(cfname);
-                    if (g.Length > 0)
+                    string title = cf.GetTextTitle(cfname);
+                    if (title.Length > 0)
                     {
-                        lb.Items.Add(g);
+                        lb.Items.Add(title);
                     }
                 }
             }

@@ -23,7 +23,7 @@ namespace ObroBex
             int i = 1;
             object misValue = System.Reflection.Missing.Value;
             Worksheet ws = null;
-            List<object> allss = new List<object>();
+            List<object> sheets = new List<object>();
             i = 1;
             foreach(var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT))
             {
@@ -37,57 +37,57 @@ namespace ObroBex
                     ws.Name = Sprint.ID + ")" + Sprint.Name.Substring(0,15);
                 else
                     ws.Name = Sprint.Name;
-                allss.Add(ws);
+                sheets.Add(ws);
                 DefineSheet(ws);
                  i++;
-                int pos, tstL, teL,
-                    pT, tT, pPr, pDo, pT1;
-                    pos =2;
-                    pT =2;
-                    pPr = 2;
-                    pDo = 5;
-                pT1 = 2;
-                    teL = 8;
-                    tstL = 2;
-                        tT = 11;
+                int todoRow, testedRow, doneColumn,
+                    todoColumn, testedColumn, doingRow, doingColumn, doneRow;
+                    todoRow =2;
+                    todoColumn =2;
+                    doingRow = 2;
+                    doingColumn = 5;
+                doneRow = 2;
+                    doneColumn = 8;
+                    testedRow = 2;
+                        testedColumn = 11;
                 foreach (var task in Sprint.Children.Where(it => it.Status != ScrumStatus.Not_Scrum && !(it.Status == ScrumStatus.SPRINT)).OrderBy(it => it.Status))
                 {
-                    int step = 0, jump = 0;
+                    int row = 0, column = 0;
                     switch (task.Status)
                     {
                         case ScrumStatus.ToDo:
-                            step = pos;
-                            jump = pT;
+                            row = todoRow;
+                            column = todoColumn;
                             break;
                         case ScrumStatus.Doing:
-                            step = pPr;
-                            jump = pDo;
+                            row = doingRow;
+                            column = doingColumn;
                             break;
                         case ScrumStatus.Done:
-                            step = pT1;
-                            jump = teL;
+                            row = doneRow;
+                            column = doneColumn;
                             break;
                         case ScrumStatus.Tested:
-                            step = tstL;
-                            jump = tT;
+                            row = testedRow;
+                            column = testedColumn;
                             break;
                     }
-                    ExportToFullScrumBoards(task, ws, ref step, jump);
+                    ExportToFullScrumBoards(task, ws, ref row, column);
                     
                     
                 switch (task.Status)
                 {
                     case ScrumStatus.ToDo:
-                        pos = step;
+                        todoRow = row;
                         break;
                     case ScrumStatus.Doing:
-                        pPr = step;
+                        doingRow = row;
                         break;
                     case ScrumStatus.Done:
-                        pT1 = step;
+                        doneRow = row;
                         break;
                     case ScrumStatus.Tested:
-                        tstL = step;
+                        testedRow = row;
                         break;
                 }
                 }
@@ -95,9 +95,9 @@ namespace ObroBex
             ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
             ExcelApp.ActiveWorkbook.Saved = true;
             ExcelApp.Quit(); 
-            System.Diagnostics.Process proc = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
 
-            foreach (object obj in allss)
+            foreach (object obj in sheets)
             {
                 while (Helper.releaseObject(obj) > 0)
                 {
@@ -110,7 +110,7 @@ namespace ObroBex
             int i = 1, sheet = 1;
             object misValue = System.Reflection.Missing.Value;
             Worksheet ws = null;
-            List<object> allss = new List<object>();
+            List<object> sheets = new List<object>();
             i = 1;
             foreach (var Sprint in Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT))
             {
@@ -125,7 +125,7 @@ namespace ObroBex
                     ws.Name = Sprint.ID + ")" + Sprint.Name.Substring(0,15);
                 else
                     ws.Name = Sprint.Name;
-                allss.Add(ws);
+                sheets.Add(ws);
 
                 ws.Cells[3, 1] = "ID";
                 ws.Cells[3, 2] = "Sprint Name";
@@ -184,9 +184,9 @@ namespace ObroBex
             ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
             ExcelApp.ActiveWorkbook.Saved = true;
             ExcelApp.Quit();
-            System.Diagnostics.Process proc = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
 
-            foreach (object obj in allss)
+            foreach (object obj in sheets)
             {
                 while (Helper.releaseObject(obj) > 0)
                 {
@@ -229,7 +229,7 @@ namespace ObroBex
             x = x + 1;
         }
 
-        private void ExportToFullScrumBoards(Task Sprint, Worksheet ws, ref int x, int y)
+        private void ExportToFullScrumBoards(Task task, Worksheet ws, ref int x, int y)
         {
             x = x + 1;
 
@@ -237,15 +237,15 @@ namespace ObroBex
 
             Start1 = ws.Cells[x, y];
             ws.Cells[x, y] = "Sprint:";
-            ws.Cells[x, y + 1] = Sprint.Name;
+            ws.Cells[x, y + 1] = task.Name;
             x = x + 1;
 
             ws.Cells[x, y] = "Start:";
-            ws.Cells[x, y + 1] = Sprint.Start;
+            ws.Cells[x, y + 1] = task.Start;
             x = x + 1;
 
             ws.Cells[x, y] = "User Story:";
-            ws.Cells[x, y + 1] = Sprint.Note;
+            ws.Cells[x, y + 1] = task.Note;
             (ws.Cells[x, y] as Excel.Range).EntireRow.RowHeight =  Project.ActiveProject.ScrumNoteHeight;
             (ws.Cells[x, y] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
             (ws.Cells[x, y + 1] as Excel.Range).VerticalAlignment = XlVAlign.xlVAlignTop;
@@ -253,11 +253,11 @@ namespace ObroBex
              x = x + 1;
 
             ws.Cells[x, y] = "ETC:";
-            ws.Cells[x, y + 1] = Sprint.RemainingWork;
+            ws.Cells[x, y + 1] = task.RemainingWork;
             x = x + 1;
 
             ws.Cells[x, y] = "Status:";
-            ws.Cells[x, y + 1] = Sprint.Status.ToString();
+            ws.Cells[x, y + 1] = task.Status.ToString();
             Finish1 = ws.Cells[x, y + 1];
 
             ws.get_Range(Start1, Finish1).Cells.Interior.Color = ColorTranslator.ToOle(Color.LightYellow);
@@ -321,15 +321,15 @@ namespace ObroBex
         {
             int i = 1;
             object misValue = System.Reflection.Missing.Value;
-            ObroBex.ProjectEngine.Task startTask, RealPlan; 
-            startTask = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Start).FirstOrDefault();
-            RealPlan = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Finish).LastOrDefault();
-            List<object> allss = new List<object>();
-            if (startTask != null && RealPlan != null)
+            ObroBex.ProjectEngine.Task firstSprint, lastSprint; 
+            firstSprint = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Start).FirstOrDefault();
+            lastSprint = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).OrderBy(scr => scr.Finish).LastOrDefault();
+            List<object> sheets = new List<object>();
+            if (firstSprint != null && lastSprint != null)
             {
-                decimal totalWorkHurs, totaActualHurs;
-                totalWorkHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).Sum(tsk => tsk.Work);
-                totaActualHurs = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).Sum(tsk => tsk.ActualWork);
+                decimal totalWorkHours, totalActualHours;
+                totalWorkHours = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).Sum(tsk => tsk.Work);
+                totalActualHours = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.IsSummary && tsk.Status == ScrumStatus.SPRINT).Sum(tsk => tsk.ActualWork);
                 if (Project.ActiveProject.Name.Length > 15)
                     wsSHeet.Name = Project.ActiveProject.Name.Substring(0, 15);
                 else
@@ -337,10 +337,10 @@ namespace ObroBex
 
                 wsSHeet.Cells[1, 3] = "Burndown chart for project: " + Project.ActiveProject.Name;
                 object name = wsSHeet.Cells[1, 3];
-                object totallengFl = wsSHeet.Cells[1, 3];
-                wsSHeet.get_Range(name, totallengFl).Cells.Font.Size = 20;
-                wsSHeet.get_Range(name, totallengFl).Cells.Font.Bold = true;
-                ExportToFullScrumExcel(startTask.Start, RealPlan.Finish, totalWorkHurs, totaActualHurs, wsSHeet);
+                object titleCell = wsSHeet.Cells[1, 3];
+                wsSHeet.get_Range(name, titleCell).Cells.Font.Size = 20;
+                wsSHeet.get_Range(name, titleCell).Cells.Font.Bold = true;
+                ExportToFullScrumExcel(firstSprint.Start, lastSprint.Finish, totalWorkHours, totalActualHours, wsSHeet);
             }
             i++;
             Worksheet ws = null;
@@ -353,17 +353,17 @@ namespace ObroBex
                 }
                 else
                     ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
-                allss.Add(ws);
+                sheets.Add(ws);
                 if (Sprint.Name.Length > 15)
                     ws.Name = Sprint.ID + ")" + Sprint.Name.Substring(0,15);
                 else
                     ws.Name = Sprint.Name;
                 ws.Cells[1, 3] = "Burndown chart for : " + Sprint.Name;
                 object name = ws.Cells[1, 3];
-                object totallengFl = ws.Cells[1, 3];
+                object titleCell = ws.Cells[1, 3];
                 i++;
-                ws.get_Range(name, totallengFl).Cells.Font.Size = 20;
-                ws.get_Range(name, totallengFl).Cells.Font.Bold = true;
+                ws.get_Range(name, titleCell).Cells.Font.Size = 20;
+                ws.get_Range(name, titleCell).Cells.Font.Bold = true;
                 ExportToFullScrumExcel(Sprint.Start, Sprint.Finish, Sprint.Work, Sprint.ActualWork, ws);
             }
 
@@ -389,33 +389,33 @@ namespace ObroBex
                     }
                     else
                         ws = (Worksheet)ExcelApp.Worksheets.Add(misValue, misValue, misValue, misValue);
-                    allss.Add(ws);
+                    sheets.Add(ws);
                     if(task.us.Initials.Length > 15)
                         ws.Name = task.us.Initials.Substring(0, 15);
                     else
                         ws.Name = task.us.Initials;
                     ws.Cells[1, 3] = "Burndown chart for : " + task.us.Name + " " + task.us.LastName;
                     object name = ws.Cells[1, 3];
-                    object totallengFl = ws.Cells[1, 3];
+                    object titleCell = ws.Cells[1, 3];
                     i++;
-                    ws.get_Range(name, totallengFl).Cells.Font.Size = 20;
-                    ws.get_Range(name, totallengFl).Cells.Font.Bold = true;
+                    ws.get_Range(name, titleCell).Cells.Font.Size = 20;
+                    ws.get_Range(name, titleCell).Cells.Font.Bold = true;
                     DateTime starTime, endTime; decimal TotalT, totDone;
-                    starTime = perperson.Where(asda => asda.ass.UserID == lastuid).OrderBy(asda => asda.ass.Start).First().ass.Start;
-                    endTime = perperson.Where(asda => asda.ass.UserID == lastuid).OrderBy(asda => asda.ass.Finish).Last().ass.Finish;
-                    TotalT = perperson.Where(asda => asda.ass.UserID == lastuid).Sum(asda => asda.ass.Work);
-                    totDone = perperson.Where(asda => asda.ass.UserID == lastuid).Sum(asda => asda.ass.ActualWork);
+                    starTime = perperson.Where(row => row.ass.UserID == lastuid).OrderBy(row => row.ass.Start).First().ass.Start;
+                    endTime = perperson.Where(row => row.ass.UserID == lastuid).OrderBy(row => row.ass.Finish).Last().ass.Finish;
+                    TotalT = perperson.Where(row => row.ass.UserID == lastuid).Sum(row => row.ass.Work);
+                    totDone = perperson.Where(row => row.ass.UserID == lastuid).Sum(row => row.ass.ActualWork);
                     ExportToFullScrumExcel(starTime, endTime, TotalT, totDone, ws);
                 }
             }
 
-            ((Worksheet)wsSHeet).Activate();
+            wsSHeet.Activate();
             ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
             ExcelApp.ActiveWorkbook.Saved = true;
             ExcelApp.Quit();
-            System.Diagnostics.Process proc = System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            System.Diagnostics.Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
 
-            foreach (object obj in allss)
+            foreach (object obj in sheets)
             {
                 while (Helper.releaseObject(obj) > 0)
                 {
@@ -424,24 +424,24 @@ namespace ObroBex
         }
         private void ExportToFullScrumExcel(DateTime Start, DateTime Finish, decimal Work, decimal ActualWork, Worksheet ws)
         {
-            int start1 = 40;
-            int starf1 = start1;
+            int row = 40;
+            int firstRow = row;
 
-            ws.Cells[start1, 1] = "Dates";
-            ws.Cells[start1, 2] = "Projected";
-            ws.Cells[start1, 3] = "Trend";
-            ws.Cells[start1, 4] = "ETC";
-            start1++;
+            ws.Cells[row, 1] = "Dates";
+            ws.Cells[row, 2] = "Projected";
+            ws.Cells[row, 3] = "Trend";
+            ws.Cells[row, 4] = "ETC";
+            row++;
 
             DateTime StartD = Start.Date;
-            ws.Cells[start1, 1] = StartD;
-            ws.Cells[start1, 2] = Work;
-            ws.Cells[start1, 3] = Work;
-            ws.Cells[start1, 4] = Work;
+            ws.Cells[row, 1] = StartD;
+            ws.Cells[row, 2] = Work;
+            ws.Cells[row, 3] = Work;
+            ws.Cells[row, 4] = Work;
 
             decimal ActualHoursPerDay = ActualWork;
             decimal ProjectedHoursPerDay = Finish > Start ? ActualWork / (decimal)(Finish - Start).TotalDays : 0;
-            decimal projectctedHours = Finish > Start ? Work / (decimal)(Finish - Start).TotalDays : 0;
+            decimal plannedHoursPerDay = Finish > Start ? Work / (decimal)(Finish - Start).TotalDays : 0;
             decimal TotalWork = Work;
 
             decimal HoursDone = Work;
@@ -466,14 +466,14 @@ namespace ObroBex
             StartD = Start.Date;
             while (StartD != Max)
             {
-                start1++;
+                row++;
                 StartD = StartD.AddDays(1);
-                ws.Cells[start1, 1] = StartD;
+                ws.Cells[row, 1] = StartD;
 
                 if (StartD <= Finish.Date)
                 {
-                    HoursDone -= projectctedHours;
-                    ws.Cells[start1, 2] = HoursDone;
+                    HoursDone -= plannedHoursPerDay;
+                    ws.Cells[row, 2] = HoursDone;
                 }
 
                 ActualHoursPerDay -= ProjectedHoursPerDay ;
@@ -481,19 +481,19 @@ namespace ObroBex
                 if (ProjectedHoursPerDay > 0 && (StartD <= DateTime.Now || StartD <= Finish.Date))
                 {
                     HourLeft -= ProjectedHoursPerDay;
-                    ws.Cells[start1, 4] = HourLeft;
+                    ws.Cells[row, 4] = HourLeft;
 
                 }
 
                 TotalWork -= ProjectedHoursPerDay;
-                ws.Cells[start1, 3] = TotalWork;
+                ws.Cells[row, 3] = TotalWork;
             }
             Excel.Range range;
             object misValue = System.Reflection.Missing.Value;
             Excel.ChartObjects xlCharts = (Excel.ChartObjects)ws.ChartObjects(Type.Missing);
-            Excel.ChartObject myChart = (Excel.ChartObject)xlCharts.Add(10, 50, 700, 500);
+            Excel.ChartObject myChart = xlCharts.Add(10, 50, 700, 500);
             Excel.Chart chartPage = myChart.Chart;
-            range = ws.get_Range("A" + starf1.ToString(), "D" + start1.ToString());
+            range = ws.get_Range("A" + firstRow.ToString(), "D" + row.ToString());
             chartPage.SetSourceData(range, misValue);
             chartPage.ChartType = Excel.XlChartType.xlLine;
         }

@@ -160,7 +160,7 @@ namespace ObroBex
             // pictureBox5
             // 
             pictureBox5.Cursor = System.Windows.Forms.Cursors.Hand;
-            pictureBox5.Image = (System.Drawing.Image)Properties.Resources.Help_icon;
+            pictureBox5.Image = Properties.Resources.Help_icon;
             pictureBox5.Location = new System.Drawing.Point(8, 8);
             pictureBox5.Name = "pictureBox5";
             pictureBox5.Size = new System.Drawing.Size(18, 18);
@@ -260,36 +260,36 @@ namespace ObroBex
 
             for (int i = 0; i < 4; i++)
             {
-                string t1 = "Text";
-                if (i == 1) t1 = "Number";
-                else if (i == 2) t1 = "Date";
-                else if (i == 3) t1 = "YesNo";
+                string fieldKind = "Text";
+                if (i == 1) fieldKind = "Number";
+                else if (i == 2) fieldKind = "Date";
+                else if (i == 3) fieldKind = "YesNo";
                 for (int j = 0, k = 1; j < 10; j++, k++)
                 {
 
-                    FieldInfo titileStatus = ct.GetField(t1 + k.ToString() + "Enabled");
-                    bool fieldTitleStatus = (bool)titileStatus.GetValue(t);
+                    FieldInfo field = ct.GetField(fieldKind + k.ToString() + "Enabled");
+                    bool fieldTitleStatus = (bool)field.GetValue(t);
                     if (fieldTitleStatus)
                     {
-                        titileStatus = ct.GetField(t1 + k.ToString());
-                        string titleText = (string)titileStatus.GetValue(t);
-                        titleText = titleText.Length == 0 ? t1 + k.ToString() : titleText;
+                        field = ct.GetField(fieldKind + k.ToString());
+                        string titleText = (string)field.GetValue(t);
+                        titleText = titleText.Length == 0 ? fieldKind + k.ToString() : titleText;
                         int n = CustomData.Rows.Add();
                         CustomData.Rows[n].Cells[0].Value = titleText;
-                        titileStatus = cc.GetField(t1 + k.ToString());
-                        string cFieldType = titileStatus.FieldType.ToString();
+                        field = cc.GetField(fieldKind + k.ToString());
+                        string cFieldType = field.FieldType.ToString();
                         if (cFieldType.EndsWith("DateTime"))
                         {
-                            DateTime fDate = (DateTime)titileStatus.GetValue(c);
+                            DateTime fDate = (DateTime)field.GetValue(c);
                             if (fDate != DateTime.MinValue)
                             {
-                                fDate = Convert.ToDateTime(titileStatus.GetValue(c));
+                                fDate = Convert.ToDateTime(field.GetValue(c));
                                 CustomData.Rows[n].Cells[1].Value = fDate.Date.ToShortDateString();
                             }
                         }
                         else if (cFieldType.EndsWith("Boolean"))
                         {
-                            if ((bool)titileStatus.GetValue(c))
+                            if ((bool)field.GetValue(c))
                                 CustomData.Rows[n].Cells[1].Value = "Yes";
                             else
                                 CustomData.Rows[n].Cells[1].Value = "No";
@@ -297,29 +297,29 @@ namespace ObroBex
                         }
                         else if (cFieldType.EndsWith("Decimal"))
                         {
-                            object fieldValue = Project.ActiveProject.GetCustomValue(t1 + k.ToString());
+                            object fieldValue = Project.ActiveProject.GetCustomValue(fieldKind + k.ToString());
                             if ((decimal)fieldValue != -999999)
                                 CustomData.Rows[n].Cells[1].Value = fieldValue;
                         }
                         else
                         {
-                            List<CustomFiledsDropDown> dsources = t.GetTextList(t1 + k.ToString());
-                            object fieldValue1 = Project.ActiveProject.GetCustomValue(t1 + k.ToString(), false);
-                            CustomData.Rows[n].Cells[1].Value = fieldValue1;
+                            List<CustomFiledsDropDown> dsources = t.GetTextList(fieldKind + k.ToString());
+                            object fieldValue = Project.ActiveProject.GetCustomValue(fieldKind + k.ToString(), false);
+                            CustomData.Rows[n].Cells[1].Value = fieldValue;
                             if (dsources != null)
                             {
-                                if (fieldValue1 != null)
+                                if (fieldValue != null)
                                 {
-                                    var fv = dsources.FirstOrDefault(tsb => tsb.Value.Equals(fieldValue1.ToString()));
+                                    var fv = dsources.FirstOrDefault(tsb => tsb.Value.Equals(fieldValue.ToString()));
                                     if (fv != null)
                                     {
                                         CustomData.Rows[n].Cells[1].Value = fv.Name;
-                                        CustomData.Rows[n].Cells[4].Value = fieldValue1;
+                                        CustomData.Rows[n].Cells[4].Value = fieldValue;
                                     }
                                 }
                             }
                         }
-                        CustomData.Rows[n].Cells[2].Value = t1 + k.ToString();
+                        CustomData.Rows[n].Cells[2].Value = fieldKind + k.ToString();
                         CustomData.Rows[n].Cells[3].Value = "Reset";
                     }
                 }
@@ -331,7 +331,7 @@ namespace ObroBex
 
             CustomFileds c = Project.ActiveProject.CustomFields;
             Type cc = c.GetType();
-            FieldInfo titileStatus = cc.GetField((string)CustomData.Rows[RowIndex].Cells[2].Value);
+            FieldInfo customField = cc.GetField((string)CustomData.Rows[RowIndex].Cells[2].Value);
             string key = CustomData.Rows[RowIndex].Cells[2].Value.ToString();
             if (CustomData.Rows[RowIndex].Cells[1].Value == null)
                 CustomData.Rows[RowIndex].Cells[1].Value = "";
@@ -367,7 +367,7 @@ namespace ObroBex
             else if (key.StartsWith("Text"))
             {
                 string t = CustomData.Rows[RowIndex].Cells[1].Value.ToString();
-                titileStatus.SetValue(c, t);
+                customField.SetValue(c, t);
                 if (CustomData.Rows[RowIndex].Cells[4].Value != null)
                 {
                     t = CustomData.Rows[RowIndex].Cells[4].Value.ToString();
@@ -440,9 +440,9 @@ namespace ObroBex
             int vtop = top + (20 * row);
             CustomFileds c = Project.ActiveProject.CustomFields;
             Type cc = c.GetType();
-            FieldInfo titileStatus = cc.GetField((string)CustomData.Rows[e.RowIndex].Cells[2].Value);
-            string cFieldType = titileStatus.FieldType.ToString();
-            DataGridViewCell dcell = (DataGridViewCell)CustomData.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            FieldInfo customField = cc.GetField((string)CustomData.Rows[e.RowIndex].Cells[2].Value);
+            string cFieldType = customField.FieldType.ToString();
+            DataGridViewCell dcell = CustomData.Rows[e.RowIndex].Cells[e.ColumnIndex];
             IsLoaded = false;
             if (cFieldType.EndsWith("Boolean"))
             {
@@ -604,9 +604,9 @@ namespace ObroBex
         {
             if (IsLoaded)
             {
-                DataGridViewCell gg = dateTimePicker1.Tag as DataGridViewCell;
+                DataGridViewCell cell = dateTimePicker1.Tag as DataGridViewCell;
 
-                gg.Value = dateTimePicker1.Value.Date.ToShortDateString();
+                cell.Value = dateTimePicker1.Value.Date.ToShortDateString();
                 dateTimePicker1.Visible = false;
             }
         }

@@ -333,8 +333,8 @@ namespace ObroBex
             if (dataGWTasks.SelectedRows.Count != 0)
             {
                 DataGridViewRow r = dataGWTasks.SelectedRows[0];
-                object obj = r.Cells["ID"].Value;
-                selected = Convert.ToInt32(obj);
+                object taskId = r.Cells["ID"].Value;
+                selected = Convert.ToInt32(taskId);
                 var pr = Project.ActiveProject;
                 pr.AddEmptyLine(selected);
                 RefereshScreen();
@@ -521,9 +521,9 @@ namespace ObroBex
 
             DataGridViewRow r = dataGWTasks.SelectedRows[0];
 
-            object euid = r.Cells["ID"].Value;
+            object taskId = r.Cells["ID"].Value;
             Project pr = Project.ActiveProject;
-            pr.DeleteTask(Convert.ToInt32(euid));
+            pr.DeleteTask(Convert.ToInt32(taskId));
             RefereshScreen();
         }
 
@@ -549,12 +549,12 @@ namespace ObroBex
                 return;
 
             DataGridViewRow r = dataGWTasks.SelectedRows[0];
-            DataGridViewRow RowV = dataGridUsers.SelectedRows[0];
+            DataGridViewRow userRow = dataGridUsers.SelectedRows[0];
 
             object euid = r.Cells["EUID"].Value;
-            object RowVy = RowV.Cells["Userid"].Value;
+            object userId = userRow.Cells["Userid"].Value;
             Project pr = Project.ActiveProject;
-            pr.AddAssignment(Convert.ToInt16(RowVy), Convert.ToInt16(euid));
+            pr.AddAssignment(Convert.ToInt16(userId), Convert.ToInt16(euid));
 
             RefereshScreen();
         }
@@ -617,10 +617,10 @@ namespace ObroBex
 
                     Project prj = Project.ActiveProject;
                     DataGridViewRow r = dataGridAssignments.Rows[row];
-                    object celltaskid = r.Cells["EUID"].Value;
-                    object taskas = r.Cells["TaskEUID"].Value;
-                    int taskeuid = Convert.ToInt32(taskas);
-                    int assignmenteuid = Convert.ToInt32(celltaskid);
+                    object cellAssignmentEuid = r.Cells["EUID"].Value;
+                    object cellTaskEuid = r.Cells["TaskEUID"].Value;
+                    int taskeuid = Convert.ToInt32(cellTaskEuid);
+                    int assignmenteuid = Convert.ToInt32(cellAssignmentEuid);
 
                     switch (colname)
                     {

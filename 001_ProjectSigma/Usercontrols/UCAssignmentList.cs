@@ -14,7 +14,7 @@ namespace ObroBex.Usercontrols
         private System.Windows.Forms.Button btnOK;
         private int SelectedTaskEuid = -1;
         private int SelectedUserEuid = -1;
-        private GridNode SelectedGrid = null;
+        private GridNode SelectedNode = null;
         private System.ComponentModel.IContainer components = null;
 
 
@@ -54,7 +54,7 @@ namespace ObroBex.Usercontrols
 
             var node = afterEdit.Cell.GridNode;
             var euid = node.GetCell(0).Content.Value;
-            var TaskLocalEUIID = SelectedTaskEuid > 0 ? SelectedTaskEuid : (int)node.GetCell(11).Content.Value;
+            var taskEuid = SelectedTaskEuid > 0 ? SelectedTaskEuid : (int)node.GetCell(11).Content.Value;
             if (afterEdit.Cell.Index == 2) // Name has changed
             {
                 var name = node.GetCell(2).Content.Value.ToString();
@@ -69,13 +69,13 @@ namespace ObroBex.Usercontrols
                     if (Helper.IsNumeric(parts[0]))
                     {
                         var userId = Convert.ToInt32(parts[0]);
-                        var assid = Projectobject.AddAssignment(userId, TaskLocalEUIID);
+                        var assid = Projectobject.AddAssignment(userId, taskEuid);
                         if (assid > 0)
                         {
-                            var newAssign = Projectobject.GetAllAssignments().Single(assi => assi.EUID == assid && assi.TaskEUID == TaskLocalEUIID);
+                            var newAssign = Projectobject.GetAllAssignments().Single(assi => assi.EUID == assid && assi.TaskEUID == taskEuid);
                             ReadyForUndo();
                             Projectobject.UpdateAllocations();
-                            UpdateMainProjectGantt(TaskLocalEUIID);
+                            UpdateMainProjectGantt(taskEuid);
                         }
                         else
                         {
@@ -92,20 +92,20 @@ namespace ObroBex.Usercontrols
             {
                 ReadyForUndo();
 
-                classes.BaseGantt.DataChanged(Projectobject, afterEdit.Cell.Content.Value, TaskLocalEUIID, afterEdit.Cell.Index, Convert.ToInt32(euid));
-                var item = Projectobject.GetAllAssignments().Single(assi => assi.EUID == (int)euid && assi.TaskEUID == TaskLocalEUIID);
+                classes.BaseGantt.DataChanged(Projectobject, afterEdit.Cell.Content.Value, taskEuid, afterEdit.Cell.Index, Convert.ToInt32(euid));
+                var item = Projectobject.GetAllAssignments().Single(assi => assi.EUID == (int)euid && assi.TaskEUID == taskEuid);
 
                 Projectobject.UpdateAllocations();
 
-                UpdateMainProjectGantt(TaskLocalEUIID);
+                UpdateMainProjectGantt(taskEuid);
 
             }
         }
 
         private void Grid_OnBeforeEditCell(Grid grid, BeforeEditEventArgs beforeEdit)
         {
-            var type = SelectedGrid.GetCell(11).Content.Value;
-            if (SelectedTaskEuid == 0 && type == null) beforeEdit.editAllowed = false;
+            var taskEuid = SelectedNode.GetCell(11).Content.Value;
+            if (SelectedTaskEuid == 0 && taskEuid == null) beforeEdit.editAllowed = false;
 
             if (beforeEdit.Cell.Content is ComboText)
             {
@@ -160,7 +160,6 @@ namespace ObroBex.Usercontrols
         {
             var assis = new System.Collections.Generic.List<ObroBex.ProjectEngine.Assignments>();
             assis.AddRange(Projectobject.GetAllAssignments().Where(ass => ass.UserID == id).ToList());
-            int counter = assis.Count();
             var emptyRow = new Assignments(); // Dummyline
             assis.Add(emptyRow);
 
@@ -172,7 +171,6 @@ namespace ObroBex.Usercontrols
         {
            var assis = new System.Collections.Generic.List<ObroBex.ProjectEngine.Assignments>();
             assis.AddRange(Projectobject.GetAllAssignments().Where(ass => ass.TaskEUID == Euid).ToList());
-            int counter = assis.Count();
             var emptyRow = new Assignments(); // Dummyline
             assis.Add(emptyRow);
 
@@ -214,10 +212,10 @@ namespace ObroBex.Usercontrols
             switch (key)
             {
                 case System.Windows.Forms.Keys.Delete:
-                    var euid = SelectedGrid.GetCell(0).Content.Value;
+                    var euid = SelectedNode.GetCell(0).Content.Value;
                     if (euid != null)
                     {
-                        var id = (int)SelectedGrid.GetCell(11).Content.Value;
+                        var id = (int)SelectedNode.GetCell(11).Content.Value;
                         var item = Projectobject.GetAllAssignments().Single(assi => assi.EUID == (int)euid && assi.TaskEUID == id);
                         Projectobject.UpdateAllocations();
                         Projectobject.DeleteAssignment(id, Convert.ToInt32(euid));
@@ -231,13 +229,13 @@ namespace ObroBex.Usercontrols
         private void AssignmentGantt_OnGridCellSelectChanged(Cell cell, CellSelectChangedEventArgs cellSelectChanged)
         {
             if (AssignmentGantt.Grid.GridStructure.FocusedCell == null) return;
-            SelectedGrid = AssignmentGantt.Grid.GridStructure.FocusedCell.GridNode;
+            SelectedNode = AssignmentGantt.Grid.GridStructure.FocusedCell.GridNode;
         }
 
         private void AssignmentGantt_OnGridClick(object sender, EventArgs e)
         {
             if (AssignmentGantt.Grid.GridStructure.FocusedCell == null) return;
-            SelectedGrid = AssignmentGantt.Grid.GridStructure.FocusedCell.GridNode;
+            SelectedNode = AssignmentGantt.Grid.GridStructure.FocusedCell.GridNode;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -257,7 +255,7 @@ namespace ObroBex.Usercontrols
             var id = (int)node.GetCell(11).Content.Value;
 
             ReadyForUndo();
-            classes.BaseGantt.DataChanged(Projectobject, e.TimeItem.Start.Add(e.Diff), id, 4, Convert.ToInt32(euid));
+            classes.BaseGantt.DataChanged(Projectobject, e.TimeItem.Start.Add(e.Diff), id, (int)Project.TaskColumns.Start, Convert.ToInt32(euid));
             var item = Projectobject.GetAllAssignments().Single(assi => assi.EUID == (int)euid && assi.TaskEUID == id);
             Projectobject.UpdateAllocations();
             UpdateMainProjectGantt(id);
@@ -272,7 +270,7 @@ namespace ObroBex.Usercontrols
             var id = (int)node.GetCell(11).Content.Value;
 
             ReadyForUndo();
-            classes.BaseGantt.DataChanged(Projectobject, e.TimeItem.Stop.Add(e.Diff), id, 5, Convert.ToInt32(euid));
+            classes.BaseGantt.DataChanged(Projectobject, e.TimeItem.Stop.Add(e.Diff), id, (int)Project.TaskColumns.Finish, Convert.ToInt32(euid));
             var item = Projectobject.GetAllAssignments().Single(assi => assi.EUID == (int)euid && assi.TaskEUID == id);
             Projectobject.UpdateAllocations();
             UpdateMainProjectGantt(id);

@@ -27,7 +27,7 @@ namespace ObroBex.Usercontrols
         Panel pannel = null;
         List<Image> _pages = new List<Image>();
         int pageIndex = 0;
-        bool igen = true; int pagePrint = 1;
+        bool hasMorePages = true; int pagePrint = 1;
         Dictionary<int, int> xCoordinate = new Dictionary<int, int>();
         protected class Dimension
         {
@@ -56,7 +56,7 @@ namespace ObroBex.Usercontrols
             }
             finally
             {
-                if (pen != null) ((IDisposable)pen).Dispose();
+                if (pen != null) pen.Dispose();
             }
         }
         private void Panel2_Scroll(object sender, ScrollEventArgs e)
@@ -66,39 +66,39 @@ namespace ObroBex.Usercontrols
             else
                 scrolvalueY = e.NewValue;
         }
-        private void DrawHorizentalLine(int X1,int Y1,int Y2)
+        private void DrawVerticalLine(int X1,int Y1,int Y2)
         {
             Graphics g = splitContainer1.Panel2.CreateGraphics();
             Pen pen = new Pen(Color.Black);
             g.DrawLine(pen, X1, Y1, X1, Y2);
-            LineShape lnh = new LineShape();
-            lnh.X1 = X1; lnh.Y1 = Y1; lnh.X2 = X1; lnh.Y2 = Y2;
-            ShapeContainer shp = new ShapeContainer();
-            shp.Parent = splitContainer1.Panel2;
-            lnh.Parent = shp;
-        }
-
-        private void DrawVerticalLine(int X1, int Y1, int X2)
-        {
             LineShape lnv = new LineShape();
-            lnv.X1 = X1; lnv.Y1 = Y1; lnv.X2 = X2; lnv.Y2 = Y1;
+            lnv.X1 = X1; lnv.Y1 = Y1; lnv.X2 = X1; lnv.Y2 = Y2;
             ShapeContainer shp = new ShapeContainer();
             shp.Parent = splitContainer1.Panel2;
             lnv.Parent = shp;
         }
+
+        private void DrawHorizontalLine(int X1, int Y1, int X2)
+        {
+            LineShape lnh = new LineShape();
+            lnh.X1 = X1; lnh.Y1 = Y1; lnh.X2 = X2; lnh.Y2 = Y1;
+            ShapeContainer shp = new ShapeContainer();
+            shp.Parent = splitContainer1.Panel2;
+            lnh.Parent = shp;
+        }
         private void AddLineShape(int X1,int Y1,int X2,int Y2)
         {
+            LineShape lnHorizontal = new LineShape();
+            lnHorizontal.X1 = X1; lnHorizontal.Y1 = Y1; lnHorizontal.X2 = X2; lnHorizontal.Y2 = Y1;
+            ShapeContainer shphe = new ShapeContainer();
+            shphe.Parent = splitContainer1.Panel2;
+            lnHorizontal.Parent = shphe;
+
             LineShape lnVertical = new LineShape();
-            lnVertical.X1 = X1; lnVertical.Y1 = Y1; lnVertical.X2 = X2; lnVertical.Y2 = Y1;
+            lnVertical.X1 = X2; lnVertical.Y1 = Y1; lnVertical.X2 = X2; lnVertical.Y2 = Y2;
             ShapeContainer shpve = new ShapeContainer();
             shpve.Parent = splitContainer1.Panel2;
             lnVertical.Parent = shpve;
-
-            LineShape lnHorizental = new LineShape();
-            lnHorizental.X1 = X2; lnHorizental.Y1 = Y1; lnHorizental.X2 = X2; lnHorizental.Y2 = Y2;
-            ShapeContainer shphe = new ShapeContainer();
-            shphe.Parent = splitContainer1.Panel2;
-            lnHorizental.Parent = shphe;
         }
         private void UCTaskDiagram_Load(object sender, EventArgs e)
         {
@@ -231,7 +231,7 @@ namespace ObroBex.Usercontrols
         List<Control> PrintScroll = new List<Control>();
         private void printdoc1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            igen = false;
+            hasMorePages = false;
             if (pagePrint < PrintScroll.Count)
             {
                 Control cnt = PrintScroll[pagePrint];
@@ -239,11 +239,11 @@ namespace ObroBex.Usercontrols
                 pannel = splitContainer1.Panel2;
                 GetPrintArea(pannel);
                 Rectangle pagearea = e.PageBounds;
-                e.Graphics.DrawImage((Image)MemoryImage, (pagearea.Width / 2) - (pannel.Width / 2), pannel.Location.Y);
-                igen = true;
+                e.Graphics.DrawImage(MemoryImage, (pagearea.Width / 2) - (pannel.Width / 2), pannel.Location.Y);
+                hasMorePages = true;
             }
             pagePrint++;
-            e.HasMorePages = igen;
+            e.HasMorePages = hasMorePages;
         }
 
         private void printdoc1_EndPrint(object sender, PrintEventArgs e)
@@ -260,7 +260,6 @@ namespace ObroBex.Usercontrols
         public void GetPrintArea(Panel pnl)
         {
             MemoryImage = new Bitmap(pnl.Width, pnl.Height);
-            Rectangle rect = new System.Drawing.Rectangle(0, 0, pnl.Width, pnl.Height);
             pnl.DrawToBitmap(MemoryImage, new System.Drawing.Rectangle(0, 0, pnl.Width, pnl.Height));
         }
         private int CalculateTotalWidth()
@@ -299,17 +298,15 @@ namespace ObroBex.Usercontrols
         {
             PictureBox pb; Task clickedTask;
             pb = sender as PictureBox;
-            int data = Convert.ToInt32(pb.Tag);
-            clickedTask = Project.ActiveProject.GetAllTasks().Single(tsk => tsk.EUID == data);
+            int euid = Convert.ToInt32(pb.Tag);
+            clickedTask = Project.ActiveProject.GetAllTasks().Single(tsk => tsk.EUID == euid);
             clickedTask.HideWBSDraw = !clickedTask.HideWBSDraw;
             picture = pb;
             UpdateMe();
         }
         private int GetNextPosition(int region)
         {
-            int results = 0;
-
-            return results;
+            return 0;
         }
         private Control AddShaddow(int X, int Y)
         {

@@ -74,15 +74,9 @@ namespace ObroBex.Usercontrols.WPF
 
             Task t = Project.ActiveProject.GetAllTasks().Where(tsk => tsk.EUID >0).OrderByDescending(tsk => tsk.Outline).FirstOrDefault();
 
-            int Width = 0;
+            canvasheight = t == null ? 300 : t.Outline * 300;
 
-            canvasheight = t == null ? 300 : ((Task)t).Outline * 300;
-
-            Width = Project.ActiveProject.Children.Count(tsk => tsk.EUID > 0);
-
-
-
-            return Width;
+            return Project.ActiveProject.Children.Count(tsk => tsk.EUID > 0);
         }
 
         public void ZoomIn()
@@ -99,7 +93,7 @@ namespace ObroBex.Usercontrols.WPF
 
         public System.Drawing.Image PrintCanvas(System.Windows.Forms.PrintDialog dialog)
         {
-            return ExportToPng(MainCanvas);
+            return ExportToImage(MainCanvas);
         }
 
         public void ZoomToNormal()
@@ -116,10 +110,10 @@ namespace ObroBex.Usercontrols.WPF
 
             canvaswidth = CalculateTotalWidth() * 250 + 250;
 
-            int Width = Project.ActiveProject.GetAllTasks().Count(tsk =>  tsk.EUID > 0 && tsk.Outline == 1);
+            int topLevelCount = Project.ActiveProject.GetAllTasks().Count(tsk =>  tsk.EUID > 0 && tsk.Outline == 1);
 
 
-            w = Width * 200;
+            w = topLevelCount * 200;
 
             
             w = w == 0 ? 20 : w / 2 - 100;
@@ -143,9 +137,6 @@ namespace ObroBex.Usercontrols.WPF
             canvasheight += 250;
 
 
-            object width = MainCanvas.GetValue(WidthProperty);
-
-            object height = MainCanvas.GetValue(HeightProperty);
 
 
 
@@ -174,8 +165,6 @@ namespace ObroBex.Usercontrols.WPF
 
             double y1 = Y1 + 8 ;
 
-            double x2 = X1;
-
             Path path = new Path();
 
             path.Stroke = new SolidColorBrush(Colors.Black);
@@ -197,8 +186,6 @@ namespace ObroBex.Usercontrols.WPF
             double x = X +120;
 
             double y = Y+80;
-
-            double x1 = X+120;
 
             double y1 = Y +90;
 
@@ -222,16 +209,16 @@ namespace ObroBex.Usercontrols.WPF
         private void DrawProjecHirekyNext(double Y, double X1, double Y1)
         {
 
-            double x1 = Y + 90;
+            double top = Y + 90;
 
-            double y1 = X1 + 120;
+            double x = X1 + 120;
 
             Path path = new Path();
 
             path.Stroke = new SolidColorBrush(Colors.Black);
             path.StrokeThickness = 1;
 
-            path.Data = Geometry.Parse("M " + y1.ToString() + "," + x1.ToString() + " L " + y1.ToString() + "," + Y1.ToString());
+            path.Data = Geometry.Parse("M " + x.ToString() + "," + top.ToString() + " L " + x.ToString() + "," + Y1.ToString());
 
 
 
@@ -363,7 +350,7 @@ namespace ObroBex.Usercontrols.WPF
             }
         }
 
-        public System.Drawing.Image ExportToPng(Canvas surface)
+        public System.Drawing.Image ExportToImage(Canvas surface)
         {
             System.Drawing.Image img = null;
             // Save current canvas transform
@@ -575,9 +562,7 @@ namespace ObroBex.Usercontrols.WPF
 
         public static void AddCustomline(ListBox lb)
         {
-            CustomFiledsTitles cust = new CustomFiledsTitles();
-
-            cust = Project.ActiveProject.TaskCustomFieldsTitle;
+            CustomFiledsTitles cust = Project.ActiveProject.TaskCustomFieldsTitle;
 
 
             for (int i = 1; i <= 10; i++)
