@@ -53,7 +53,7 @@ namespace ObroBex.ProjectEngine
 
         private decimal budget = 0;
         private decimal fixedPrice = 0;
-        private decimal PaidPrice = 0;//הוצאות בפועל
+        private decimal paidPrice = 0;//הוצאות בפועל
 
         
 
@@ -165,17 +165,17 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                decimal nrt = FixedPrice;
-                if (nrt == 0)
+                decimal cost = FixedPrice;
+                if (cost == 0)
                 {
-                    nrt = Work * TimePrice;
+                    cost = Work * TimePrice;
 
                     if (children.Where(ch => ch.IsEmpty == false).Count() > 0)
-                        nrt = children.Where(tsk => tsk.IsEmpty == false).Sum(ie => ie.EstimateCost);
+                        cost = children.Where(tsk => tsk.IsEmpty == false).Sum(ie => ie.EstimateCost);
                     if (assignemtsList.Count() > 0)
-                        nrt = assignemtsList.Sum(ie => ie.EstimateCost);
+                        cost = assignemtsList.Sum(ie => ie.EstimateCost);
                 }
-                return nrt;
+                return cost;
             }
         }
         /// <summary>
@@ -185,10 +185,9 @@ namespace ObroBex.ProjectEngine
         /// <returns></returns>
         private string GetNumberRule(string name)
         {
-            System.Type type3 = Project.ActiveProject.TaskCustomFieldsTitle.GetType();
-            System.Reflection.FieldInfo field3 = type3.GetField(name);
-            String r = field3 == null ? "" : field3.GetValue(Project.ActiveProject.TaskCustomFieldsTitle).ToString();
-            return r;
+            System.Type titlesType = Project.ActiveProject.TaskCustomFieldsTitle.GetType();
+            System.Reflection.FieldInfo ruleField = titlesType.GetField(name);
+            return ruleField == null ? "" : ruleField.GetValue(Project.ActiveProject.TaskCustomFieldsTitle).ToString();
         }
         /// <summary>
         /// Set Value to Custom Field, name of tranlsation to class
@@ -212,27 +211,27 @@ namespace ObroBex.ProjectEngine
             else if (Name.IndexOf("Text") > -1) type = "Text";
             else if (Name.IndexOf("Date") > -1) type = "Date";
 
-            System.Type type1 = CustomFields.GetType();
-            System.Reflection.FieldInfo field1 = type1.GetField(Name);
+            System.Type customFieldsType = CustomFields.GetType();
+            System.Reflection.FieldInfo field = customFieldsType.GetField(Name);
 
             if (type.Equals("Date"))
             {
                 if (!Helper.IsDate(Newvalue)) Newvalue = DateTime.Now;
                 DateTime val = Convert.ToDateTime(Newvalue);
-                field1.SetValue(CustomFields, val);
+                field.SetValue(CustomFields, val);
             }
             else if (type.Equals("Number"))
             {
                 if (!Helper.IsNumeric(Newvalue)) Newvalue = "0";
                 decimal val = Convert.ToDecimal(Newvalue);
-                field1.SetValue(CustomFields, val);
+                field.SetValue(CustomFields, val);
             }
             else if (type.Equals("YesNo"))
             {
 
                 Boolean val = Newvalue.GetType().ToString().EndsWith("Boolean") ? (Boolean)Newvalue : Newvalue.ToString().Equals("Yes");
 
-                field1.SetValue(CustomFields, val);
+                field.SetValue(CustomFields, val);
             }
             else
             {
@@ -242,22 +241,22 @@ namespace ObroBex.ProjectEngine
                 if (TypeName == ObroBex.ProjectEngine.TransationType.Project)
                     ts = Project.ActiveProject.ProjectCustomFieldsTitle;
 
-                System.Type type5 = ts.GetType();
-                System.Reflection.FieldInfo field5 = type5.GetField(TextListName);
+                System.Type titlesType = ts.GetType();
+                System.Reflection.FieldInfo textListField = titlesType.GetField(TextListName);
 
-                List<CustomFiledsDropDown> t = (List<CustomFiledsDropDown>)field5.GetValue(ts);
+                List<CustomFiledsDropDown> dropDownItems = (List<CustomFiledsDropDown>)textListField.GetValue(ts);
 
-                field1.SetValue(CustomFields, Newvalue);
+                field.SetValue(CustomFields, Newvalue);
 
-                if (t != null && t.Count > 0)
+                if (dropDownItems != null && dropDownItems.Count > 0)
                 {
                     TextListName = Name.Replace("Text", "Value");
-                    CustomFiledsDropDown v = t.FirstOrDefault(tsj => tsj.Name.Equals(Newvalue));
+                    CustomFiledsDropDown dropDownItem = dropDownItems.FirstOrDefault(tsj => tsj.Name.Equals(Newvalue));
 
-                    if (v != null)
+                    if (dropDownItem != null)
                     {
-                        field1 = type1.GetField(TextListName);
-                        field1.SetValue(CustomFields, v.Value);
+                        field = customFieldsType.GetField(TextListName);
+                        field.SetValue(CustomFields, dropDownItem.Value);
                     }
 
 
@@ -299,43 +298,43 @@ namespace ObroBex.ProjectEngine
             if (TypeName == ObroBex.ProjectEngine.TransationType.Project)
                 ts = Project.ActiveProject.ProjectCustomFieldsTitle;
 
-            System.Type type1 = CustomFields.GetType();
-            System.Reflection.FieldInfo field1 = type1.GetField(Name);
+            System.Type customFieldsType = CustomFields.GetType();
+            System.Reflection.FieldInfo field = customFieldsType.GetField(Name);
 
-            object value = field1.GetValue(CustomFields);
+            object value = field.GetValue(CustomFields);
 
             if (type == "Number" && (decimal)value == -999999)
             {
                 value = "";
-                System.Type type4 = ts.GetType();
-                String s1 = Name.Replace("Number", "NumberValue");
+                System.Type titlesType = ts.GetType();
+                String numberValueName = Name.Replace("Number", "NumberValue");
 
-                System.Reflection.FieldInfo field4 = type4.GetField(s1);
+                System.Reflection.FieldInfo numberValueField = titlesType.GetField(numberValueName);
 
-                if (field4 != null)
+                if (numberValueField != null)
                 {
-                    object v = field4.GetValue(ts);
-                    value = v.ToString();
+                    object numberValue = numberValueField.GetValue(ts);
+                    value = numberValue.ToString();
                 }
             }
             else if (type == "Text" && value == null)
             {
                 String TextListName = Name.Replace("Text", "TextList");
 
-                System.Type type5 = ts.GetType();
-                System.Reflection.FieldInfo field5 = type5.GetField(TextListName);
+                System.Type titlesType = ts.GetType();
+                System.Reflection.FieldInfo textListField = titlesType.GetField(TextListName);
 
-                if (field5 != null)
+                if (textListField != null)
                 {
 
-                    object t = field5.GetValue(ts);
+                    object textList = textListField.GetValue(ts);
 
-                    if (t != null)
+                    if (textList != null)
                     {
 
-                        List<CustomFiledsDropDown> V = t as List<CustomFiledsDropDown>;
+                        List<CustomFiledsDropDown> dropDownItems = textList as List<CustomFiledsDropDown>;
 
-                        if (V.Any(ls => ls.IsDefault)) value = V.Single(ls => ls.IsDefault).Name;
+                        if (dropDownItems.Any(ls => ls.IsDefault)) value = dropDownItems.Single(ls => ls.IsDefault).Name;
 
                     }
 
@@ -428,8 +427,7 @@ namespace ObroBex.ProjectEngine
             get
             {
                 TimeSpan sp = (Project.ActiveProject.StatusDate < this.Finish ? Project.ActiveProject.StatusDate : Finish) - Start;
-                decimal val = ActualWork / Convert.ToDecimal(sp.TotalDays + 1);
-                return val;
+                return ActualWork / Convert.ToDecimal(sp.TotalDays + 1);
             }
         }
         /// <summary>
@@ -440,8 +438,7 @@ namespace ObroBex.ProjectEngine
             get
             {
                 TimeSpan sp = (Project.ActiveProject.StatusDate < this.Finish ? Project.ActiveProject.StatusDate : Finish) - Start;
-                decimal val = WorkPercent / Convert.ToDecimal(sp.TotalDays + 1);
-                return val;
+                return WorkPercent / Convert.ToDecimal(sp.TotalDays + 1);
             }
         }
         /// <summary>
@@ -453,10 +450,7 @@ namespace ObroBex.ProjectEngine
             {
                 TimeSpan sp = Finish - Start;
 
-                decimal cw = Work;
-
-                decimal val = cw / Convert.ToDecimal(sp.TotalDays + 1);
-                return val;
+                return Work / Convert.ToDecimal(sp.TotalDays + 1);
             }
         }
 
@@ -492,7 +486,7 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                decimal val = PaidPrice;
+                decimal val = paidPrice;
                 if (val == 0 && children.Where(ch => ch.IsEmpty == false).Count() > 0)
                     val = children.Where(tsk => tsk.IsEmpty == false).Sum(ie => ie.PaidCosts);
 
@@ -502,11 +496,11 @@ namespace ObroBex.ProjectEngine
             {
                 if (TypeName == ObroBex.ProjectEngine.TransationType.Tasks)
                     if (((Task)this).Parent == null)
-                        Project.ActiveProject.PaidPrice = 0;
+                        Project.ActiveProject.paidPrice = 0;
                     else
                         ((Task)this).Parent.PaidCosts = 0;
 
-                PaidPrice = value;
+                paidPrice = value;
 
             }
 
@@ -537,7 +531,7 @@ namespace ObroBex.ProjectEngine
             }
         }
 
-        //מהי ערך עבודה שבוצעה = BCWП
+        //מהי ערך עבודה שבוצעה = BCWP
         //Earned Value productive = EV
         /// <summary>
         /// key's Product 
@@ -559,7 +553,7 @@ namespace ObroBex.ProjectEngine
         }
         /*
         Schedule variance-SVP / in ratio at both time and cost
-        Schedule variance-SV /  in time units​​
+        Schedule variance-SV /  in time units
         ,
         */
         /// <summary>
@@ -997,9 +991,7 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                decimal d = Math.Round(Duration / Project.ActiveProject.WorkingHours , 2);
-
-                return d;
+                return Math.Round(Duration / Project.ActiveProject.WorkingHours , 2);
             }
 
             
@@ -1343,7 +1335,6 @@ namespace ObroBex.ProjectEngine
             {
                 decimal newval = Work == 0 ? 0 : tsk.Work / Work * budget;
                 tsk.ChangeBudget(newval);
-                decimal ss = Budget;
             }
         }
 
@@ -1366,17 +1357,17 @@ namespace ObroBex.ProjectEngine
             valuename = "Start";
             if (value.Hour >= Project.ActiveProject.WorkFinish && value.Hour <= 24)
             {
-                TimeSpan Time214 = TimeSpan.FromHours((double)Project.ActiveProject.WorkStart);
+                TimeSpan workStart = TimeSpan.FromHours((double)Project.ActiveProject.WorkStart);
                 DateTime Next = value.AddDays(1);
 
-                value = new DateTime(Next.Year, Next.Month, Next.Day, Time214.Hours, Time214.Minutes, 0);
+                value = new DateTime(Next.Year, Next.Month, Next.Day, workStart.Hours, workStart.Minutes, 0);
 
             }
             else if (value.Hour < Project.ActiveProject.WorkStart && value.Hour >= 0)
             {
-                TimeSpan Time214 = TimeSpan.FromHours((double)Project.ActiveProject.WorkStart);
+                TimeSpan workStart = TimeSpan.FromHours((double)Project.ActiveProject.WorkStart);
                 DateTime Next = value;
-                value = new DateTime(Next.Year, Next.Month, Next.Day, Time214.Hours, Time214.Minutes, 0);
+                value = new DateTime(Next.Year, Next.Month, Next.Day, workStart.Hours, workStart.Minutes, 0);
 
             }
 
@@ -1561,8 +1552,8 @@ namespace ObroBex.ProjectEngine
             {
                 if (AssignemtsList.Count == 0)
                 {
-                    if (TypeName == TransationType.Tasks && ((Task)this).EUID > 0 && !((Task)this).IsSummary)
-                        val += ((Task)this).ActualSpeed;
+                    if (TypeName == TransationType.Tasks && EUID > 0 && !((Task)this).IsSummary)
+                        val += ActualSpeed;
                     else
                     {
                         foreach (Task tsk in Children)

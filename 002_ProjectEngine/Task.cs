@@ -184,10 +184,10 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                bool tmp = EarlyStart.Equals(LateStart) && EarlyFinish.Equals(LateFinish);
+                bool isCritical = EarlyStart.Equals(LateStart) && EarlyFinish.Equals(LateFinish);
                 if (Children.Count > 0)
-                    tmp = Children.Any(tsk => tsk.IsInCriticalPath);
-                return tmp;
+                    isCritical = Children.Any(tsk => tsk.IsInCriticalPath);
+                return isCritical;
             }
         }
 
@@ -196,8 +196,7 @@ namespace ObroBex.ProjectEngine
             get
             {
                 TimeSpan DayDif = Finish - Start;
-                decimal Percent = DayDif.TotalDays != 0 ? new decimal(100) / (decimal)DayDif.TotalDays : 0;
-                return Percent;
+                return DayDif.TotalDays != 0 ? 100m / (decimal)DayDif.TotalDays : 0;
             }
         }
 
@@ -205,10 +204,8 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                TimeSpan DayDif = ((UseLateFinish == false) ? Finish : LateFinish) - Start;
-                decimal DayodDelay = DayDuration + (DayDuration * (Delayed_Percent / new decimal(100)));
-                DateTime Fin = Project.ActiveProject.BaseCalander.AddDays(Start, (double)DayodDelay);
-                return Fin;
+                decimal delayedDays = DayDuration + (DayDuration * (Delayed_Percent / 100m));
+                return Project.ActiveProject.BaseCalander.AddDays(Start, (double)delayedDays);
             }
         }
 
@@ -216,14 +213,14 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                int tmp = 0;
+                int smileyLevel = 0;
                 if (Delayed_Percent >= SmilyRedThreshold)
-                    tmp = 3;
+                    smileyLevel = 3;
                 else if (Delayed_Percent >= SmilyOrangeThreshold)
-                    tmp = 2;
+                    smileyLevel = 2;
                 else if (Delayed_Percent >= SmilyYellowThreshold)
-                    tmp = 1;
-                return tmp;
+                    smileyLevel = 1;
+                return smileyLevel;
             }
         }
 
@@ -232,29 +229,29 @@ namespace ObroBex.ProjectEngine
             get
             {
 
-                DateTime tmp = DateTime.MinValue;
+                DateTime earlyStart = DateTime.MinValue;
                 List<Task> preds = Predecessors;
                 if (preds.Count > 0)
                 {
-                    tmp = preds.OrderBy(tsk => tsk.EarlyFinish).Last().EarlyFinish;
-                    tmp = Project.ActiveProject.BaseCalander.AddDays(tmp, 0.1).AddHours(-1);
+                    earlyStart = preds.OrderBy(tsk => tsk.EarlyFinish).Last().EarlyFinish;
+                    earlyStart = Project.ActiveProject.BaseCalander.AddDays(earlyStart, 0.1).AddHours(-1);
                 }
                 else if (Parent != null && Parent.Predecessors.Count > 0)
                 {
-                    tmp = Parent.Predecessors.OrderBy(tsk => tsk.EarlyFinish).Last().EarlyFinish;
-                    tmp = Project.ActiveProject.BaseCalander.AddDays(tmp, 0.1).AddHours(-1);
+                    earlyStart = Parent.Predecessors.OrderBy(tsk => tsk.EarlyFinish).Last().EarlyFinish;
+                    earlyStart = Project.ActiveProject.BaseCalander.AddDays(earlyStart, 0.1).AddHours(-1);
 
                 }
                 else if (Children.Count>0)
                 {
-                    tmp = Children.OrderBy(es => es.EarlyStart).First().EarlyStart;
+                    earlyStart = Children.OrderBy(es => es.EarlyStart).First().EarlyStart;
 
                 }
                 else
-                    tmp = Project.ActiveProject.Start;
+                    earlyStart = Project.ActiveProject.Start;
               
 
-                return tmp;
+                return earlyStart;
             }
         }
 
@@ -262,9 +259,7 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                DateTime tmp = DateTime.MinValue;
-                tmp = Project.ActiveProject.BaseCalander.SubtractDays(LateFinish, (double)DayDuration);
-                return tmp;
+                return Project.ActiveProject.BaseCalander.SubtractDays(LateFinish, (double)DayDuration);
             }
         }
 
@@ -272,13 +267,13 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                DateTime tmp = EarlyStart;
-                tmp = Project.ActiveProject.BaseCalander.AddDays(tmp, (double)DayDuration);
+                DateTime earlyFinish = EarlyStart;
+                earlyFinish = Project.ActiveProject.BaseCalander.AddDays(earlyFinish, (double)DayDuration);
                 if (Children.Count>0)
                 {
-                    tmp = Children.OrderBy(ef => ef.EarlyFinish).Last().EarlyFinish;
+                    earlyFinish = Children.OrderBy(ef => ef.EarlyFinish).Last().EarlyFinish;
                 }
-                return tmp;
+                return earlyFinish;
             }
         }
 
@@ -286,28 +281,28 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                DateTime tmp = Finish;
-                List<Task> succs = Succsessors;
+                DateTime lateFinish = Finish;
+                List<Task> succs = Successors;
                 if (succs.Count > 0)
                 {
                     Task tsk = succs.OrderBy(x => x.LateStart).First();
-                    tmp = Project.ActiveProject.BaseCalander.SubtractDays(tsk.LateStart, 0.1).AddHours(1);
+                    lateFinish = Project.ActiveProject.BaseCalander.SubtractDays(tsk.LateStart, 0.1).AddHours(1);
                 }
-                else if (Parent != null && Parent.Succsessors.Count > 0)
+                else if (Parent != null && Parent.Successors.Count > 0)
                 {
-                    Task tsk = Parent.Succsessors.OrderBy(x => x.LateStart).First();
-                    tmp = Project.ActiveProject.BaseCalander.SubtractDays(tsk.LateStart, 0.1).AddHours(1);
+                    Task tsk = Parent.Successors.OrderBy(x => x.LateStart).First();
+                    lateFinish = Project.ActiveProject.BaseCalander.SubtractDays(tsk.LateStart, 0.1).AddHours(1);
 
                 }
                 else if (Children.Count > 0)
                 {
-                    tmp = Children.OrderBy(lf => lf.LateFinish).Last().LateFinish;
+                    lateFinish = Children.OrderBy(lf => lf.LateFinish).Last().LateFinish;
                 }
                 else
-                    tmp = Project.ActiveProject.Finish;
+                    lateFinish = Project.ActiveProject.Finish;
 
                 
-                return tmp;
+                return lateFinish;
             }
         }
 
@@ -325,7 +320,7 @@ namespace ObroBex.ProjectEngine
             }
         }
 
-        private List<Task> Succsessors
+        private List<Task> Successors
         {
             get
             {
@@ -375,13 +370,13 @@ namespace ObroBex.ProjectEngine
                 bool IsOverAllocated = false;
                 if (AssignemtsList.Count > 0)
                 {
-                    var firstallocation = from all in (from all in Project.ActiveProject.UserAllocation where all.Day >= Start.Date && all.Day <= Finish.Date && all.unitTotal > new decimal(100) select all).ToList()
+                    var overAllocations = from all in (from all in Project.ActiveProject.UserAllocation where all.Day >= Start.Date && all.Day <= Finish.Date && all.unitTotal > 100m select all).ToList()
                                           join assign in AssignemtsList on all.userID equals assign.UserID
                                           select all;
 
 
 
-                    IsOverAllocated = (firstallocation.Count() == 0 ? false : true);
+                    IsOverAllocated = (overAllocations.Count() == 0 ? false : true);
                 }
 
                 return IsOverAllocated;
@@ -393,7 +388,7 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                isMilestone = (duration == new decimal(0));
+                isMilestone = (duration == 0m);
                 return isMilestone;
             }
             set
@@ -401,8 +396,8 @@ namespace ObroBex.ProjectEngine
                 isMilestone = value;
                 if (isMilestone)
                 {
-                    actualwork = new decimal(0);
-                    ChangeWork(new decimal(0));
+                    actualwork = 0m;
+                    ChangeWork(0m);
                 }
             }
         }
@@ -411,10 +406,10 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                var firstallocation = from assignees in AssignemtsList join
+                var assignedUsers = from assignees in AssignemtsList join
                                       users in Project.ActiveProject.Users on assignees.UserID equals users.Userid
                                       select users;
-                List<User> Users = firstallocation.ToList();
+                List<User> Users = assignedUsers.ToList();
                 string ResourcesStr = "";
 
                 foreach (User userin in Users)
@@ -461,7 +456,7 @@ namespace ObroBex.ProjectEngine
         {
             get
             {
-                if (Children.Count > 0 || duration > new decimal(0))
+                if (Children.Count > 0 || duration > 0m)
                     IsMilestone = false;
                 return (Children.Count > 0);
             }
@@ -559,12 +554,12 @@ namespace ObroBex.ProjectEngine
             {
                 string propertyName = item.Substring(0, item.IndexOf(";"));
                 object propertyValue = SynatxTranslater.GetObjectValue(propertyName, this);
-                string Op = item.Replace(propertyName + ";", "");
-                string Operatori = Op.Substring(0, Op.IndexOf(";"));
-                Op = Op.Replace(Operatori + ";", "");
-                SynatxTranslater.OBJValue obj = new SynatxTranslater.OBJValue();
+                string filterValue = item.Replace(propertyName + ";", "");
+                string comparer = filterValue.Substring(0, filterValue.IndexOf(";"));
+                filterValue = filterValue.Replace(comparer + ";", "");
+                SynatxTranslater.OBJValue objValue = new SynatxTranslater.OBJValue();
                 if (propertyValue != null)
-                    returnBool = obj.Compare(propertyValue, Op, Operatori);
+                    returnBool = objValue.Compare(propertyValue, filterValue, comparer);
 
                 if (returnBool)
                     break;
@@ -608,13 +603,13 @@ namespace ObroBex.ProjectEngine
             switch (Project.ActiveProject.Settings.AutoAdjust)
             {
                 case 0:
-                    ChangeWork(new decimal(1));
+                    ChangeWork(1m);
                     break;
                 case 1:
                     ChangeWork(Project.ActiveProject.WorkingHours);
                     break;
                 case 2:
-                    ChangeWork(Project.ActiveProject.WorkingHours * new decimal(5));
+                    ChangeWork(Project.ActiveProject.WorkingHours * 5m);
                     break;
             }
         }
@@ -637,8 +632,7 @@ namespace ObroBex.ProjectEngine
             List<Task> outlines = Project.ActiveProject.Children;
             if (!outlines.Any(tsk => tsk.ID == ID))
             {
-                Task item = Parent;
-                item.Children.Remove(this);
+                Parent.Children.Remove(this);
             }
             else
             {
@@ -648,13 +642,13 @@ namespace ObroBex.ProjectEngine
 
         protected internal int OutDent()
         {
-            int ID = -1;
+            int newParentEUID = -1;
 
             if (IsEmpty)
-                return ID;
+                return newParentEUID;
 
             Task Parent = null;
-            Task AbovBrottherTask = null;
+            Task aboveSiblingTask = null;
             List<Task> outlines = Project.ActiveProject.Children;
             int indexOf = -1;
 
@@ -666,20 +660,20 @@ namespace ObroBex.ProjectEngine
                 if (outlines.IndexOf(this) > 0)
                 {
                     indexOf = outlines.IndexOf(this);
-                    AbovBrottherTask = Parent.Children[indexOf - 1];
+                    aboveSiblingTask = Parent.Children[indexOf - 1];
                 }
             }
             else if (outlines.IndexOf(this) > 0)
             {
                 indexOf = outlines.IndexOf(this);
-                AbovBrottherTask = Project.ActiveProject.Children[indexOf - 1];
+                aboveSiblingTask = Project.ActiveProject.Children[indexOf - 1];
             }
 
-            if (AbovBrottherTask != null && !AbovBrottherTask.IsEmpty)
+            if (aboveSiblingTask != null && !aboveSiblingTask.IsEmpty)
             {
-                AbovBrottherTask.AssignemtsList.Clear();
-                AbovBrottherTask.Children.Add(this);
-                Outline = AbovBrottherTask.Outline + 1;
+                aboveSiblingTask.AssignemtsList.Clear();
+                aboveSiblingTask.Children.Add(this);
+                Outline = aboveSiblingTask.Outline + 1;
 
 
                 if (Parent == null)
@@ -691,9 +685,9 @@ namespace ObroBex.ProjectEngine
 
                 UpdateOutLines();
 
-                ID = AbovBrottherTask.EUID;
+                newParentEUID = aboveSiblingTask.EUID;
             }
-            return ID;
+            return newParentEUID;
         }
 
         internal void ChangeWork(int assignmentid, decimal value)
@@ -737,15 +731,15 @@ namespace ObroBex.ProjectEngine
             AssignemtsList.RemoveAll(ass => ass.EUID == AssignmentID);
         }
 
-        internal List<int> AddAssignment(List<User> Userids)
+        internal List<int> AddAssignment(List<User> userList)
         {
-            foreach (User item in Userids)
+            foreach (User item in userList)
             {
                 if (!AssignemtsList.Any(ass => ass.UserID == item.Userid))
                     AddAssignment(item.Userid);
             }
             var sortlist = from allass in AssignemtsList
-                join users in Userids on allass.UserID equals users.Userid
+                join users in userList on allass.UserID equals users.Userid
                 select allass;
             List<Assignments> copyvalues = sortlist.ToList();
 
