@@ -78,11 +78,11 @@ namespace ObroBex.Usercontrols
         }
         private void ContextMenuStrip1_Opened(object sender, EventArgs e)
         {
-            ((Grid)gantt1.Grid).ContextMenuStrip = null;
+            gantt1.Grid.ContextMenuStrip = null;
         }
         private void ContextMenuStrip1_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
-            ((Grid)gantt1.Grid).ContextMenuStrip = null;
+            gantt1.Grid.ContextMenuStrip = null;
         }
         private void Grid_OnRowResizeDone(Grid aGrid, RowResizeDoneArgs e)
         {
@@ -97,8 +97,8 @@ namespace ObroBex.Usercontrols
             {
                 foreach (GridColumn item in columns)
                 {
-                    ColumnDiff MenuDiff = Projectobject.MenuList.Single(men => men.Name.Equals(item.Title));
-                    MenuDiff.Width = item.Width;
+                    ColumnDiff column = Projectobject.MenuList.Single(men => men.Name.Equals(item.Title));
+                    column.Width = item.Width;
                 }
             }
         }
@@ -170,9 +170,9 @@ namespace ObroBex.Usercontrols
         }
         private void rearrangeColumns(int before, int after)
         {
-            ColumnDiff MenuDiff = Projectobject.MenuList[before];
+            ColumnDiff column = Projectobject.MenuList[before];
             Projectobject.MenuList.RemoveAt(before);
-            Projectobject.MenuList.Insert(after, MenuDiff);
+            Projectobject.MenuList.Insert(after, column);
         }
         private void Grid_OnNodeExpandStatus(GridNode node)
         {
@@ -232,11 +232,10 @@ namespace ObroBex.Usercontrols
                     item.Hide = false;
                 else if (!Projectobject.Settings.ScrumEnabled && (item.Name == "Status" || item.Name == "ScrumBoard"))
                     item.Hide = true;
-                CustomFiledsTitles mh = Projectobject.TaskCustomFieldsTitle;
-                string originalname = item.Name;
-                if (mh.IsCustomFields(item.ColType.ToString()))
+                CustomFiledsTitles customTitles = Projectobject.TaskCustomFieldsTitle;
+                if (customTitles.IsCustomFields(item.ColType.ToString()))
                 {
-                    string str = mh.GetTextTitle(item.ColType.ToString());
+                    string str = customTitles.GetTextTitle(item.ColType.ToString());
                     if (str.Length > 0)
                     {
                         item.Name = str;
@@ -361,11 +360,10 @@ namespace ObroBex.Usercontrols
 
         internal void TaskSelected(int Euid)
         {
-            int idx = Euid;
             BaseGantt.SelectNodes(gantt1.Grid.GridStructure.RootNodes, false);
-            GridNode nd = FindNodeByTaskEUID(gantt1.Grid.GridStructure.RootNodes, idx);
+            GridNode nd = FindNodeByTaskEUID(gantt1.Grid.GridStructure.RootNodes, Euid);
             nd.RowSelected = true;
-            Task tsk = Projectobject.GetAllTasks().Single(_ => _.EUID == idx);
+            Task tsk = Projectobject.GetAllTasks().Single(_ => _.EUID == Euid);
             nd.Expanded = tsk.Expanded;
             gantt1.Grid.GridStructure.TopNode = nd;
 
@@ -401,12 +399,12 @@ namespace ObroBex.Usercontrols
                     Task ts = Projectobject.GetAllTasks().Single(_ => _.EUID == Convert.ToInt32(data));
                     Array values = Enum.GetValues(typeof(ScrumStatus));
 
-                    foreach (ScrumStatus tt in values)
+                    foreach (ScrumStatus status in values)
                     {
-                        string valueName = Enum.GetName(typeof(ScrumStatus), tt);
-                        if(ts.Outline ==1 && ( tt == ScrumStatus.Not_Scrum || tt == ScrumStatus.SPRINT))
+                        string valueName = Enum.GetName(typeof(ScrumStatus), status);
+                        if(ts.Outline ==1 && ( status == ScrumStatus.Not_Scrum || status == ScrumStatus.SPRINT))
                             (beforeEdit.Cell.Content as ComboText).EditBox.Items.Add(valueName);
-                        else if ( !ts.IsSummary&& ts.Outline == 2 && ts.Parent != null && tt != ScrumStatus.SPRINT )
+                        else if ( !ts.IsSummary&& ts.Outline == 2 && ts.Parent != null && status != ScrumStatus.SPRINT )
                              (beforeEdit.Cell.Content as ComboText).EditBox.Items.Add(valueName);
                     }
                 }
@@ -517,28 +515,28 @@ namespace ObroBex.Usercontrols
             this.ReadyForUndo();
             SelectedTaskid = ID;
             object content = afterEdit.Cell.Content.Value;
-            int euid2 = Projectobject.UndoTaskEmpty(Convert.ToInt32(ID));
-            currentnode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value = euid2;
+            int taskEuid = Projectobject.UndoTaskEmpty(ID);
+            currentnode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value = taskEuid;
             ColumnDiff men = Projectobject.MenuList[index];
             switch (men.ColType)
             {
                 case Project.TaskColumns.Start:
                     if (Helper.IsDate(content))
-                        ChangeStartDate(Convert.ToDateTime(content), euid2);
+                        ChangeStartDate(Convert.ToDateTime(content), taskEuid);
                     break;
                 case Project.TaskColumns.Finish:
                     if (Helper.IsDate(content))
-                        ChangeFinishDate(Convert.ToDateTime(content), euid2);
+                        ChangeFinishDate(Convert.ToDateTime(content), taskEuid);
                     break;
                 default:
-                    BaseGantt.DataChanged(Projectobject, content, euid2, (int)men.ColType);
+                    BaseGantt.DataChanged(Projectobject, content, taskEuid, (int)men.ColType);
                     if (euid == null)
                     {
                         User us = Projectobject.GetDefaultUser();
                         if (us != null)
                         {
                             content = us.Initials;
-                            BaseGantt.DataChanged(Projectobject, content, euid2, (int)(Project.TaskColumns.Resources));
+                            BaseGantt.DataChanged(Projectobject, content, taskEuid, (int)(Project.TaskColumns.Resources));
                         }
                     }
                     break;
@@ -575,8 +573,8 @@ namespace ObroBex.Usercontrols
             {
                 if (node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value != null)
                 {
-                    int currentTaskID = (int)node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-                    if (currentTaskID == EUID)
+                    int currentTaskEUID = (int)node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
+                    if (currentTaskEUID == EUID)
                     {
                         ret = node;
                         break;
@@ -602,10 +600,8 @@ namespace ObroBex.Usercontrols
                 gantt1.DateScaler.StartTime = DateTime.Now;
                 gantt1.DateScaler.StopTime = DateTime.Now.AddDays(15);
                 BaseGantt.ChangeGanttTimelineSettings(Projectobject, gantt1);
-                DateTime ds1 = DateTime.Now;
                 CreateNodes(Projectobject.Children.OrderBy(ts => ts.ID).ToList(), gantt1.Grid.GridStructure.RootNodes);
 
-                DateTime dd1 = DateTime.Now;
                 Addlink();
                 ZoomToScreen();
                 loaded = true;
@@ -624,42 +620,41 @@ namespace ObroBex.Usercontrols
         }
         CellLayout AddLayout(Task item, Project.TaskColumns pos)
         {
-            CellLayout newCell = new CellLayout();
-            newCell.MinHeight = 20;
+            CellLayout layout = new CellLayout();
+            layout.MinHeight = 20;
             FontStyle fontStyle = item.FontStyle;
             if (item.IsSummary)
                 fontStyle = FontStyle.Bold;
-            newCell.Font = new Font(item.FontName, item.FontSize, fontStyle);
+            layout.Font = new Font(item.FontName, item.FontSize, fontStyle);
             if (item.ForeColor == null || item.ForeColor.Length == 0)
-                newCell.FontColor = Color.Black;
+                layout.FontColor = Color.Black;
             else
-                newCell.FontColor = Color.FromArgb(Convert.ToInt32(item.ForeColor));
-            newCell.BackgroundUse = true;
+                layout.FontColor = Color.FromArgb(Convert.ToInt32(item.ForeColor));
+            layout.BackgroundUse = true;
             if (pos == Project.TaskColumns.Id || pos == Project.TaskColumns.Note)
             {
-                newCell.BackgroundColor = Color.LightGray;
+                layout.BackgroundColor = Color.LightGray;
             }
             else
             {
-                int outline = item.EUID == -1 ? 0 : item.Outline;
-                newCell.BackgroundColor = Color.AliceBlue;
+                layout.BackgroundColor = Color.AliceBlue;
                 if (item.Parent != null)
-                    newCell.BackgroundColor = Color.Lavender;
+                    layout.BackgroundColor = Color.Lavender;
             }
-            newCell.VertAlign = StringAlignment.Near;
+            layout.VertAlign = StringAlignment.Near;
             if (!item.IsSummary)
-                newCell.Name = "projnormal";
+                layout.Name = "projnormal";
             else
             {
-                newCell.BackgroundColor = Color.Bisque;
-                newCell.Name = "projSummary";
+                layout.BackgroundColor = Color.Bisque;
+                layout.Name = "projSummary";
             }
 
             if (item.BackColor.Length > 0)
             {
-                newCell.BackgroundColor = Color.FromArgb(Convert.ToInt32(item.BackColor));
+                layout.BackgroundColor = Color.FromArgb(Convert.ToInt32(item.BackColor));
             }
-            return newCell;
+            return layout;
 
         }
         void FillGrid(Task item, GridNode currentNode, CellLayout clayout)
@@ -866,8 +861,7 @@ namespace ObroBex.Usercontrols
                 if (!item.IsEmpty)
                     currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Estimated_Finish)).Content.Value = item.DelayDateFinish;
             }
-            bool overAllocated = item.IsOverAllocated;
-            if (overAllocated)
+            if (item.IsOverAllocated)
             {
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Start)).Layout = OverAllocatelayout;
                 currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Finish)).Layout = OverAllocatelayout;
@@ -936,8 +930,6 @@ namespace ObroBex.Usercontrols
                 else if (value != null && e.Cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Smily))
                 {
                     Double val = Convert.ToDouble(value);
-                    Color color2 = Color.Black;
-                    Brush brush = new SolidBrush(color2);
                     Color color = Color.Green;
                     if (val == 3)
                     {
@@ -951,8 +943,8 @@ namespace ObroBex.Usercontrols
                     {
                         color = Color.Yellow;
                     }
-                    Brush brushYellow = new SolidBrush(color);
-                    e.G.FillEllipse(brushYellow, rActual);
+                    Brush brush = new SolidBrush(color);
+                    e.G.FillEllipse(brush, rActual);
 
                 }
             }
@@ -996,7 +988,7 @@ namespace ObroBex.Usercontrols
             for (int index = 0; index < nodes.Count; index++)
             {
                 GridNode currentNode = nodes[index];
-                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value = (int)id;
+                currentNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value = id;
                 Task item = Projectobject.GetAllTasks().First(tsk => tsk.ID == id);
                 UpdateGridData(item, currentNode);
                 id++;
@@ -1027,11 +1019,10 @@ namespace ObroBex.Usercontrols
                 return;
             this.ReadyForUndo();
             GridNode node = gantt1.Grid.GridStructure.FocusedCell.GridNode;
-            int index = node.Index;
             object data = node.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
             if (data != null)
             {
-                int id2 = Projectobject.AddEmptyLine(Convert.ToInt32(data));
+                Projectobject.AddEmptyLine(Convert.ToInt32(data));
                 SelectedCellId = 2;
             }
         }
@@ -1039,7 +1030,6 @@ namespace ObroBex.Usercontrols
         {
             if (gantt1.Grid == null || !loaded)
                 return;
-            DateTime ds1 = DateTime.Now;
             GridNode node = gantt1.Grid.GridStructure.TopNode;
 
             
@@ -1092,10 +1082,10 @@ namespace ObroBex.Usercontrols
                 GanttRow gr2 = GanttRow.FromGridNode(currentNode2);
                 if (gr1 == null || gr2 == null)
                     continue;
-                TimeItem tim = gr1.Layers[0][0];
-                TimeItem tim2 = gr2.Layers[0][0];
+                TimeItem fromItem = gr1.Layers[0][0];
+                TimeItem toItem = gr2.Layers[0][0];
 
-                gantt1.TimeItemLinks.AddLink(tim, tim2);
+                gantt1.TimeItemLinks.AddLink(fromItem, toItem);
 
             }
         }
@@ -1103,18 +1093,18 @@ namespace ObroBex.Usercontrols
         {
             this.ReadyForUndo();
             int lastvalue = 0;
-            List<Task> nodes = new List<Task>();
+            List<Task> tasks = new List<Task>();
             //create a list of unique
             for (int i = 0; i < gantt1.Grid.GridStructure.SelectedCells.Count; i++)
             {
                 Cell cell = (Cell)gantt1.Grid.GridStructure.SelectedCells[i];
                 GridNode gn = cell.GridNode;
                 int id = (int)gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
-                if (!nodes.Any(_ => _.ID == id))
-                    nodes.Add(Projectobject.GetAllTasks().Single(_ => _.ID == id));
+                if (!tasks.Any(_ => _.ID == id))
+                    tasks.Add(Projectobject.GetAllTasks().Single(_ => _.ID == id));
             }
 
-            foreach (Task tsk in nodes.OrderByDescending(_ => _.ID))
+            foreach (Task tsk in tasks.OrderByDescending(_ => _.ID))
             {
                 int ret = Projectobject.Indent(tsk.EUID);
                 lastvalue = ret > 0 ? ret : 0;
@@ -1127,7 +1117,7 @@ namespace ObroBex.Usercontrols
         {
             this.ReadyForUndo();
             int prevIndex = -1;
-            Dictionary<int, int> id_ID = new Dictionary<int, int>();
+            Dictionary<int, int> euidToId = new Dictionary<int, int>();
             for (int i = 0; i < gantt1.Grid.GridStructure.SelectedCells.Count; i++)
             {
                 Cell cell = (Cell)gantt1.Grid.GridStructure.SelectedCells[i];
@@ -1138,10 +1128,10 @@ namespace ObroBex.Usercontrols
                 object data = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
                 object id = gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 if (data != null)
-                    if (!id_ID.Any(mid => mid.Key == Convert.ToInt32(data)))
-                        id_ID.Add(Convert.ToInt32(data), Convert.ToInt32(id));
+                    if (!euidToId.Any(mid => mid.Key == Convert.ToInt32(data)))
+                        euidToId.Add(Convert.ToInt32(data), Convert.ToInt32(id));
             }
-            foreach (KeyValuePair<int, int> item in id_ID.OrderBy(ie => ie.Value).ToList())
+            foreach (KeyValuePair<int, int> item in euidToId.OrderBy(ie => ie.Value).ToList())
             {
                 Projectobject.Outdent(item.Key);
                 SelectedTaskid = item.Value;
@@ -1225,12 +1215,12 @@ namespace ObroBex.Usercontrols
                         Projectobject.PastTask(Convert.ToInt32(data));
                     else
                     {
-                        object str = Clipboard.GetText();
+                        object clipboardText = Clipboard.GetText();
                         object euid = (gn.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value);
                         if (euid != null)
                         {
-                            int value = (int)Projectobject.MenuList[cell.Index].ColType;
-                            BaseGantt.DataChanged(Projectobject, str, Convert.ToInt32(euid), (int)value);
+                            int columnId = (int)Projectobject.MenuList[cell.Index].ColType;
+                            BaseGantt.DataChanged(Projectobject, clipboardText, Convert.ToInt32(euid), columnId);
                             EditMode = false;
                             SelectedTaskid = Convert.ToInt32(data);                            
                         }
@@ -1260,14 +1250,14 @@ namespace ObroBex.Usercontrols
             }
             else
             {
-                string str2 = "";
+                string cellText = "";
                 for (int i = 0; i < this.gantt1.Grid.GridStructure.SelectedCells.Count; i++)
                 {
                     Cell cell = (Cell)this.gantt1.Grid.GridStructure.SelectedCells[i];
-                    str2 = cell.Content.Value != null ? cell.Content.Value.ToString() : ";";
+                    cellText = cell.Content.Value != null ? cell.Content.Value.ToString() : ";";
                 }
-                if (str2.Length > 0)
-                    Clipboard.SetText(str2);
+                if (cellText.Length > 0)
+                    Clipboard.SetText(cellText);
             }
         }
         void checkKeyDown(KeyEventArgs e)
@@ -1410,11 +1400,11 @@ namespace ObroBex.Usercontrols
         }
         private void gantt1_OnTimeItem_LinkCreate(Gantt aGantt, TimeItemEventArgs e)
         {
-            object fromROW = e.LinkTargetTimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-            object fromText = e.LinkTargetTimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Predecessor)).Content.Value;
-            object toROW = e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
+            object targetEuid = e.LinkTargetTimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
+            object targetPredecessors = e.LinkTargetTimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Predecessor)).Content.Value;
+            object sourceId = e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
             this.ReadyForUndo();
-            BaseGantt.DataChanged(Projectobject, fromText + ";" + toROW, Convert.ToInt32(fromROW), (int)(Project.TaskColumns.Predecessor));
+            BaseGantt.DataChanged(Projectobject, targetPredecessors + ";" + sourceId, Convert.ToInt32(targetEuid), (int)(Project.TaskColumns.Predecessor));
             gantt1.EnterLinkCreateMode(false);
             gantt1.Cursor = System.Windows.Forms.Cursors.Default;
             e.Allow = false;
@@ -1430,15 +1420,15 @@ namespace ObroBex.Usercontrols
                 this.ReadyForUndo();
                 object toROW = tl.Target.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
                 string text = tl.Target.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Predecessor)).Content.Value.ToString();
-                object index = tl.Start.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
+                object sourceId = tl.Start.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.Id)).Content.Value;
                 text += ";";
-                string[] columns = text.Split(';');
+                string[] predecessors = text.Split(';');
                 text = "";
                 int datalag = 0;
-                foreach (string ele in columns)
+                foreach (string ele in predecessors)
                 {
                     string str = ele;
-                    if (str.Length == 0)//If empty then it's the last column
+                    if (str.Length == 0)//If empty then it's the last entry
                         continue;
                     datalag = 0;
                     if (ele.IndexOf("+") > 0)
@@ -1452,7 +1442,7 @@ namespace ObroBex.Usercontrols
                         }
                     }
                     int v = Convert.ToInt32(str);
-                    if (v != Convert.ToInt32(index))
+                    if (v != Convert.ToInt32(sourceId))
                     {
                         if (datalag == 0)
                             text = text + (str) + ";";
@@ -1507,11 +1497,11 @@ namespace ObroBex.Usercontrols
             TimeSpan ts = ti.Stop - ti.Start;
             TimeSpan range = gantt1.DateScaler.StopTime - gantt1.DateScaler.StartTime;
             double rangetotal = range.TotalHours / ts.TotalHours;
-            int num2 = 15;
+            int edgeMargin = 15;
             if (ti != null)
             {
 
-                if (e.x <= ti.DrawRect().Right - num2 && e.x >= (ti.DrawRect().Left + num2))
+                if (e.x <= ti.DrawRect().Right - edgeMargin && e.x >= (ti.DrawRect().Left + edgeMargin))
                 {
                     ti.TimeItemLayout.AllowMove = false;
                     gantt1.EnterLinkCreateMode(true);
@@ -1527,7 +1517,6 @@ namespace ObroBex.Usercontrols
         {
             if (!loaded)
                 return;
-            TimeSpan tt = TimeSpan.FromHours((double)Projectobject.WorkStart);
             DateTime dtt = dt;
             switch (Projectobject.Settings.AutoAdjust)//AutoAdjust
             {
@@ -1548,20 +1537,20 @@ namespace ObroBex.Usercontrols
 
             }
             this.ReadyForUndo();
-            BaseGantt.DataChanged(Projectobject, dtt, Convert.ToInt32(EUID), (int)(Project.TaskColumns.Start));
+            BaseGantt.DataChanged(Projectobject, dtt, EUID, (int)(Project.TaskColumns.Start));
         }
         private void gantt1_OnTimeItem_AfterMove(Gantt aGantt, TimeItemEventArgs e)
         {
             DateTime dt = e.TimeItem.Start.AddHours(e.Diff.TotalHours);
-            int ID = (int)e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-            ChangeStartDate(dt, ID);
+            int euid = (int)e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
+            ChangeStartDate(dt, euid);
             e.Allow = false;
         }
         private void gantt1_OnTimeItem_StartValueResize(Gantt aGantt, TimeItemEventArgs e)
         {
             DateTime dt = e.TimeItem.Start.AddHours(e.Diff.TotalHours);
-            int ID = (int)e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-            ChangeStartDate(dt, ID);
+            int euid = (int)e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
+            ChangeStartDate(dt, euid);
             e.Allow = false;
         }
 
@@ -1577,7 +1566,7 @@ namespace ObroBex.Usercontrols
                     }
                 case 2:
                     {
-                        int d = 5 - (int)Newvalue.DayOfWeek;
+                        int d = (int)DayOfWeek.Friday - (int)Newvalue.DayOfWeek;
                         Newvalue = Newvalue.AddDays(d);
                         TimeSpan ts = TimeSpan.FromHours((double)Projectobject.WorkFinish);
                         Newvalue = new DateTime(Newvalue.Year, Newvalue.Month, Newvalue.Day, ts.Hours, ts.Minutes, 0);
@@ -1586,15 +1575,15 @@ namespace ObroBex.Usercontrols
 
             }
             this.ReadyForUndo();
-            BaseGantt.DataChanged(Projectobject, Newvalue, Convert.ToInt32(EUID), (int)(Project.TaskColumns.Finish));
+            BaseGantt.DataChanged(Projectobject, Newvalue, EUID, (int)(Project.TaskColumns.Finish));
         }
         private void gantt1_OnTimeItem_StopValueResize(Gantt aGantt, TimeItemEventArgs e)
         {
             if (!loaded)
                 return;
             DateTime Newvalue = e.TimeItem.Stop.AddHours(e.Diff.TotalHours);
-            int ID = (int)e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
-            ChangeFinishDate(Newvalue, ID);
+            int euid = (int)e.TimeItem.GanttRow.GridNode.GetCell(Projectobject.GetCellPosition(Project.TaskColumns.EUID)).Content.Value;
+            ChangeFinishDate(Newvalue, euid);
             e.Allow = false;
         }
         public string FileName
@@ -1711,14 +1700,14 @@ namespace ObroBex.Usercontrols
         {
             if (SelectedTaskid == 0)
                 return;
-            TaskInformation mse = new TaskInformation();
-            mse.Project = Projectobject;
+            TaskInformation dialog = new TaskInformation();
+            dialog.Project = Projectobject;
             Task tsk = Projectobject.GetAllTasks().Single(_ => _.ID == SelectedTaskid);
-            mse.SelectedTask = tsk;
-            if (mse.ShowDialog() == DialogResult.OK)
+            dialog.SelectedTask = tsk;
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.ReadyForUndo();
-                string ser = Helper.XmlSerializeToString(mse.SelectedTask);
+                string ser = Helper.XmlSerializeToString(dialog.SelectedTask);
                 Task result = Helper.XmlDeserializeFromString<Task>(ser);
                 tsk.Name = result.Name;
                 tsk.FixedPrice = result.FixedPrice;
@@ -1726,18 +1715,18 @@ namespace ObroBex.Usercontrols
                 tsk.Note = result.Note;
                 tsk.TaskType = result.TaskType;
 
-                if (mse.Manualychanged)
-                    tsk.ChangeBudget(mse.Budget);
+                if (dialog.Manualychanged)
+                    tsk.ChangeBudget(dialog.Budget);
 
                 tsk.TimePrice = result.TimePrice;
 
-                if (mse.AlertSaveType <= 1)
+                if (dialog.AlertSaveType <= 1)
                 {
-                    tsk.DelayDisabledSet(result.DelayDisabled, mse.AlertSaveType == 1);
-                    tsk.UseLateFinishSet(result.UseLateFinish, mse.AlertSaveType == 1);
-                    tsk.SmilyYellowThresholdSet(result.SmilyYellowThreshold, mse.AlertSaveType == 1);
-                    tsk.SmilyOrangeThresholdSet(result.SmilyOrangeThreshold, mse.AlertSaveType == 1);
-                    tsk.SmilyRedThresholdSet(result.SmilyRedThreshold, mse.AlertSaveType == 1);
+                    tsk.DelayDisabledSet(result.DelayDisabled, dialog.AlertSaveType == 1);
+                    tsk.UseLateFinishSet(result.UseLateFinish, dialog.AlertSaveType == 1);
+                    tsk.SmilyYellowThresholdSet(result.SmilyYellowThreshold, dialog.AlertSaveType == 1);
+                    tsk.SmilyOrangeThresholdSet(result.SmilyOrangeThreshold, dialog.AlertSaveType == 1);
+                    tsk.SmilyRedThresholdSet(result.SmilyRedThreshold, dialog.AlertSaveType == 1);
                 }
                 else
                 {
@@ -1756,18 +1745,17 @@ namespace ObroBex.Usercontrols
         }
         public void ProjectInformation()
         {
-            ProjectInformation mse = new ProjectInformation();
-            mse.ProjectObject = Projectobject;
-            if (mse.ShowDialog() == DialogResult.OK)
+            ProjectInformation dialog = new ProjectInformation();
+            dialog.ProjectObject = Projectobject;
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.ReadyForUndo();
-                Project project = mse.ProjectObject;
+                Project project = dialog.ProjectObject;
                 Projectobject.Name = project.Name;
                 Projectobject.Note = project.Note;
-                if (mse.Manualychanged)
+                if (dialog.Manualychanged)
                 {
-                    Projectobject.ChangeBudget(mse.Budget);
-                    decimal val = Projectobject.Budget;
+                    Projectobject.ChangeBudget(dialog.Budget);
                 }
                 Projectobject.Currency = project.Currency;
                 Projectobject.DefaultUser = project.DefaultUser;
@@ -1778,10 +1766,10 @@ namespace ObroBex.Usercontrols
                 Projectobject.Users = project.Users;
 
                 Projectobject.CustomFields = project.CustomFields;
-                Projectobject.UpdateAlltasks(mse.UpdateBaseline);
+                Projectobject.UpdateAlltasks(dialog.UpdateBaseline);
                 BaseGantt.ChangeGanttTimelineSettings(Projectobject, gantt1);
-                if (mse.ProjectStartDate != DateTime.MinValue)
-                    Projectobject.ChangeProjectDate(mse.ProjectStartDate);
+                if (dialog.ProjectStartDate != DateTime.MinValue)
+                    Projectobject.ChangeProjectDate(dialog.ProjectStartDate);
                 this.CreateColumns(false);
                 this.UpdateClear(SelectedTaskid);
             }
@@ -1809,7 +1797,7 @@ namespace ObroBex.Usercontrols
             SelectRowByCell(cell);
             selectionChanged(cell);
         }
-        private int GetColumdByX(Grid grid, int X)
+        private int GetColumnByX(Grid grid, int X)
         {
             int ret = 0;
             int total = 0;
@@ -1839,11 +1827,11 @@ namespace ObroBex.Usercontrols
             Cell cell = gantt1.Grid.GridStructure.CellFromXY(ev.X, ev.Y);
             if (FilterOn && cell != null && cell.GridNode.Index == 0)
             {
-                Task tt = Projectobject.GetAllTasks()[0];
+                Task firstTask = Projectobject.GetAllTasks()[0];
                 if (ev.Button == MouseButtons.Left)
                 {
-                    int col = GetColumdByX(grd, gantt1.Grid.ScrollbarColumns.Value + ev.X);
-                    if (SynatxTranslater.GetObjectValue(grd.Columns[col].Title, tt) != null)
+                    int col = GetColumnByX(grd, gantt1.Grid.ScrollbarColumns.Value + ev.X);
+                    if (SynatxTranslater.GetObjectValue(grd.Columns[col].Title, firstTask) != null)
                     {
                         new TaskFilter() { colName = grd.Columns[col].Title }.ShowDialog();
                         Update1.Start();
@@ -1858,26 +1846,25 @@ namespace ObroBex.Usercontrols
                 if (ev.Button == MouseButtons.Right && cell == null)
                 {
                     int position = gantt1.Grid.ScrollbarColumns.Value + ev.X;
-                    int col = GetColumdByX(grd, position);
+                    int col = GetColumnByX(grd, position);
                     if (col > 3)
                     {
                         contextMenuStrip1.Items.Clear();
-                        contextMenuStrip1.Tag = (int)col;
+                        contextMenuStrip1.Tag = col;
                         ToolStripItem it = contextMenuStrip1.Items.Add("Hide " + grd.Columns[col].Title);
                         it.Click += new EventHandler(tsi_Click);
                         contextMenuStrip1.Items.Add("-");
 
-                        foreach (ColumnDiff men in Projectobject.MenuList.Where(ali => ali.Hide).OrderBy(ali => ali.Name))
+                        foreach (ColumnDiff men in Projectobject.MenuList.Where(column => column.Hide).OrderBy(column => column.Name))
                         {
                             if ((!Projectobject.Settings.ScrumEnabled && (men.Name.Equals("Status") || men.Name.Equals("ScrumBoard")))
                                 || (men.ColType == Project.TaskColumns.ISEmpty) || (men.ColType >= Project.TaskColumns.Budget && men.ColType <= Project.TaskColumns.Planned_Value))
                                 continue;
                             //Is the column is CustomFields
-                            CustomFiledsTitles mh = Projectobject.TaskCustomFieldsTitle;
-                            string originalname = men.Name;
-                            if (mh.IsCustomFields(men.ColType.ToString()))
+                            CustomFiledsTitles customTitles = Projectobject.TaskCustomFieldsTitle;
+                            if (customTitles.IsCustomFields(men.ColType.ToString()))
                             {
-                                string str = mh.GetTextTitle(men.ColType.ToString());
+                                string str = customTitles.GetTextTitle(men.ColType.ToString());
                                 if (str.Length > 0)
                                 {
                                     men.Name = str;
@@ -1892,7 +1879,7 @@ namespace ObroBex.Usercontrols
                         }
 
                         //show contextMenuStrip1
-                        ((Grid)gantt1.Grid).ContextMenuStrip = contextMenuStrip1;
+                        gantt1.Grid.ContextMenuStrip = contextMenuStrip1;
                     }
 
                 }
@@ -1950,7 +1937,6 @@ namespace ObroBex.Usercontrols
                         it = contextMenuStrip1.Items.Add("Create New baseline");
                         it.Tag = task.EUID + ";BASELINE";
                         it.Click += new EventHandler(toolstriptask_Click);
-                        BaseLine bl = task.WorkBaseline;
 
                         it = contextMenuStrip1.Items.Add("Export Earnedvalue to Excel");
                         it.Tag = task.EUID + ";EXPORTVALUE";
@@ -1973,7 +1959,7 @@ namespace ObroBex.Usercontrols
                             it.Click += new EventHandler(toolstriptask_Click);
                         }
                     }
-                    ((Grid)gantt1.Grid).ContextMenuStrip = contextMenuStrip1;
+                    gantt1.Grid.ContextMenuStrip = contextMenuStrip1;
                 }
 
                 else if (ev.Button == MouseButtons.Left && grr != null && cell != null && cell.Index == Projectobject.GetCellPosition(Project.TaskColumns.Note))
@@ -2045,7 +2031,6 @@ namespace ObroBex.Usercontrols
                 WeekNumber week = new WeekNumber();
                 if (week.ShowDialog() == DialogResult.OK)
                 {
-                    int wk = week.Week;
 
                 }
             }
@@ -2070,7 +2055,7 @@ namespace ObroBex.Usercontrols
             }
             else if (s.EndsWith(";BACKCOLOR") || s.EndsWith(";BOTHBACKCOLOR") )
             {
-                bool overrightcolor = s.EndsWith(";BOTHBACKCOLOR");
+                bool colorTimeLine = s.EndsWith(";BOTHBACKCOLOR");
                 s = s.Replace(";BACKCOLOR", "").Replace(";BOTHBACKCOLOR","");
                 if (colorDialog1.ShowDialog() == DialogResult.OK)
                 {
@@ -2081,7 +2066,7 @@ namespace ObroBex.Usercontrols
                     colorDialog1.FullOpen = false;
                     tsk.BackColorOverRight = true;
                     tsk.BackColor = colorDialog1.Color.ToArgb().ToString();
-                    tsk.ColorTimeLine = overrightcolor;
+                    tsk.ColorTimeLine = colorTimeLine;
                     UpdateClear(0);
                 }
             }
@@ -2178,10 +2163,10 @@ namespace ObroBex.Usercontrols
             }
             else
             {
-                ColumnDiff newH = (ColumnDiff)tsl.Tag;
-                newH.Hide = false;
-                int ali = Projectobject.MenuList.IndexOf(newH);
-                rearrangeColumns(ali, col);
+                ColumnDiff shownColumn = (ColumnDiff)tsl.Tag;
+                shownColumn.Hide = false;
+                int hiddenIndex = Projectobject.MenuList.IndexOf(shownColumn);
+                rearrangeColumns(hiddenIndex, col);
                 CreateColumns(false);
             }
             this.UpdateClear(this.SelectedTaskid);

@@ -89,21 +89,21 @@ namespace ObroBex.classes
             }
         }
 
-        internal static void DataChanged(Project projectobject, object Newvalue, int EUID, int id)
+        internal static void DataChanged(Project projectobject, object Newvalue, int EUID, int columnId)
         {
-            DataChanged(projectobject, Newvalue, EUID, id, 0);
+            DataChanged(projectobject, Newvalue, EUID, columnId, 0);
         }
 
-        internal static bool IsParentExpanded(PlexityHide.GTP.GridNode grid)
+        internal static bool IsParentExpanded(PlexityHide.GTP.GridNode node)
         {
             bool response = true;
-            if (grid.ParentNode != null)
+            if (node.ParentNode != null)
             {
-                object action = grid.GetCell(2).Content.Value;
-                response = grid.ParentNode.Expanded;
+                object action = node.GetCell(2).Content.Value;
+                response = node.ParentNode.Expanded;
             }
-            if (grid.ParentNode != null && response)
-                response = IsParentExpanded(grid.ParentNode);
+            if (node.ParentNode != null && response)
+                response = IsParentExpanded(node.ParentNode);
 
             return response;
         }
@@ -191,12 +191,11 @@ namespace ObroBex.classes
 
 
 
-        internal static void DataChanged(Project projectobject, object Newvalue, int EUID, int id, int AssignmentID)
+        internal static void DataChanged(Project projectobject, object Newvalue, int EUID, int columnId, int AssignmentID)
         {
-            var clickedvalue = Project.GetNameById(id);
-            var EUIDx = EUID;
+            var column = Project.GetNameById(columnId);
 
-            switch (clickedvalue)
+            switch (column)
             {
 
                 case Project.TaskColumns.Name:
@@ -204,87 +203,86 @@ namespace ObroBex.classes
                         Newvalue = "";
 
                     if (AssignmentID == 0)
-                        projectobject.ChangeTaskName(Newvalue.ToString(), EUIDx);
+                        projectobject.ChangeTaskName(Newvalue.ToString(), EUID);
 
                     break;
                 case Project.TaskColumns.Note:
                     if (AssignmentID == 0)
-                        projectobject.ChangeNote(Newvalue.ToString(), EUIDx);
+                        projectobject.ChangeNote(Newvalue.ToString(), EUID);
                     else
-                        projectobject.ChangeNote(Newvalue.ToString(), EUIDx, AssignmentID);
+                        projectobject.ChangeNote(Newvalue.ToString(), EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Unit:
                     if (AssignmentID != 0)
-                        projectobject.ChangeUnit((int)Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
+                        projectobject.ChangeUnit((int)Helper.FilterNumber(Newvalue), EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Work:
                     if (AssignmentID == 0)
-                        projectobject.ChangeWork(Helper.FilterNumber(Newvalue), EUIDx);
+                        projectobject.ChangeWork(Helper.FilterNumber(Newvalue), EUID);
                     else
                     {
-                        projectobject.ChangeWork(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
+                        projectobject.ChangeWork(Helper.FilterNumber(Newvalue), EUID, AssignmentID);
                     }
                     break;
                 case Project.TaskColumns.Status:
                     if (AssignmentID == 0)
                     {
-                        projectobject.ChangeScrumStatus(Task.GetScrumStatus(Newvalue.ToString()), EUIDx);
+                        projectobject.ChangeScrumStatus(Task.GetScrumStatus(Newvalue.ToString()), EUID);
                     }
                     break;
                 case Project.TaskColumns.Duration:
 
-                    var valueX = Helper.FilterNumber(Newvalue);
+                    var duration = Helper.FilterNumber(Newvalue);
                     if (AssignmentID == 0)
-                        projectobject.ChangeDuration(valueX, EUIDx);
+                        projectobject.ChangeDuration(duration, EUID);
                     else
-                        projectobject.ChangeDuration(valueX, EUIDx, AssignmentID);
+                        projectobject.ChangeDuration(duration, EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Work_Percent:
                     if (AssignmentID == 0)
-                        projectobject.ChangeWorkPercent(Helper.FilterNumber(Newvalue), EUIDx);
+                        projectobject.ChangeWorkPercent(Helper.FilterNumber(Newvalue), EUID);
                     else
-                        projectobject.ChangeWorkPercent(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
+                        projectobject.ChangeWorkPercent(Helper.FilterNumber(Newvalue), EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Start:
                     if (AssignmentID == 0)
-                        projectobject.ChangeStartDate(Helper.ConvertTodate(Newvalue), EUIDx);
+                        projectobject.ChangeStartDate(Helper.ConvertTodate(Newvalue), EUID);
                     else
-                        projectobject.ChangeStartDate(Helper.ConvertTodate(Newvalue), EUIDx, AssignmentID);
+                        projectobject.ChangeStartDate(Helper.ConvertTodate(Newvalue), EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Finish:
                     if (AssignmentID == 0)
-                        projectobject.ChangeFinishDate(Helper.ConvertTodate(Newvalue), EUIDx);
+                        projectobject.ChangeFinishDate(Helper.ConvertTodate(Newvalue), EUID);
                     else
-                        projectobject.ChangeFinishDate(Helper.ConvertTodate(Newvalue), EUIDx, AssignmentID);
+                        projectobject.ChangeFinishDate(Helper.ConvertTodate(Newvalue), EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Remaining_Work:
                     if (AssignmentID == 0)
-                        projectobject.ChangeRemaingWork(Helper.FilterNumber(Newvalue), EUIDx);
+                        projectobject.ChangeRemaingWork(Helper.FilterNumber(Newvalue), EUID);
                     else
-                        projectobject.ChangeRemaingWork(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
+                        projectobject.ChangeRemaingWork(Helper.FilterNumber(Newvalue), EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Actual_Work:
                     if (AssignmentID == 0)
-                        projectobject.ChangeActualWork(Helper.FilterNumber(Newvalue), EUIDx);
+                        projectobject.ChangeActualWork(Helper.FilterNumber(Newvalue), EUID);
                     else
-                        projectobject.ChangeActualWork(Helper.FilterNumber(Newvalue), EUIDx, AssignmentID);
+                        projectobject.ChangeActualWork(Helper.FilterNumber(Newvalue), EUID, AssignmentID);
                     break;
                 case Project.TaskColumns.Predecessor:
                     if (AssignmentID == 0)
                     {
-                        string temp = Newvalue.ToString() + ";";
+                        string predecessors = Newvalue.ToString() + ";";
 
-                        string[] tolist = temp.Split(';');
+                        string[] entries = predecessors.Split(';');
 
-                        List<int> uit = new List<int>();
-                        temp = "";
+                        predecessors = "";
 
-                        foreach (string s in tolist)
+                        foreach (string s in entries)
                         {
-                            temp = temp + s + ";";
+                            predecessors = predecessors + s + ";";
                         }
 
-                        projectobject.AddTasklink(temp, EUIDx);
+                        projectobject.AddTasklink(predecessors, EUID);
                     }
 
                     break;
@@ -296,7 +294,7 @@ namespace ObroBex.classes
                     }
 
                     if (textvalue.Length > 0 && Helper.IsNumeric(textvalue))
-                        projectobject.ChangeBudget(Convert.ToDecimal(textvalue), EUIDx);
+                        projectobject.ChangeBudget(Convert.ToDecimal(textvalue), EUID);
 
                     break;
                 case Project.TaskColumns.Resources:
@@ -337,26 +335,26 @@ namespace ObroBex.classes
                                 }
                             }
 
-                            projectobject.AddAssignment(resourcelist.Distinct().ToList(), EUIDx);
+                            projectobject.AddAssignment(resourcelist.Distinct().ToList(), EUID);
                         }
                         break;
                     }
                 default:
                     if (AssignmentID == 0)
-                        projectobject.ChangeCustomField(Newvalue, EUIDx, clickedvalue);
+                        projectobject.ChangeCustomField(Newvalue, EUID, column);
                     break;
             }
 
             if (AssignmentID == 0)
             {
-                Task currenttask = projectobject.GetAllTasks().Single(tsk => tsk.EUID == EUIDx);
-                projectobject.ExcecuteRules(currenttask, clickedvalue.ToString());
+                Task currenttask = projectobject.GetAllTasks().Single(tsk => tsk.EUID == EUID);
+                projectobject.ExcecuteRules(currenttask, column.ToString());
             }
         }
 
-        private static GridNode FindAssignmentNode(PlexityHide.GTP.Gantt gantt1, int id, bool Task)
+        private static GridNode FindAssignmentNode(PlexityHide.GTP.Gantt gantt1, int id, bool forTask)
         {
-            GridNode resutl = null;
+            GridNode result = null;
 
             if (id == 0) return null;
 
@@ -364,27 +362,27 @@ namespace ObroBex.classes
             {
                 PlexityHide.GTP.GridNode current = gantt1.Grid.GridStructure.RootNodes[i];
 
-                object objTest = current.GetCell(0).Content.Value;
+                object firstCell = current.GetCell(0).Content.Value;
 
-                if (objTest == null) continue;
+                if (firstCell == null) continue;
 
-                if (Task)
+                if (forTask)
                 {
                     if (current.GetCell(0).Content.Value.ToString().Equals(id.ToString()))
                     {
-                        resutl = current;
+                        result = current;
                         break;
                     }
                 }
                 else
                     if (current.GetCell(11).Content.Value.ToString().Equals(id.ToString()))
                     {
-                        resutl = current;
+                        result = current;
                         break;
                     }
             }
 
-            return resutl;
+            return result;
         }
 
         internal static void SelectNodes(GridNodes nodes, bool Select)
@@ -439,14 +437,13 @@ namespace ObroBex.classes
             currentNode.GetCell(4).Content.Value = Finish;
             currentNode.UserRowHeight = 100;
 
-            PlexityHide.GTP.GanttRow curffentgantt = PlexityHide.GTP.GanttRow.FromGridNode(currentNode);
-            var rowheight = currentNode.UserRowHeight;
+            PlexityHide.GTP.GanttRow ganttRow = PlexityHide.GTP.GanttRow.FromGridNode(currentNode);
 
-            curffentgantt.CollisionDetect = false;
-            curffentgantt.CollisionDetectBetweenLayers = true;
+            ganttRow.CollisionDetect = false;
+            ganttRow.CollisionDetectBetweenLayers = true;
             foreach (var task in tasks.Where(tsk => tsk.EUID > 0 && tsk.AssignemtsList.Any(ass => ass.UserID == user.Userid)).OrderBy(tsk => tsk.Start))
             {
-                PlexityHide.GTP.TimeItem currentTimeItem = curffentgantt.Layers[0].AddNewTimeItem();
+                PlexityHide.GTP.TimeItem currentTimeItem = ganttRow.Layers[0].AddNewTimeItem();
                 currentTimeItem.Start = task.Start;
                 currentTimeItem.UserReference = task.EUID;
                 currentTimeItem.Stop = task.Finish;
@@ -486,14 +483,13 @@ namespace ObroBex.classes
             currentNode.GetCell(3).Content.Value = Math.Round(Parent.WorkPercent);
             currentNode.UserRowHeight = Project.ActiveProject.Settings.MasterPlanGridHeight;
 
-            PlexityHide.GTP.GanttRow curffentgantt = PlexityHide.GTP.GanttRow.FromGridNode(currentNode);
-            var rowheight = currentNode.UserRowHeight;
+            PlexityHide.GTP.GanttRow ganttRow = PlexityHide.GTP.GanttRow.FromGridNode(currentNode);
 
-            curffentgantt.CollisionDetect = true;
-            curffentgantt.CollisionDetectBetweenLayers = true;
+            ganttRow.CollisionDetect = true;
+            ganttRow.CollisionDetectBetweenLayers = true;
             foreach (var task in Parent.Children.Where(tsk => tsk.EUID > 0).OrderBy(tsk => tsk.Start))
             {
-                PlexityHide.GTP.TimeItem currentTimeItem = curffentgantt.Layers[0].AddNewTimeItem();
+                PlexityHide.GTP.TimeItem currentTimeItem = ganttRow.Layers[0].AddNewTimeItem();
                 currentTimeItem.Start = task.Start;
                 currentTimeItem.UserReference = task.EUID;
                 currentTimeItem.Stop = task.Finish;
@@ -581,7 +577,7 @@ namespace ObroBex.classes
         }
 
 
-        internal static void FillGrid(PlexityHide.GTP.Gantt gantt1, Project projectobject, List<Assignments> assignments, bool ClearALL, bool Task)
+        internal static void FillGrid(PlexityHide.GTP.Gantt gantt1, Project projectobject, List<Assignments> assignments, bool ClearALL, bool forTask)
         {
             if (ClearALL)
                 gantt1.Grid.GridStructure.RootNodes.Clear();
@@ -593,7 +589,7 @@ namespace ObroBex.classes
                 if (ClearALL)
                     currentNode = gantt1.Grid.GridStructure.RootNodes.AddNode();
                 else
-                    currentNode = FindAssignmentNode(gantt1, Task ? item.ID : item.TaskEUID, Task);
+                    currentNode = FindAssignmentNode(gantt1, forTask ? item.ID : item.TaskEUID, forTask);
 
                 if (currentNode != null && item.ID != 0)
                 {
@@ -604,76 +600,76 @@ namespace ObroBex.classes
 
         internal static void UpdateGridnode(Assignments item, GridNode currentNode, Project projectobject)
         {
-            currentNode.GetCell(0).Content.Value = item.ID;
-            currentNode.GetCell(2).Content.Value = item.Name;
-            currentNode.GetCell(3).Content.Value = item.Unit;
-            currentNode.GetCell(1).Content.Value = item.Note;
-            currentNode.GetCell(4).Content.Value = item.Start;
-            currentNode.GetCell(5).Content.Value = item.Finish;
-            currentNode.GetCell(6).Content.Value = Math.Round(item.Duration / projectobject.WorkingHours, 2).ToString() + "d";
-            currentNode.GetCell(7).Content.Value = Math.Round(item.Work, 2).ToString() + "h";
-            currentNode.GetCell(8).Content.Value = Math.Round(item.ActualWork, 2).ToString() + "h";
-            currentNode.GetCell(9).Content.Value = Math.Round(item.RemainingWork, 2).ToString() + "h";
-            currentNode.GetCell(10).Content.Value = Math.Round(item.WorkPercent);
+            currentNode.GetCell((int)Project.TaskColumns.Id).Content.Value = item.ID;
+            currentNode.GetCell((int)Project.TaskColumns.Name).Content.Value = item.Name;
+            currentNode.GetCell((int)Project.TaskColumns.Unit).Content.Value = item.Unit;
+            currentNode.GetCell((int)Project.TaskColumns.Note).Content.Value = item.Note;
+            currentNode.GetCell((int)Project.TaskColumns.Start).Content.Value = item.Start;
+            currentNode.GetCell((int)Project.TaskColumns.Finish).Content.Value = item.Finish;
+            currentNode.GetCell((int)Project.TaskColumns.Duration).Content.Value = Math.Round(item.Duration / projectobject.WorkingHours, 2).ToString() + "d";
+            currentNode.GetCell((int)Project.TaskColumns.Work).Content.Value = Math.Round(item.Work, 2).ToString() + "h";
+            currentNode.GetCell((int)Project.TaskColumns.Actual_Work).Content.Value = Math.Round(item.ActualWork, 2).ToString() + "h";
+            currentNode.GetCell((int)Project.TaskColumns.Remaining_Work).Content.Value = Math.Round(item.RemainingWork, 2).ToString() + "h";
+            currentNode.GetCell((int)Project.TaskColumns.Work_Percent).Content.Value = Math.Round(item.WorkPercent);
             currentNode.GetCell(11).Content.Value = item.TaskEUID;
 
             AddTimeItem(item, currentNode, projectobject);
         }
 
-        internal static void ChangeGanttTimelineSettings(Project projectobject, PlexityHide.GTP.Gantt currentgannt)
+        internal static void ChangeGanttTimelineSettings(Project projectobject, PlexityHide.GTP.Gantt gantt)
         {
             if (projectobject.Settings.ShowWeekends)
-                currentgannt.DateScaler.ShowDays(DayOfWeek.Saturday, DayOfWeek.Sunday);
+                gantt.DateScaler.ShowDays(DayOfWeek.Saturday, DayOfWeek.Sunday);
             else
-                currentgannt.DateScaler.HideDays(DayOfWeek.Saturday, DayOfWeek.Sunday);
+                gantt.DateScaler.HideDays(DayOfWeek.Saturday, DayOfWeek.Sunday);
 
-            currentgannt.DateScaler.FishEyeenabled = projectobject.Settings.FishEyeEnabled;
+            gantt.DateScaler.FishEyeenabled = projectobject.Settings.FishEyeEnabled;
 
             switch (projectobject.Settings.FishEyeZoom)
             {
                 case "M1":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.Smallest;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.Smallest;
                     break;
 
                 case "M2":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.Smaller;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.Smaller;
                     break;
 
                 case "M3":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.Small;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.Small;
                     break;
 
                 case "M4":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.MediumSmall;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.MediumSmall;
                     break;
 
                 case "M5":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.Medium;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.Medium;
                     break;
 
                 case "M6":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.MediumWider;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.MediumWider;
                     break;
 
                 case "M7":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.Wider;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.Wider;
                     break;
 
                 case "M8":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.SuperWide;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.SuperWide;
                     break;
                 case "M9":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.Widest;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.Widest;
                     break;
 
                 case "M10":
-                    currentgannt.DateScaler.FishEyeMagnification = FishEyeMagnification.MegaWidest;
+                    gantt.DateScaler.FishEyeMagnification = FishEyeMagnification.MegaWidest;
                     break;
 
             }
 
-            currentgannt.DateScaler.ShowWeekNumbers = projectobject.Settings.ShowWeekNumbers;
-            currentgannt.DateScaler.UseDayNumbersNotWeeks = !projectobject.Settings.ShowWeekNumbers;
+            gantt.DateScaler.ShowWeekNumbers = projectobject.Settings.ShowWeekNumbers;
+            gantt.DateScaler.UseDayNumbersNotWeeks = !projectobject.Settings.ShowWeekNumbers;
 
 
             if (projectobject.Settings.ShowOnlyWorkhours)
@@ -705,8 +701,8 @@ namespace ObroBex.classes
                     }
                 }
 
-                currentgannt.DateScaler.ShowHours(working_hours);
-                currentgannt.DateScaler.HideHours(non_working_hours);
+                gantt.DateScaler.ShowHours(working_hours);
+                gantt.DateScaler.HideHours(non_working_hours);
             }
             else
             {
@@ -715,7 +711,7 @@ namespace ObroBex.classes
                 for (int i = 0; i < 24; i++)
                     allworkhours[i] = i;
 
-                currentgannt.DateScaler.ShowHours(allworkhours);
+                gantt.DateScaler.ShowHours(allworkhours);
             }
         }
 
@@ -723,9 +719,9 @@ namespace ObroBex.classes
         {
             var Classname = item.ToString();
 
-            PlexityHide.GTP.GanttRow curffentgantt = PlexityHide.GTP.GanttRow.FromGridNode(currentNode);
-            TimeItem currentTimeItem = curffentgantt.Layers[0].Count == 0 ? curffentgantt.Layers[0].AddNewTimeItem() : curffentgantt.Layers[0][0];
-            TimeItem currentTimeItem1 = curffentgantt.Layers[0].Count == 1 ? curffentgantt.Layers[0].AddNewTimeItem() : curffentgantt.Layers[0][1];
+            PlexityHide.GTP.GanttRow ganttRow = PlexityHide.GTP.GanttRow.FromGridNode(currentNode);
+            TimeItem currentTimeItem = ganttRow.Layers[0].Count == 0 ? ganttRow.Layers[0].AddNewTimeItem() : ganttRow.Layers[0][0];
+            TimeItem currentTimeItem1 = ganttRow.Layers[0].Count == 1 ? ganttRow.Layers[0].AddNewTimeItem() : ganttRow.Layers[0][1];
 
             currentTimeItem.Start = item.Start;
             currentTimeItem.Stop = item.Finish;
@@ -806,7 +802,7 @@ namespace ObroBex.classes
                (Classname.EndsWith("Task") && !((Task)item).IsSummary && !((Task)item).IsMilestone)))
             {
                 var durationtimespan = item.Finish - item.Start;
-                double hours = durationtimespan.TotalHours * (((double)item.WorkPercent / (double)100));
+                double hours = durationtimespan.TotalHours * (((double)item.WorkPercent / 100));
 
                 currentTimeItem1.Start = item.Start;
                 currentTimeItem1.Stop = item.Start.AddHours(hours);
