@@ -161,16 +161,16 @@ namespace ObroBex
                 }
             }
         }
-        public static bool MatchFound(bool MachCaseWholeWordChecked, string thevalue, string thetext)
+        public static bool MatchFound(bool wholeWord, string thevalue, string thetext)
         {
             bool retvalue = false;
-            if (!MachCaseWholeWordChecked && thevalue.Contains(thetext))
+            if (!wholeWord && thevalue.Contains(thetext))
             {
                 retvalue = true;
 
             }
             else
-                if (MachCaseWholeWordChecked)
+                if (wholeWord)
                 {
                     string[] words = thevalue.Split(' ');
                     if (words.Any(word => word.Equals(thetext)))

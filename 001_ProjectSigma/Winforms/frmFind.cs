@@ -28,12 +28,12 @@ namespace ObroBex.Winforms
             InitializeComponent();
         }
 
-        public static bool IsMachCaseChecked(SearchType searchType)
+        public static bool IsMatchCaseChecked(SearchType searchType)
         {
             return (searchType & SearchType.MatchCase) == SearchType.MatchCase;
         }
 
-        public static bool IsMachCaseWholeWordChecked(SearchType searchType)
+        public static bool IsWholeWordChecked(SearchType searchType)
         {
             return (searchType & SearchType.WholeWord) == SearchType.WholeWord;
         }

@@ -5,6 +5,7 @@ using PlexityHide.GTP;
 using ObroBex.ProjectEngine;
 using System.Drawing;
 using ObroBex.Winforms;
+using ObroBex.Reports;
 using System.Windows.Forms;
 namespace ObroBex.classes
 {
@@ -115,8 +116,8 @@ namespace ObroBex.classes
 
         internal static bool FindText(PlexityHide.GTP.GridColumns Columns, GridNodes nodes, string Text, frmFind.SearchType searchType, bool Links)
         {
-            bool matchCase = frmFind.IsMachCaseChecked(searchType);
-            bool matchCaseWholeWord = frmFind.IsMachCaseWholeWordChecked(searchType);
+            bool matchCase = frmFind.IsMatchCaseChecked(searchType);
+            bool wholeWord = frmFind.IsWholeWordChecked(searchType);
             bool found = false;
             string thetext = matchCase ? Text : Text.ToLower();
             for (int nodecount = 0; nodecount < nodes.Count; nodecount++)
@@ -137,7 +138,7 @@ namespace ObroBex.classes
                                 {
                                     string cellValue = matchCase ? it.Text.ToString() : it.Text.ToString().ToLower();
 
-                                    var matchfound = GlobalData.MatchFound(matchCaseWholeWord, cellValue, thetext);
+                                    var matchfound = GlobalData.MatchFound(wholeWord, cellValue, thetext);
 
                                     if (matchfound)
                                     {
@@ -156,13 +157,13 @@ namespace ObroBex.classes
                         if (cellContent != null)
                         {
                             string cellValue = matchCase ? cellContent.ToString() : cellContent.ToString().ToLower();
-                            if (!matchCaseWholeWord && cellValue.Contains(thetext))
+                            if (!wholeWord && cellValue.Contains(thetext))
                             {
                                 currentnode.GetCell(i).Selected = true;
                                 currentnode.ExpandAllParents();
 
                             }
-                            else if (matchCaseWholeWord)
+                            else if (wholeWord)
                             {
                                 var wordArray = cellValue.Split(new char[] { ' ' });
                                 if (wordArray.Any(tsx => tsx.Equals(thetext)))
@@ -529,15 +530,15 @@ namespace ObroBex.classes
                     {
                         switch (task.Smily)
                         {
-                            case 1:
+                            case CellColors.MinorWarning:
                                 currentTimeItem.TimeItemLayout.FrameColor = System.Drawing.Color.Yellow;
                                 frameColor = Color.Yellow;
                                 break;
-                            case 2:
+                            case CellColors.Warning:
                                 currentTimeItem.TimeItemLayout.FrameColor = System.Drawing.Color.Orange;
                                 frameColor = Color.Orange;
                                 break;
-                            case 3:
+                            case CellColors.Alert:
                                 currentTimeItem.TimeItemLayout.FrameColor = System.Drawing.Color.Red;
                                 frameColor = Color.OrangeRed;
                                 break;
@@ -819,13 +820,13 @@ namespace ObroBex.classes
                 {
                     switch (((Task)item).Smily)
                     {
-                        case 1:
+                        case CellColors.MinorWarning:
                             currentTimeItem.TimeItemLayout.FrameColor = System.Drawing.Color.Yellow;
                             break;
-                        case 2:
+                        case CellColors.Warning:
                             currentTimeItem.TimeItemLayout.FrameColor = System.Drawing.Color.Orange;
                             break;
-                        case 3:
+                        case CellColors.Alert:
                             currentTimeItem.TimeItemLayout.FrameColor = System.Drawing.Color.Red;
                             break;
                     }

@@ -306,12 +306,12 @@ namespace ObroBex.Usercontrols.WPF
             
         }
 
-        private void Check(Label value, string text, bool MachCaseChecked, bool MachCaseWholeWordChecked)
+        private void Check(Label value, string text, bool MatchCaseChecked, bool WholeWordChecked)
         {
 
             
-            string valuestring = MachCaseChecked ? value.Content.ToString() : value.Content.ToString().ToLower();
-            bool valuebool = GlobalData.MatchFound(MachCaseWholeWordChecked, valuestring, text);
+            string valuestring = MatchCaseChecked ? value.Content.ToString() : value.Content.ToString().ToLower();
+            bool valuebool = GlobalData.MatchFound(WholeWordChecked, valuestring, text);
             if (valuebool)
                 value.Foreground = new SolidColorBrush(Colors.Red);
 
@@ -319,11 +319,11 @@ namespace ObroBex.Usercontrols.WPF
 
         private void search_FindMyText(string Text, frmFind.SearchType searchType)
         {
-            bool MachCaseChecked = frmFind.IsMachCaseChecked(searchType);
-            bool MachCaseWholeWordChecked = frmFind.IsMachCaseWholeWordChecked(searchType);
+            bool MatchCaseChecked = frmFind.IsMatchCaseChecked(searchType);
+            bool WholeWordChecked = frmFind.IsWholeWordChecked(searchType);
             bool SearchHiddenTasksChecked = frmFind.IsSearchHiddenChecked(searchType);
 
-            string TextString = MachCaseChecked ? Text : Text.ToLower();
+            string TextString = MatchCaseChecked ? Text : Text.ToLower();
 
             if (SearchHiddenTasksChecked)
                 if (ShowSumarries.IsChecked == true)
@@ -339,12 +339,12 @@ namespace ObroBex.Usercontrols.WPF
 
                 if (b != null)
                 {
-                    Check(b.Value1, TextString, MachCaseChecked, MachCaseWholeWordChecked);
-                    Check(b.Value2, TextString, MachCaseChecked, MachCaseWholeWordChecked);
-                    Check(b.Value3, TextString, MachCaseChecked, MachCaseWholeWordChecked);
-                    Check(b.Value4, TextString, MachCaseChecked, MachCaseWholeWordChecked);
-                    Check(b.WBS, TextString, MachCaseChecked, MachCaseWholeWordChecked);
-                    Check(b.TaskName, TextString, MachCaseChecked, MachCaseWholeWordChecked);
+                    Check(b.Value1, TextString, MatchCaseChecked, WholeWordChecked);
+                    Check(b.Value2, TextString, MatchCaseChecked, WholeWordChecked);
+                    Check(b.Value3, TextString, MatchCaseChecked, WholeWordChecked);
+                    Check(b.Value4, TextString, MatchCaseChecked, WholeWordChecked);
+                    Check(b.WBS, TextString, MatchCaseChecked, WholeWordChecked);
+                    Check(b.TaskName, TextString, MatchCaseChecked, WholeWordChecked);
                     
                 }
             }
