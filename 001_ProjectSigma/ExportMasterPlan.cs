@@ -4,6 +4,7 @@ using System.Linq;
 using PlexityHide.GTP;
 using System.Windows.Forms;
 using ObroBex.ProjectEngine;
+using ObroBex.Reports;
 using System.Drawing;
 using Microsoft.Office.Interop.Excel;
 using System.Diagnostics;
@@ -14,121 +15,117 @@ namespace ObroBex
     class ExportMasterPlan : ExcelBase
     {
         
-        internal void DrawMasterPlan(System.Windows.Forms.ListBox collection, System.Windows.Forms.ListBox Fields)
+        internal void DrawMasterPlan(System.Windows.Forms.ListBox fields, System.Windows.Forms.ListBox tasks)
         {
-            bool isOneColumnPerFortnight = true;
-            int assigncolos=2;
-            List<Task> RS = new List<Task>();
-            foreach (var fild in Fields.SelectedItems)
+            bool isOneColumnPerWeek = true;
+            int column=2;
+            List<Task> selectedTasks = new List<Task>();
+            foreach (var selected in tasks.SelectedItems)
             {
-                object oTask = fild;
-                Task task = oTask as Task;
-                RS.AddRange(Project.ActiveProject.GetAllTasks().Where(tsk=> tsk.EUID == task.EUID ));
+                Task task = selected as Task;
+                selectedTasks.AddRange(Project.ActiveProject.GetAllTasks().Where(tsk=> tsk.EUID == task.EUID ));
             }
-            DateTime date1 = RS.OrderBy(tsk => tsk.Start).First().Start;
-            DateTime date2 = RS.OrderBy(tsk => tsk.Finish).Last().Finish.AddDays(1);
+            DateTime date1 = selectedTasks.OrderBy(tsk => tsk.Start).First().Start;
+            DateTime date2 = selectedTasks.OrderBy(tsk => tsk.Finish).Last().Finish.AddDays(1);
 
-            object cll1 = ExcelApp.Cells[2, assigncolos];
-            object cll2 = ExcelApp.Cells[2, assigncolos];
-            foreach (var name in collection.Items)
+            object headerStart = ExcelApp.Cells[2, column];
+            object headerEnd = ExcelApp.Cells[2, column];
+            foreach (var name in fields.Items)
             {
 
-                int assignrow = 3;
-                ExcelApp.Cells[2, assigncolos] = name;
-                wsSHeet.Cells[2, assigncolos].EntireColumn.ColumnWidth = 10;
-                foreach (var fild in Fields.SelectedItems)
+                int row = 3;
+                ExcelApp.Cells[2, column] = name;
+                wsSHeet.Cells[2, column].EntireColumn.ColumnWidth = 10;
+                foreach (var selected in tasks.SelectedItems)
                 {
-                    object oTask = fild;
-                    Task task = oTask as Task;
+                    Task task = selected as Task;
                     if (name.ToString() == "Smily")
                     {
                         Color clr = (Color)GlobalData.GetValue(name.ToString(), task);
-                        wsSHeet.get_Range(ExcelApp.Cells[assignrow, assigncolos], ExcelApp.Cells[assignrow, assigncolos]).Cells.Interior.Color = ColorTranslator.ToOle(clr);
+                        wsSHeet.get_Range(ExcelApp.Cells[row, column], ExcelApp.Cells[row, column]).Cells.Interior.Color = ColorTranslator.ToOle(clr);
                     } else                    
-                        ExcelApp.Cells[assignrow, assigncolos] = GlobalData.GetValue(name.ToString(), task);
-                    assignrow++;
+                        ExcelApp.Cells[row, column] = GlobalData.GetValue(name.ToString(), task);
+                    row++;
                 }
-                assigncolos++;
+                column++;
             }
                 //Цикл по времени
                 int StepInDays = 0;
-                CultureInfo cid = CultureInfo.CurrentCulture;
                 int lastEUID = 0;
                 
-                string sfString = "";
+                string comment = "";
                 for (DateTime dt = date1; dt <= date2; )
                 {
                     var dtFirst = dt;
-                    StepInDays = isOneColumnPerFortnight ? 7 : 1;
+                    StepInDays = isOneColumnPerWeek ? 7 : 1;
                     dt = dt.AddDays(StepInDays);
                     string s = "W" + Helper.GetWeekNumber(dtFirst).ToString();
-                    ExcelApp.Cells[2, assigncolos] = s;
-                    cll2 = ExcelApp.Cells[2, assigncolos];
-                    wsSHeet.Cells[2, assigncolos].EntireColumn.ColumnWidth = 5;
-                    int assignrow = 3;
-                    foreach (var fild in Fields.SelectedItems)
+                    ExcelApp.Cells[2, column] = s;
+                    headerEnd = ExcelApp.Cells[2, column];
+                    wsSHeet.Cells[2, column].EntireColumn.ColumnWidth = 5;
+                    int row = 3;
+                    foreach (var selected in tasks.SelectedItems)
                     {
-                        object oTask = fild;
-                        Task task = oTask as Task;
-                        object ttCA = ExcelApp.Cells[assignrow, assigncolos];
-                        Task Ftask = task.Children.FirstOrDefault(tsk => tsk.Start < dt && tsk.Finish > dtFirst);
-                        if (Ftask != null && lastEUID != Ftask.EUID)
+                        Task task = selected as Task;
+                        object cell = ExcelApp.Cells[row, column];
+                        Task child = task.Children.FirstOrDefault(tsk => tsk.Start < dt && tsk.Finish > dtFirst);
+                        if (child != null && lastEUID != child.EUID)
                         {
-                            lastEUID = Ftask.EUID;
-                            sfString = "";
-                            if (Ftask.WorkPercent > 0)
+                            lastEUID = child.EUID;
+                            comment = "";
+                            if (child.WorkPercent > 0)
                             {
-                                sfString = "Work%:" + Math.Round(Ftask.WorkPercent, 1) + "%";
+                                comment = "Work%:" + Math.Round(child.WorkPercent, 1) + "%";
                             }
                             //Отставание от базового плана
-                            if (!Ftask.DelayDisabled && Ftask.Delayed_Percent > 0)
+                            if (!child.DelayDisabled && child.Delayed_Percent > 0)
                             {
-                                sfString = (object)sfString + "\nDelayed%=" + Math.Round(Ftask.Delayed_Percent, 1) + "%";
+                                comment = comment + "\nDelayed%=" + Math.Round(child.Delayed_Percent, 1) + "%";
                             }
-                            if (!Ftask.DelayDisabled && Ftask.Delayed_Percent > 24)
+                            if (!child.DelayDisabled && child.Delayed_Percent > 24)
                             {
-                                sfString = sfString + "\nDelayed date:" + Ftask.DelayDateFinish;
+                                comment = comment + "\nDelayed date:" + child.DelayDateFinish;
                             }
-                            if (sfString.ToString().Length > 0)
-                                wsSHeet.Cells[assignrow, assigncolos].AddComment(sfString);
+                            if (comment.Length > 0)
+                                wsSHeet.Cells[row, column].AddComment(comment);
                         }
-                        if (Ftask != null)
+                        if (child != null)
                         {
-                            Task ss = Ftask.IsSummary ? Ftask.Children[0] : Ftask;
-                            if (ss.BackColor.Length > 0)
-                                wsSHeet.get_Range(ttCA, ttCA).Cells.Interior.Color = ColorTranslator.ToOle(System.Drawing.Color.FromArgb(Convert.ToInt32(ss.BackColor)));
+                            Task colorTask = child.IsSummary ? child.Children[0] : child;
+                            if (colorTask.BackColor.Length > 0)
+                                wsSHeet.get_Range(cell, cell).Cells.Interior.Color = ColorTranslator.ToOle(System.Drawing.Color.FromArgb(Convert.ToInt32(colorTask.BackColor)));
                             else
-                                wsSHeet.get_Range(ttCA, ttCA).Cells.Interior.Color = ColorTranslator.ToOle(System.Drawing.Color.Lavender);
-                            if (Ftask.Delayed_Percent > 24)
+                                wsSHeet.get_Range(cell, cell).Cells.Interior.Color = ColorTranslator.ToOle(System.Drawing.Color.Lavender);
+                            if (child.Delayed_Percent > 24)
                             {
-                                Color Fillr = Color.Green;
-                                switch (Ftask.Smily)
+                                Color borderColor = Color.Green;
+                                switch (child.Smily)
                                 {
-                                    case 1:
-                                        Fillr = Color.Yellow;
+                                    case CellColors.MinorWarning:
+                                        borderColor = Color.Yellow;
                                         break;
-                                    case 2:
-                                        Fillr = Color.Orange;
+                                    case CellColors.Warning:
+                                        borderColor = Color.Orange;
                                         break;
-                                    case 3:
-                                        Fillr = Color.OrangeRed;
+                                    case CellColors.Alert:
+                                        borderColor = Color.OrangeRed;
                                         break;
                                 }
-                                BorderAround(wsSHeet.get_Range(ttCA, ttCA), ColorTranslator.ToOle(Fillr));
+                                BorderAround(wsSHeet.get_Range(cell, cell), ColorTranslator.ToOle(borderColor));
                             }
 
                         }
-                        assignrow++;
+                        row++;
                     }
-                    assigncolos++;
+                    column++;
                 }
-            wsSHeet.get_Range(cll1, cll2).Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
-            wsSHeet.get_Range(cll1, cll2).Cells.Font.Bold = true;
+            wsSHeet.get_Range(headerStart, headerEnd).Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
+            wsSHeet.get_Range(headerStart, headerEnd).Cells.Font.Bold = true;
 
             ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
             ExcelApp.ActiveWorkbook.Saved = true;
             ExcelApp.Quit();
-            Process proc = Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
+            Process.Start("Excel.exe", FileAssociation.ToShortPathName(Excelpath));
         }
         private void DrawGanttToExcel(GridNodes Nodes)
         {

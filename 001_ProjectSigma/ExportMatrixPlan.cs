@@ -14,12 +14,12 @@ namespace ObroBex
     class ExportMatrixPlan : ExcelBase
     {
         private Dictionary<int, string> columns = new Dictionary<int, string>();
-        internal void DrawMatrixPlan(ListBox collection, ListBox Fields)
+        internal void DrawMatrixPlan(ListBox fields, ListBox tasks)
         {
-            int total = collection.Items.Count;
+            int total = fields.Items.Count;
             List<ProjectEngine.Task> summary = new List<ProjectEngine.Task>();
             int startColumn = 2;
-            foreach (var task in Fields.SelectedItems)
+            foreach (var task in tasks.SelectedItems)
             {
                 ProjectEngine.Task currTask = (task as ProjectEngine.Task);
                 summary.AddRange(ProjectEngine.Project.ActiveProject.GetAllTasks().Where(tsk => tsk.EUID == currTask.EUID));
@@ -36,8 +36,8 @@ namespace ObroBex
             }
             ExcelApp.Cells[1, 1].EntireRow.RowHeight = 100;
             ExcelApp.Cells[1, 1].EntireColumn.ColumnWidth = 50;
-            object pre = null;
-            object lastpre = null;
+            object headerStart = null;
+            object headerEnd = null;
             int lastcell = startColumn;
             foreach (var kv in columns.OrderBy(dic => dic.Key))
             {
@@ -46,7 +46,7 @@ namespace ObroBex
                     ExcelApp.Cells[1, kv.Key].Orientation = -45;
                 else
                     ExcelApp.Cells[1, kv.Key].Orientation = -90;
-                pre = ExcelApp.Cells[1, kv.Key];
+                headerStart = ExcelApp.Cells[1, kv.Key];
                 ExcelApp.Cells[2, 1] = "Summary tasks";
                 ExcelApp.Range[ExcelApp.Cells[2, 1], ExcelApp.Cells[2, 1]].HorizontalAlignment = XlHAlign.xlHAlignCenter;
                 ExcelApp.Range[ExcelApp.Cells[2, 1], ExcelApp.Cells[2, 1]].VerticalAlignment = XlVAlign.xlVAlignCenter;
@@ -55,7 +55,7 @@ namespace ObroBex
                 ExcelApp.Range[ExcelApp.Cells[2, 1], ExcelApp.Cells[2, 1]].Cells.Interior.Color = ColorTranslator.ToOle(Color.Gainsboro);
                 for (int l = 0; l < total; l++)
                 {
-                    ExcelApp.Cells[2, kv.Key + l] = collection.Items[l];
+                    ExcelApp.Cells[2, kv.Key + l] = fields.Items[l];
                     ExcelApp.Cells[2, kv.Key + l].EntireColumn.ColumnWidth = 5;
                     ExcelApp.Cells[2, kv.Key + l].Orientation = -90;
                     ExcelApp.Cells[2, kv.Key + l].Cells.Interior.Color = ColorTranslator.ToOle(Color.LightGray);
@@ -63,15 +63,15 @@ namespace ObroBex
                     ExcelApp.Cells[2, kv.Key + l].VerticalAlignment = XlVAlign.xlVAlignCenter;
 
                     if (l == total - 1)
-                        lastpre = ExcelApp.Cells[1, kv.Key + l];
+                        headerEnd = ExcelApp.Cells[1, kv.Key + l];
                 }
                 if (total > 1)
                 {
-                    ExcelApp.Range[pre, lastpre].Merge(Type.Missing);
+                    ExcelApp.Range[headerStart, headerEnd].Merge(Type.Missing);
                 }
-                ExcelApp.Range[pre, lastpre].HorizontalAlignment = XlHAlign.xlHAlignCenter;
-                ExcelApp.Range[pre, lastpre].VerticalAlignment = XlVAlign.xlVAlignCenter;
-                ExcelApp.Range[pre, lastpre].Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
+                ExcelApp.Range[headerStart, headerEnd].HorizontalAlignment = XlHAlign.xlHAlignCenter;
+                ExcelApp.Range[headerStart, headerEnd].VerticalAlignment = XlVAlign.xlVAlignCenter;
+                ExcelApp.Range[headerStart, headerEnd].Cells.Interior.Color = ColorTranslator.ToOle(Color.Gray);
                 lastcell = kv.Key + total;
             }
             // draw custom lines      
@@ -138,7 +138,7 @@ namespace ObroBex
                             if (childitem.Note != null)
                                 if (childitem.Note.Length > 0)
                                     ExcelApp.Range[ExcelApp.Cells[row, first.Key + j], ExcelApp.Cells[row, first.Key + j]].AddComment(childitem.Note);
-                            object value = GlobalData.GetValue(collection.Items[j].ToString(), childitem, true);
+                            object value = GlobalData.GetValue(fields.Items[j].ToString(), childitem, true);
                             ExcelApp.Cells[row, first.Key + j] = value;
                             object crnt = ExcelApp.Cells[row, first.Key + j];
                             ExcelApp.Range[crnt, crnt].HorizontalAlignment = XlHAlign.xlHAlignCenter;

@@ -20,45 +20,44 @@ namespace ObroBex
 {
     class MonthlyPlan : ExcelBase
     {
-        internal void DrawMasterPlan(System.Windows.Forms.ListBox collection, System.Windows.Forms.ListBox Fields)
+        internal void DrawMasterPlan(System.Windows.Forms.ListBox fields, System.Windows.Forms.ListBox tasks)
         {
             bool MergeWeeks = true;
-            int rowoffset = 3;
+            int column = 3;
             var focused_tasks = new List<Task>();
 
-            foreach (var field in Fields.SelectedItems)
+            foreach (var selected in tasks.SelectedItems)
             {
-               var task=field as Task;
+               var task=selected as Task;
                 focused_tasks.AddRange(ObroBex.ProjectEngine.Project.ActiveProject.GetAllTasks().Where((tsk) => tsk.EUID == task.EUID));
             }
 
             var period_start = focused_tasks.OrderBy(tsk => tsk.Start).First().Start;
             var period_end = focused_tasks.OrderBy(tsk => tsk.Finish).Last().Finish.AddDays(1);
-            object Mmcellanchor = ExcelApp.Cells[2, rowoffset];
-            object Mmrange = ExcelApp.Cells[2, rowoffset];
-            foreach (var item in collection.Items)
+            object rangeStart = ExcelApp.Cells[2, column];
+            object rangeEnd = ExcelApp.Cells[2, column];
+            foreach (var item in fields.Items)
             {
 
                 int row = 3;
-                ExcelApp.Cells[2, rowoffset] = item;
-                wsSHeet.Cells[2, rowoffset].EntireColumn.ColumnWidth = 10;
-                foreach (var field in Fields.SelectedItems)
+                ExcelApp.Cells[2, column] = item;
+                wsSHeet.Cells[2, column].EntireColumn.ColumnWidth = 10;
+                foreach (var selected in tasks.SelectedItems)
                 {
-                    var element = field as Task;
+                    var element = selected as Task;
                     if (item.ToString() == "Smily")
                     {
                         var color =(Color)GlobalData.GetValue(item.ToString(),element);
-                        wsSHeet.Range[ExcelApp.Cells[row, rowoffset], ExcelApp.Cells[row, rowoffset]].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle(color);
+                        wsSHeet.Range[ExcelApp.Cells[row, column], ExcelApp.Cells[row, column]].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle(color);
 
                     }
                     else
-                        ExcelApp.Cells[row, rowoffset] =  GlobalData.GetValue(item.ToString(), element);
+                        ExcelApp.Cells[row, column] =  GlobalData.GetValue(item.ToString(), element);
                     row++;
                 }
-                rowoffset++;
+                column++;
             }
                 var days = 0;
-                var culturec = CultureInfo.CurrentCulture;
                 var previous_euid = 0;
                 for (DateTime dt = period_start; dt <= period_end;)
                 {
@@ -66,15 +65,15 @@ namespace ObroBex
                     days = (MergeWeeks) ? 7 : 1;
                     dt = dt.AddDays(days);
                     var name = "W" + Helper.GetWeekNumber(dtFirst).ToString();
-                    ExcelApp.Cells[2, rowoffset] = name;
-                    Mmrange = ExcelApp.Cells[2, rowoffset];
-                    wsSHeet.Cells[2, rowoffset].EntireColumn.ColumnWidth = 5;
+                    ExcelApp.Cells[2, column] = name;
+                    rangeEnd = ExcelApp.Cells[2, column];
+                    wsSHeet.Cells[2, column].EntireColumn.ColumnWidth = 5;
                     int row = 3;
-                    foreach (var field in Fields.SelectedItems)
+                    foreach (var selected in tasks.SelectedItems)
                     {
-                        var element = field as Task;
+                        var element = selected as Task;
                         
-                        var range = ExcelApp.Cells[row, rowoffset];
+                        var range = ExcelApp.Cells[row, column];
 
                         var child = element.Children.FirstOrDefault((tsk) => tsk.Start < dt && tsk.Finish > dtFirst);
                         if (child != null)
@@ -92,17 +91,17 @@ namespace ObroBex
                                 if (!child.DelayDisabled && child.Delayed_Percent > 24)
                                     Comment = Comment + "\nDelayed date:" + child.DelayDateFinish;
 
-                                if (Comment.ToString().Length > 0)
-                                    wsSHeet.Cells[row, rowoffset].AddComment(Comment);
+                                if (Comment.Length > 0)
+                                    wsSHeet.Cells[row, column].AddComment(Comment);
                             }
 
                         }
                         if (child != null)
                         {
-                            var gtCh = child.IsSummary ? child.Children[0] : child;
+                            var colorTask = child.IsSummary ? child.Children[0] : child;
 
-                            if (gtCh.BackColor.Length > 0)
-                                wsSHeet.Range[range, range].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle( Color.FromArgb( Convert.ToInt32( gtCh.BackColor)));
+                            if (colorTask.BackColor.Length > 0)
+                                wsSHeet.Range[range, range].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle( Color.FromArgb( Convert.ToInt32( colorTask.BackColor)));
                             else
                                wsSHeet.Range[range,range].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle(Color.Lavender);
 
@@ -124,43 +123,42 @@ namespace ObroBex
 
                         row++;
                     }
-                    rowoffset++;
+                    column++;
                 }
-            wsSHeet.Range[Mmcellanchor, Mmrange].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle(Color.Gray);
-            wsSHeet.Range[Mmcellanchor, Mmrange].Cells.Font.Bold = true;
+            wsSHeet.Range[rangeStart, rangeEnd].Cells.Interior.Color = System.Drawing.ColorTranslator.ToOle(Color.Gray);
+            wsSHeet.Range[rangeStart, rangeEnd].Cells.Font.Bold = true;
         }
 
         private void DrawGanttToExcel(GridNodes Nodes)
         {
         }
 
-        internal void ExportMonthlyToExcel(Project project,int LengthSeconds ,System.Windows.Forms.ListBox SecondFeilds, System.Windows.Forms.ListBox Elements)
+        internal void ExportMonthlyToExcel(Project project,int exportObjectIndex ,System.Windows.Forms.ListBox SecondFeilds, System.Windows.Forms.ListBox Elements)
         {
             int colnumber = 4;
             int rowoffset = 2;
 
-            object Mmcellanchor = ExcelApp.Cells[1, colnumber];
+            object rangeStart = ExcelApp.Cells[1, colnumber];
 
             ExcelApp.Cells[1, colnumber] = "Monthly Report";
-            ExcelApp.get_Range(Mmcellanchor, Mmcellanchor).Font.Size = 25;
+            ExcelApp.get_Range(rangeStart, rangeStart).Font.Size = 25;
 
-            Mmcellanchor = ExcelApp.Cells[3, colnumber];
-            object yrMMCell = ExcelApp.Cells[2, colnumber];
-            object yrMMRange = ExcelApp.Cells[2, colnumber];
-            object Mmrange = ExcelApp.Cells[3, colnumber];
+            rangeStart = ExcelApp.Cells[3, colnumber];
+            object yearStart = ExcelApp.Cells[2, colnumber];
+            object yearEnd = ExcelApp.Cells[2, colnumber];
+            object rangeEnd = ExcelApp.Cells[3, colnumber];
 
             var focused_tasks = new List<Task>();
 
-            foreach (var field in Elements.SelectedItems)
+            foreach (var selected in Elements.SelectedItems)
             {
-                var task = field as Task;
+                var task = selected as Task;
                 focused_tasks.AddRange(ObroBex.ProjectEngine.Project.ActiveProject.GetAllTasks().Where((tsk) => tsk.EUID == task.EUID));
             }
             var period_start = focused_tasks.OrderBy(tsk => tsk.Start).First().Start;
             var period_end = focused_tasks.OrderBy(tsk => tsk.Finish).Last().Finish.AddDays(1);
             var dtMinus = new DateTime(period_start.Year, period_start.Month, 1);
             var dtPlus = new DateTime(period_end.Year, period_end.Month, 1);
-            var dateRange = new List<Color>();
             var periods = new List<DateTime>();
             var prev = 0;
             for (var start = dtMinus; start <= dtPlus; start = start.AddMonths(1))
@@ -173,43 +171,43 @@ namespace ObroBex
                     ExcelApp.Cells[rowoffset + 1, colnumber] = start.Year;
                     if (prev > 0)
                     {
-                        ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
-                        ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
-                        ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
-                        ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
-                        ExcelApp.get_Range(yrMMCell, yrMMRange).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gray);
+                        ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
+                        ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
+                        ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
+                        ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
+                        ExcelApp.get_Range(yearStart, yearEnd).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gray);
                     }
-                    yrMMCell = ExcelApp.Cells[rowoffset + 1, colnumber];
+                    yearStart = ExcelApp.Cells[rowoffset + 1, colnumber];
                     prev = start.Year;
                 }
-                yrMMRange = ExcelApp.Cells[rowoffset + 1, colnumber];
-                Mmrange = ExcelApp.Cells[rowoffset + 2, colnumber];
+                yearEnd = ExcelApp.Cells[rowoffset + 1, colnumber];
+                rangeEnd = ExcelApp.Cells[rowoffset + 2, colnumber];
                 colnumber++;
             }
-            ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(yrMMCell, yrMMRange).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(yrMMCell, yrMMRange).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gray);
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
+            ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(yearStart, yearEnd).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(yearStart, yearEnd).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gray);
+            ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
 
             ExcelApp.Cells[rowoffset + 2, colnumber] = "Total";
-            Mmcellanchor = ExcelApp.Cells[rowoffset + 2, colnumber];
-            Mmrange = ExcelApp.Cells[rowoffset + 2, colnumber]; ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
-            ExcelApp.get_Range(Mmcellanchor, Mmrange).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
+            rangeStart = ExcelApp.Cells[rowoffset + 2, colnumber];
+            rangeEnd = ExcelApp.Cells[rowoffset + 2, colnumber]; ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
+            ExcelApp.get_Range(rangeStart, rangeEnd).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
             colnumber = 3;
             rowoffset = rowoffset + 3;
-            var max2 = 0;
-            var max3 = 0;
+            var nameColumnWidth = 0;
+            var fieldColumnWidth = 0;
             bool single_element = SecondFeilds.SelectedItems.Count == 1;
-            srowdict.Clear();
+            monthColumnWidths.Clear();
             foreach (var task in focused_tasks.OrderBy(ts=>ts.Name))
             {
 
@@ -218,21 +216,21 @@ namespace ObroBex
                     colnumber = 2;
 
                     ExcelApp.Cells[rowoffset, colnumber] = task.Name;
-                    if (max2 < task.Name.Length)
-                        max2 = task.Name.Length;
-                    wsSHeet.Cells[rowoffset, colnumber].EntireColumn.ColumnWidth = max2;
+                    if (nameColumnWidth < task.Name.Length)
+                        nameColumnWidth = task.Name.Length;
+                    wsSHeet.Cells[rowoffset, colnumber].EntireColumn.ColumnWidth = nameColumnWidth;
                     wsSHeet.Cells[rowoffset, colnumber].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
 
 
 
 
-                    if (max3 < field.ToString().Length)
-                        max3 = field.ToString().Length;
+                    if (fieldColumnWidth < field.ToString().Length)
+                        fieldColumnWidth = field.ToString().Length;
                     ExcelApp.Cells[rowoffset, colnumber+1] = field;
-                    wsSHeet.Cells[rowoffset, colnumber + 1].EntireColumn.ColumnWidth = max3;
+                    wsSHeet.Cells[rowoffset, colnumber + 1].EntireColumn.ColumnWidth = fieldColumnWidth;
                     wsSHeet.Cells[rowoffset, colnumber + 1].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
 
-                    CreateMountlyData(task, field.ToString(), rowoffset, periods);
+                    CreateMonthlyData(task, field.ToString(), rowoffset, periods);
                     rowoffset++;
                 }
 
@@ -241,65 +239,64 @@ namespace ObroBex
             {
                 colnumber = 4;
                 ExcelApp.Cells[rowoffset, 3] = "Total";
-                Mmcellanchor = ExcelApp.Cells[rowoffset, 3]; 
+                rangeStart = ExcelApp.Cells[rowoffset, 3]; 
                 foreach (var period in periods)
                 {
 
-                    ExcelApp.Cells[rowoffset, colnumber] = ExcelApp.Cells[rowoffset, colnumber] = Totals[period];
+                    ExcelApp.Cells[rowoffset, colnumber] = Totals[period];
 
                     colnumber = colnumber + 1;
                 }
                 ExcelApp.Cells[rowoffset, colnumber]= Totals.Sum((to) => to.Value);
-                Mmrange = ExcelApp.Cells[rowoffset, colnumber];
-                ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
-                ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
-                ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
-                ExcelApp.get_Range(Mmcellanchor, Mmrange).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
-                ExcelApp.get_Range(Mmcellanchor, Mmrange).Font.Bold = true;
-                ExcelApp.get_Range(Mmcellanchor, Mmrange).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
+                rangeEnd = ExcelApp.Cells[rowoffset, colnumber];
+                ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeBottom].Color = System.Drawing.Color.Black.ToArgb();
+                ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black.ToArgb();
+                ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeLeft].Color = System.Drawing.Color.Black.ToArgb();
+                ExcelApp.get_Range(rangeStart, rangeEnd).Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black.ToArgb();
+                ExcelApp.get_Range(rangeStart, rangeEnd).Font.Bold = true;
+                ExcelApp.get_Range(rangeStart, rangeEnd).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
             }
             ExcelApp.ActiveWorkbook.SaveCopyAs(Excelpath);
             ExcelApp.ActiveWorkbook.Saved = true;
             ExcelApp.Quit();
-            Process Excel;
-            Excel = Process.Start("Excel.exe" ,FileAssociation.ToShortPathName(Excelpath));
+            Process.Start("Excel.exe" ,FileAssociation.ToShortPathName(Excelpath));
         }
-        Dictionary<DateTime, int> srowdict = new Dictionary<DateTime, int>();
+        Dictionary<DateTime, int> monthColumnWidths = new Dictionary<DateTime, int>();
 
-        int lastCol = 0;
-        private void CreateMountlyData(Task Field,string FieldName,int row, List<DateTime> Period)
+        int totalColumnWidth = 0;
+        private void CreateMonthlyData(Task task,string FieldName,int row, List<DateTime> months)
         {
             var colnumber = 4;
-            var PlanData = Convert.ToDouble( GlobalData.GetValue(FieldName,Field));
+            var PlanData = Convert.ToDouble( GlobalData.GetValue(FieldName,task));
             double TotalField = 0;
-            foreach (var item in Period)
+            foreach (var item in months)
             {
-                var Info = GetMonthDays(Field, FieldName, item, PlanData);
-                TotalField = TotalField + Info;
-                if (!srowdict.Any((sr) => sr.Key == item)) srowdict.Add(item, 0);
-                if (!Totals.Any((sr) => sr.Key == item)) Totals.Add(item, Info); else Totals[item] = Totals[item] + Info;
-                if (srowdict[item] < Info.ToString("N0").Length)
+                var monthValue = GetMonthDays(task, FieldName, item, PlanData);
+                TotalField = TotalField + monthValue;
+                if (!monthColumnWidths.Any((sr) => sr.Key == item)) monthColumnWidths.Add(item, 0);
+                if (!Totals.Any((sr) => sr.Key == item)) Totals.Add(item, monthValue); else Totals[item] = Totals[item] + monthValue;
+                if (monthColumnWidths[item] < monthValue.ToString("N0").Length)
                 {
-                    srowdict[item] = Info.ToString("N0").Length;
-                    if (srowdict[item] > 5 )
-                        wsSHeet.Cells[row, colnumber].EntireColumn.ColumnWidth = srowdict[item];
+                    monthColumnWidths[item] = monthValue.ToString("N0").Length;
+                    if (monthColumnWidths[item] > 5 )
+                        wsSHeet.Cells[row, colnumber].EntireColumn.ColumnWidth = monthColumnWidths[item];
                 }
-                ExcelApp.Cells[row, colnumber] = GetMonthDays(Field, FieldName, item, PlanData);
+                ExcelApp.Cells[row, colnumber] = GetMonthDays(task, FieldName, item, PlanData);
                 wsSHeet.Cells[row, colnumber].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightYellow);
                 colnumber++;
             }
-            if (lastCol < TotalField.ToString("N0").Length)
+            if (totalColumnWidth < TotalField.ToString("N0").Length)
             {
-                lastCol = TotalField.ToString("N0").Length;
-                if (lastCol > 5)
-                    wsSHeet.Cells[row, colnumber].EntireColumn.ColumnWidth = lastCol;
+                totalColumnWidth = TotalField.ToString("N0").Length;
+                if (totalColumnWidth > 5)
+                    wsSHeet.Cells[row, colnumber].EntireColumn.ColumnWidth = totalColumnWidth;
             }
             wsSHeet.Cells[row, colnumber].Font.Bold = true;
             wsSHeet.Cells[row, colnumber].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray);
             ExcelApp.Cells[row, colnumber] = TotalField;
         }
         Dictionary<DateTime, double> Totals = new Dictionary<DateTime, double>();
-        double GetMonthDays(Task task, string item, DateTime periodStart, double data)
+        double GetMonthDays(Task task, string fieldName, DateTime periodStart, double data)
         {
             double result = 0;
             periodStart = new DateTime(periodStart.Year, periodStart.Month, 1, 0, 0, 0);
@@ -332,7 +329,7 @@ namespace ObroBex
                 }
                 else if (untilEndOfTask.TotalDays < 0 && sinceStartOfTask.TotalDays < 0)
                 {
-                    result = (double)data;
+                    result = data;
                 }
             }
             return result;

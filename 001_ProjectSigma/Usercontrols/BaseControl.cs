@@ -63,7 +63,7 @@ namespace ObroBex.Usercontrols
         }
         internal bool IsPrintingFinished = true;
         internal string DocumentName = "";
-        private int Count = 0;
+        private int hiddenColumns = 0;
         private System.Drawing.Printing.PrintDocument printDocument1;
         private PrintPreviewDialog printPreviewDialog1;
 
@@ -115,7 +115,7 @@ namespace ObroBex.Usercontrols
              {
                 
                  pd.DocumentName = DocumentName;
-                 firstInx = true;
+                 firstPage = true;
 
                  string s = CurrentView.GetType().ToString();
                  if (s.EndsWith(".Gantt"))
@@ -181,20 +181,20 @@ namespace ObroBex.Usercontrols
                     continue;
                 more = true;
                 item.Hide = true;
-                Count++;
+                hiddenColumns++;
                 int MaxItems = 0;
-                if (firstInx )
+                if (firstPage )
                     MaxItems = 12;
                 else
                     MaxItems = 14;
-                if (Count == MaxItems)
+                if (hiddenColumns == MaxItems)
                 {
                     break;
                 }
                 
             }
-            firstInx = false;
-            Count = 0;
+            firstPage = false;
+            hiddenColumns = 0;
 
             ev.HasMorePages = more;
         }
@@ -208,24 +208,24 @@ namespace ObroBex.Usercontrols
 
             Rectangle area = Rectangle.FromLTRB(5, 5, ev.MarginBounds.Right - 5, ev.MarginBounds.Bottom - 10);
          
-            if (firstInx)
+            if (firstPage)
             {
                 ((Gantt)CurrentView).DateScaler.TimeSpanSet(Fstart,Fstop);
                 ((Gantt)CurrentView).PrintPage(ev.Graphics, area, ((Gantt)CurrentView).Grid.Width, 50, false, ref more, !(printdialog.PrinterSettings.PrintRange == PrintRange.CurrentPage));
                 start = ((Gantt)CurrentView).DateScaler.StartTime;
                 stop = ((Gantt)CurrentView).DateScaler.StopTime;
                 if (!(printdialog.PrinterSettings.PrintRange == PrintRange.CurrentPage))
-                    firstInx = false;
+                    firstPage = false;
             }
             else
             {
                 ((Gantt)CurrentView).DateScaler.TimeSpanSet(stop, stop.Add(stop.Subtract(start)));
                 start = ((Gantt)CurrentView).DateScaler.StartTime;
                 stop = ((Gantt)CurrentView).DateScaler.StopTime;
-                bool PrintRowHeader = (stop < Projectobject.Finish);
+                bool continues = (stop < Projectobject.Finish);
 
-                ((Gantt)CurrentView).PrintPage(ev.Graphics, area, 50, 50, true, ref more,PrintRowHeader );
-                firstInx = !PrintRowHeader;
+                ((Gantt)CurrentView).PrintPage(ev.Graphics, area, 50, 50, true, ref more,continues );
+                firstPage = !continues;
             }
             ev.HasMorePages = more;
         }
@@ -243,7 +243,7 @@ namespace ObroBex.Usercontrols
             ((Gantt)CurrentView).PrintEnd();
             ((Gantt)CurrentView).DateScaler.Zoom(Fstart, Fstop);
         }
-        bool firstInx = true;
+        bool firstPage = true;
         #endregion
     }
 }

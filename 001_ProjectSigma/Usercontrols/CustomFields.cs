@@ -16,7 +16,7 @@ namespace ObroBex.Usercontrols
         }
 
         bool loaded = false;
-        CustomFiledsTitles cF = new CustomFiledsTitles();
+        CustomFiledsTitles titles = new CustomFiledsTitles();
         public CustomFields()
         {
             InitializeComponent();
@@ -37,11 +37,11 @@ namespace ObroBex.Usercontrols
         private void FillDataGrid()
         {
             loaded = false;
-            cF = Project.ActiveProject.ProjectCustomFieldsTitle;
+            titles = Project.ActiveProject.ProjectCustomFieldsTitle;
             if (customtype.SelectedIndex == 1)
-                cF = Project.ActiveProject.TaskCustomFieldsTitle;
+                titles = Project.ActiveProject.TaskCustomFieldsTitle;
 
-            Type myType1 = cF.GetType();
+            Type titlesType = titles.GetType();
 
             dataGridView1.Rows.Clear();
 
@@ -49,18 +49,18 @@ namespace ObroBex.Usercontrols
                 dataGridView1.Rows.Add();
 
             int j = 0;
-            int i1 = 1;
+            int number = 1;
             FieldInfo fi;
             object value;
-            for (; j < 10; j++, i1++)
+            for (; j < 10; j++, number++)
             {
-                dataGridView1.Rows[j].Cells[0].Value = "Text" + i1.ToString();
-                fi = myType1.GetField("Text" + i1.ToString());
-                value = fi.GetValue(cF);
+                dataGridView1.Rows[j].Cells[0].Value = "Text" + number.ToString();
+                fi = titlesType.GetField("Text" + number.ToString());
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[1].Value = (string)value;
 
-                fi = myType1.GetField("Text" + i1.ToString() + "Enabled");
-                value = fi.GetValue(cF);
+                fi = titlesType.GetField("Text" + number.ToString() + "Enabled");
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[2].Value = (bool)value ? "Yes" : "No";
                 dataGridView1.Rows[j].Cells[3].Value = "";
 
@@ -69,17 +69,17 @@ namespace ObroBex.Usercontrols
             }
                 
             j = 10;
-            i1 = 1;
-            for (; j < 20; j++, i1++)
+            number = 1;
+            for (; j < 20; j++, number++)
             {
-                dataGridView1.Rows[j].Cells[0].Value = "Number" + i1.ToString();
+                dataGridView1.Rows[j].Cells[0].Value = "Number" + number.ToString();
 
-                fi = myType1.GetField("Number" + i1.ToString());
-                value = fi.GetValue(cF);
+                fi = titlesType.GetField("Number" + number.ToString());
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[1].Value =(string) value ;
 
-                fi = myType1.GetField("Number" + i1.ToString() + "Enabled");
-                value = fi.GetValue(cF);
+                fi = titlesType.GetField("Number" + number.ToString() + "Enabled");
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[2].Value = (bool)value ? "Yes" : "No";
                 dataGridView1.Rows[j].Cells[3].Value = "";
 
@@ -88,17 +88,17 @@ namespace ObroBex.Usercontrols
             }
 
             j = 20;
-            i1 = 1;
-            for (; j < 30; j++, i1++)
+            number = 1;
+            for (; j < 30; j++, number++)
             {
-                dataGridView1.Rows[j].Cells[0].Value = "Date" + i1.ToString();
+                dataGridView1.Rows[j].Cells[0].Value = "Date" + number.ToString();
 
-                fi = myType1.GetField("Date" + i1.ToString());
-                value = fi.GetValue(cF);
+                fi = titlesType.GetField("Date" + number.ToString());
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[1].Value = (string)value;
 
-                fi = myType1.GetField("Date" + i1.ToString() + "Enabled");
-                value = fi.GetValue(cF);
+                fi = titlesType.GetField("Date" + number.ToString() + "Enabled");
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[2].Value = (bool)value ? "Yes" : "No";
                 dataGridView1.Rows[j].Cells[3].Value = "";
 
@@ -107,17 +107,17 @@ namespace ObroBex.Usercontrols
             }
 
             j = 30;
-            i1 = 1;
-            for (; j < 40; j++, i1++)
+            number = 1;
+            for (; j < 40; j++, number++)
             {
-                dataGridView1.Rows[j].Cells[0].Value = "YesNo" + i1.ToString();
+                dataGridView1.Rows[j].Cells[0].Value = "YesNo" + number.ToString();
 
-                fi = myType1.GetField("YesNo" + i1.ToString());
-                value = fi.GetValue(cF);
+                fi = titlesType.GetField("YesNo" + number.ToString());
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[1].Value = (string)value;
 
-                fi = myType1.GetField("YesNo" + i1.ToString() + "Enabled");
-                value = fi.GetValue(cF);
+                fi = titlesType.GetField("YesNo" + number.ToString() + "Enabled");
+                value = fi.GetValue(titles);
                 dataGridView1.Rows[j].Cells[2].Value = (bool)value ? "Yes" : "No";
 
                 dataGridView1.Rows[j].Cells[3].Value = "";
@@ -151,18 +151,18 @@ namespace ObroBex.Usercontrols
             }
             else
             {
-                Type myType1 = cF.GetType();
+                Type titlesType = titles.GetType();
 
-                FieldInfo fi = myType1.GetField((string)dataGridView1.Rows[e.RowIndex].Cells[0].Value);
+                FieldInfo fi = titlesType.GetField((string)dataGridView1.Rows[e.RowIndex].Cells[0].Value);
 
-                fi.SetValue(cF, (string)dataGridView1.Rows[e.RowIndex].Cells[1].Value);
+                fi.SetValue(titles, (string)dataGridView1.Rows[e.RowIndex].Cells[1].Value);
 
-                fi = myType1.GetField((string)dataGridView1.Rows[e.RowIndex].Cells[0].Value + "Enabled");
+                fi = titlesType.GetField((string)dataGridView1.Rows[e.RowIndex].Cells[0].Value + "Enabled");
 
                 if(dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString().Equals("No"))
                 {
                     dataGridView1.Rows[e.RowIndex].Cells[3].Value = "";
-                    fi.SetValue(cF, false);
+                    fi.SetValue(titles, false);
                 }
                 else
                 {
@@ -170,7 +170,7 @@ namespace ObroBex.Usercontrols
                     {
                         dataGridView1.Rows[e.RowIndex].Cells[3].Value = "Custom";
                     }
-                    fi.SetValue(cF, true);
+                    fi.SetValue(titles, true);
                 }
             }
         }
@@ -197,45 +197,45 @@ namespace ObroBex.Usercontrols
         {
             if (e.ColumnIndex == 3)
             {
-                Type myType1 = cF.GetType();
-                FieldInfo fi = myType1.GetField((string)dataGridView1.Rows[e.RowIndex].Cells[0].Value);
+                Type titlesType = titles.GetType();
+                FieldInfo fi = titlesType.GetField((string)dataGridView1.Rows[e.RowIndex].Cells[0].Value);
                 if (fi.ToString().IndexOf("Text") > 0 && dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString() == "Custom")
                 {
-                    CutomFeildsTextCustom temp = new CutomFeildsTextCustom();
-                    temp.FieldsTitle =cF;
-                    temp.FieldName = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
-                    temp.ShowDialog();
+                    CutomFeildsTextCustom dialog = new CutomFeildsTextCustom();
+                    dialog.FieldsTitle =titles;
+                    dialog.FieldName = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
+                    dialog.ShowDialog();
                 }
                 else if (fi.ToString().IndexOf("Number") > 0 && dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString() == "Custom")
                 {
-                    CutomFeildsNumberCustom temp = new CutomFeildsNumberCustom();
-                    String s1 = (String)dataGridView1.Rows[e.RowIndex].Cells[0].Value;
-                    s1 = s1.Replace("Number", "NumberSettings");
-                    temp.strFieldName = s1;
-                    fi = myType1.GetField(s1);
+                    CutomFeildsNumberCustom dialog = new CutomFeildsNumberCustom();
+                    String settingsFieldName = (String)dataGridView1.Rows[e.RowIndex].Cells[0].Value;
+                    settingsFieldName = settingsFieldName.Replace("Number", "NumberSettings");
+                    dialog.strFieldName = settingsFieldName;
+                    fi = titlesType.GetField(settingsFieldName);
 
-                    temp.FieldsTitle = cF;
-                    temp.IsProject = customtype.SelectedIndex == 0;
-                    temp.myTypeA = myType1;
-                    temp.FieldName = fi;
+                    dialog.FieldsTitle = titles;
+                    dialog.IsProject = customtype.SelectedIndex == 0;
+                    dialog.myTypeA = titlesType;
+                    dialog.FieldName = fi;
 
 
-                    temp.ShowDialog();
+                    dialog.ShowDialog();
                 }
                 else if (fi.ToString().IndexOf("YesNo") > 0 && dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString() == "Custom")
                 {
-                    CutomFeildsNumberCustom temp = new CutomFeildsNumberCustom();
-                    temp.IsNumber = false;
-                    String s1 = (String)dataGridView1.Rows[e.RowIndex].Cells[0].Value;
-                    s1 = s1.Replace("YesNo", "YesNoSettings");
-                    fi = myType1.GetField(s1);
+                    CutomFeildsNumberCustom dialog = new CutomFeildsNumberCustom();
+                    dialog.IsNumber = false;
+                    String settingsFieldName = (String)dataGridView1.Rows[e.RowIndex].Cells[0].Value;
+                    settingsFieldName = settingsFieldName.Replace("YesNo", "YesNoSettings");
+                    fi = titlesType.GetField(settingsFieldName);
 
-                    temp.FieldsTitle = cF;
+                    dialog.FieldsTitle = titles;
 
-                    temp.FieldName = fi;
+                    dialog.FieldName = fi;
 
 
-                    temp.ShowDialog();
+                    dialog.ShowDialog();
                 }
                 else
                 {

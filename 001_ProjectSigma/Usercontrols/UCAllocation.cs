@@ -124,7 +124,7 @@ namespace ObroBex.Usercontrols
                         lastId = item.userID;
                         var node = AllocationGantt.Grid.GridStructure.RootNodes.AddNode();
                         var percentage = userAllocs.Where(ual => ual.userID == lastId).OrderByDescending(ual => ual.unitTotal).First().unitTotal;
-                        if (new decimal(100) < percentage) node.UserRowHeight = (int) percentage;
+                        if (100m < percentage) node.UserRowHeight = (int) percentage;
                         else node.UserRowHeight = 100;
                         if (node.UserRowHeight > 500) node.UserRowHeight = 500;
                         node.GetCell(0).Content.Value = item.Name;
@@ -173,41 +173,38 @@ namespace ObroBex.Usercontrols
             int x = AllocationGantt.DateScaler.TimeToPixel(AllocationGantt.DateScaler.StopTime);
             Color c = Color.Black;
             Brush sb = new SolidBrush(c);
-            GraphicsPath p = new GraphicsPath();
             Rectangle r = new Rectangle(0, e.Rect.Y, x, e.Rect.Height);
             Pen dottedPen = new Pen(Color.Black);
             dottedPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             e.G.DrawString("0%", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), sb, 0, e.Rect.Y + e.TimeItem.GanttRow.GridNode.UserRowHeight - 20);
             UserAlloc ual = (UserAlloc)e.TimeItem.UserReference;
-            Rectangle re = e.BoundingRectangle;
-            float width = 0;
-            float height = 0;
+            float barHeight = 0;
+            float top = 0;
             Color c1 = Color.LightGreen;
             Brush sb1 = new SolidBrush(c1);
-            width = e.TimeItem.GanttRow.GridNode.UserRowHeight * (ual.unitTotal <= new decimal(100) ? (float)(ual.unitTotal / 100) : 1);
-            width= width * (e.TimeItem.GanttRow.GridNode.UserRowHeight <=100 ?1:(float)100/e.TimeItem.GanttRow.GridNode.UserRowHeight);
-            height = (float)e.Rect.Y;
-            e.G.FillRectangle(sb1, (float)e.Rect.X, height + (e.TimeItem.GanttRow.GridNode.UserRowHeight - width), (float)e.Rect.Width, width);
+            barHeight = e.TimeItem.GanttRow.GridNode.UserRowHeight * (ual.unitTotal <= 100m ? (float)(ual.unitTotal / 100) : 1);
+            barHeight= barHeight * (e.TimeItem.GanttRow.GridNode.UserRowHeight <=100 ?1:(float)100/e.TimeItem.GanttRow.GridNode.UserRowHeight);
+            top = e.Rect.Y;
+            e.G.FillRectangle(sb1, e.Rect.X, top + (e.TimeItem.GanttRow.GridNode.UserRowHeight - barHeight), e.Rect.Width, barHeight);
             if (ual.unitTotal < 100)
             {
-                e.G.DrawString((ual.unitTotal).ToString() + "%", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), sb, 0, height + (e.TimeItem.GanttRow.GridNode.UserRowHeight - width));
-                e.G.DrawLine(dottedPen,0, height+(e.TimeItem.GanttRow.GridNode.UserRowHeight - width), (float)x, height+(e.TimeItem.GanttRow.GridNode.UserRowHeight - width));
+                e.G.DrawString((ual.unitTotal).ToString() + "%", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), sb, 0, top + (e.TimeItem.GanttRow.GridNode.UserRowHeight - barHeight));
+                e.G.DrawLine(dottedPen,0, top+(e.TimeItem.GanttRow.GridNode.UserRowHeight - barHeight), x, top+(e.TimeItem.GanttRow.GridNode.UserRowHeight - barHeight));
             }
-            var cem = 0;
-            cem = e.TimeItem.GanttRow.GridNode.UserRowHeight - 100;
-            if (ual.unitTotal > (decimal)100)
+            int line100Offset = e.TimeItem.GanttRow.GridNode.UserRowHeight - 100;
+            if (ual.unitTotal > 100m)
             {
                 c1 = Color.LightPink;
                 sb1 = new SolidBrush(c1);
-                width = e.TimeItem.GanttRow.GridNode.UserRowHeight - width;
-                var ratio = (ual.unitTotal >= (decimal)500 ? 500 : (float)ual.unitTotal) / e.TimeItem.GanttRow.GridNode.UserRowHeight;
-                var offsetY = e.TimeItem.GanttRow.GridNode.UserRowHeight - width * ratio - 100;
-                e.G.FillRectangle(sb1, (float)e.Rect.X,height+offsetY, (float)e.Rect.Width, width*ratio);
-                e.G.DrawString(ual.unitTotal.ToString() + "%", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), sb, 0, height + offsetY);
-                e.G.DrawLine(dottedPen, 0, height + offsetY, (float)x, height + offsetY);
+                barHeight = e.TimeItem.GanttRow.GridNode.UserRowHeight - barHeight;
+                var ratio = (ual.unitTotal >= 500m ? 500 : (float)ual.unitTotal) / e.TimeItem.GanttRow.GridNode.UserRowHeight;
+                var offsetY = e.TimeItem.GanttRow.GridNode.UserRowHeight - barHeight * ratio - 100;
+                e.G.FillRectangle(sb1, e.Rect.X,top+offsetY, e.Rect.Width, barHeight*ratio);
+                e.G.DrawString(ual.unitTotal.ToString() + "%", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), sb, 0, top + offsetY);
+                e.G.DrawLine(dottedPen, 0, top + offsetY, x, top + offsetY);
             }
-            e.G.DrawString("100%", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), sb, 0, height +cem);
-            if(cem>0)    e.G.DrawLine(dottedPen, 0, height +cem, (float)x, height + cem);
+            e.G.DrawString("100%", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), sb, 0, top +line100Offset);
+            if(line100Offset>0)    e.G.DrawLine(dottedPen, 0, top +line100Offset, x, top + line100Offset);
             e.G.DrawRectangle(new Pen(Color.Black), r);
         }
 

@@ -409,7 +409,7 @@ namespace ObroBex.Usercontrols
             this.cmbUsers.Name = "cmbUsers";
             this.cmbUsers.Size = new System.Drawing.Size(216, 21);
             this.cmbUsers.TabIndex = 4;
-            this.cmbUsers.SelectedIndexChanged += new System.EventHandler(this.cmbLevel_SelectedIndexChanged);
+            this.cmbUsers.SelectedIndexChanged += new System.EventHandler(this.cmbUsers_SelectedIndexChanged);
             // 
             // label1
             // 

@@ -20,7 +20,7 @@ namespace ObroBex.Usercontrols
         private bool loaded = false;
       
         System.Windows.Forms.Timer update = new Timer();
-        int Lastoutline = -1;
+        int lastUserId = -1;
         DateTime TimeStart = DateTime.MinValue;
         DateTime TimeFinish = DateTime.MinValue;
 
@@ -31,8 +31,8 @@ namespace ObroBex.Usercontrols
             InitializeComponent();
 
             // Attach control events
-            Load += new EventHandler(UCMasterPlanView_Load);            
-            Resize += new EventHandler(UCAssignmentList_Resize);
+            Load += new EventHandler(UCAssignmentView_Load);            
+            Resize += new EventHandler(UCAssignmentView_Resize);
             MasterUserPlanGantt.Grid.BackColor = Color.White;
 
 
@@ -96,7 +96,7 @@ namespace ObroBex.Usercontrols
         }
      
 
-        void UCMasterPlanView_Load(object sender, EventArgs e)
+        void UCAssignmentView_Load(object sender, EventArgs e)
         {
             Projectobject.UpdateScreen += new Project.LinesUpdated(Projectobject_UpdateScreen);
             OptainLicense(MasterUserPlanGantt);
@@ -158,13 +158,13 @@ namespace ObroBex.Usercontrols
             }
 
 
-            if (index > 0 && Lastoutline == userid
+            if (index > 0 && lastUserId == userid
                 && index < MasterUserPlanGantt.Grid.GridStructure.RootNodes.Count)
             {
                 gn = MasterUserPlanGantt.Grid.GridStructure.RootNodes[index];
                 MasterUserPlanGantt.Grid.GridStructure.TopNode = gn;
             }
-            Lastoutline = userid;
+            lastUserId = userid;
        
             if (TimeStart != DateTime.MinValue)
                 MasterUserPlanGantt.DateScaler.Zoom(TimeStart, TimeFinish);
@@ -240,7 +240,7 @@ namespace ObroBex.Usercontrols
       
         #endregion
 
-        private void UCAssignmentList_Resize(object sender, EventArgs e)
+        private void UCAssignmentView_Resize(object sender, EventArgs e)
         {           
         }
 
@@ -292,18 +292,18 @@ namespace ObroBex.Usercontrols
             switch (Projectobject.Settings.AutoAdjust)
             {
                 case 1:
-                    TimeSpan Testss = TimeSpan.FromHours((double)Projectobject.WorkFinish);
-                    newFinish = new DateTime(newFinish.Year, newFinish.Month, newFinish.Day, Testss.Hours, Testss.Minutes, 0);
+                    TimeSpan finishTime = TimeSpan.FromHours((double)Projectobject.WorkFinish);
+                    newFinish = new DateTime(newFinish.Year, newFinish.Month, newFinish.Day, finishTime.Hours, finishTime.Minutes, 0);
 
                     break;
                 case 2:
 
-                    var TestDay = 5 - (int)newFinish.DayOfWeek;
+                    var daysToFriday = 5 - (int)newFinish.DayOfWeek;
 
-                    newFinish = newFinish.AddDays(TestDay);
+                    newFinish = newFinish.AddDays(daysToFriday);
 
-                    TimeSpan Test = TimeSpan.FromHours((double)Projectobject.WorkFinish);
-                    newFinish = new DateTime(newFinish.Year, newFinish.Month, newFinish.Day, Test.Hours, Test.Minutes, 0);
+                    TimeSpan weekFinishTime = TimeSpan.FromHours((double)Projectobject.WorkFinish);
+                    newFinish = new DateTime(newFinish.Year, newFinish.Month, newFinish.Day, weekFinishTime.Hours, weekFinishTime.Minutes, 0);
 
                     break;
             }
@@ -329,7 +329,7 @@ namespace ObroBex.Usercontrols
             else
             { 
                 ReadyForUndo();
-                BaseGantt.DataChanged(Projectobject, newFinish, EUID, 5);
+                BaseGantt.DataChanged(Projectobject, newFinish, EUID, (int)Project.TaskColumns.Finish);
             }
             
         }
@@ -355,8 +355,8 @@ namespace ObroBex.Usercontrols
             switch (Projectobject.Settings.AutoAdjust)
             {
                 case 1:
-                    TimeSpan Test = TimeSpan.FromHours((double)Projectobject.WorkStart);
-                    newStart = new DateTime(newStart.Year, newStart.Month, newStart.Day, Test.Hours, Test.Minutes, 0);
+                    TimeSpan startTime = TimeSpan.FromHours((double)Projectobject.WorkStart);
+                    newStart = new DateTime(newStart.Year, newStart.Month, newStart.Day, startTime.Hours, startTime.Minutes, 0);
 
 
                      
@@ -368,12 +368,12 @@ namespace ObroBex.Usercontrols
                     var DayDiff = (int)newStart.DayOfWeek - 1;
                     newStart = newStart.AddDays(-DayDiff);
 
-                    TimeSpan Test2 = TimeSpan.FromHours((double)Projectobject.WorkStart);
-                    newStart = new DateTime(newStart.Year, newStart.Month, newStart.Day, Test2.Hours, Test2.Minutes, 0);
+                    TimeSpan weekStartTime = TimeSpan.FromHours((double)Projectobject.WorkStart);
+                    newStart = new DateTime(newStart.Year, newStart.Month, newStart.Day, weekStartTime.Hours, weekStartTime.Minutes, 0);
                     break;
             }
             ReadyForUndo();
-            BaseGantt.DataChanged(Projectobject,newStart,EUID, 4);
+            BaseGantt.DataChanged(Projectobject,newStart,EUID, (int)Project.TaskColumns.Start);
         }
         private void normalToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -428,7 +428,7 @@ namespace ObroBex.Usercontrols
             }
         }
 
-        private void cmbLevel_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbUsers_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (loaded)
                 UserSelected((cmbUsers.SelectedItem as User).Userid);

@@ -26,7 +26,7 @@ namespace ObroBex.Usercontrols
             gantt1.Grid.OnColumnOrderChanged += new ColumnOrderEventHandler(Grid_OnColumnOrderChanged);
             gantt1.Grid.OnColumnWidthChanged += new EventHandler(Grid_OnColumnWidthChanged);
             CurrentView = gantt1;
-            this.Load += new EventHandler(ProjectGannt_Load);
+            this.Load += new EventHandler(UCProjectBaseline_Load);
         }
 
         private void Grid_OnColumnWidthChanged(object sender, EventArgs e)
@@ -101,7 +101,7 @@ namespace ObroBex.Usercontrols
             if (Change)
                 gantt1.GridWidth = 600;
         }
-        private void ProjectGannt_Load(object sender, EventArgs e)
+        private void UCProjectBaseline_Load(object sender, EventArgs e)
         {
             gantt1.EnterLinkCreateMode(false);
             gantt1.TimeItemLinks.CreationTimeItemLinkDrawStyle = TimeItemLinkDrawStyle.Arrow;
@@ -391,7 +391,6 @@ namespace ObroBex.Usercontrols
         {
             if (gantt1.Grid == null)
                 return;
-            DateTime time=DateTime.Now;
             GridNode aNode = gantt1.Grid.GridStructure.TopNode;
             Projectobject.UpdateAllocations();            
             object aaa = aNode.GetCell(Projectobject.GetCellPosition(ObroBex.ProjectEngine.Project.TaskColumns.Id)).Content.Value;

@@ -25,9 +25,8 @@ namespace ObroBex.Usercontrols
 
         private void ressoursesheet_OnBeforeEditCell(Grid grid, BeforeEditEventArgs beforeEdit)
         {
-            object old = beforeEdit.Cell.Content.Value;
-            object EUID = beforeEdit.Cell.GridNode.GetCell(0).Content.Value;
-            if (EUID == null && beforeEdit.Cell.Index != 1 && beforeEdit.Cell.Index != 3)
+            object userId = beforeEdit.Cell.GridNode.GetCell(0).Content.Value;
+            if (userId == null && beforeEdit.Cell.Index != 1 && beforeEdit.Cell.Index != 3)
             {
                 MessageBox.Show("Enter the name first", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 beforeEdit.editAllowed = false;
@@ -49,11 +48,11 @@ namespace ObroBex.Usercontrols
             int index = afterEdit.Cell.Index;
 
             object newvalue = afterEdit.Cell.Content.Value;
-            object EventUID = afterEdit.Cell.GridNode.GetCell(0).Content.Value;
+            object userId = afterEdit.Cell.GridNode.GetCell(0).Content.Value;
 
-            if (newvalue != null && (newvalue.ToString() != "" || EventUID != null))
+            if (newvalue != null && (newvalue.ToString() != "" || userId != null))
             {
-                if (EventUID == null)
+                if (userId == null)
                 {
                     //New Row Added
                     if (newvalue.ToString().Length < 3)
@@ -90,7 +89,7 @@ namespace ObroBex.Usercontrols
                 else
                 {
                     //this is a editing session
-                    User res = Projectobject.Users.Single(us => us.Userid == Convert.ToInt32(EventUID));
+                    User res = Projectobject.Users.Single(us => us.Userid == Convert.ToInt32(userId));
 
                     switch (index)
                     {
@@ -142,11 +141,11 @@ namespace ObroBex.Usercontrols
                 return;
             GridNode gr = this.ressoursesheet.GridStructure.FocusedCell.GridNode;
             int index = gr.Index;
-            object EUID = gr.GetCell(0).Content.Value;
-            if (EUID != null)
+            object userId = gr.GetCell(0).Content.Value;
+            if (userId != null)
             {
 
-                this.Projectobject.RemoveUser(Convert.ToInt32(EUID));
+                this.Projectobject.RemoveUser(Convert.ToInt32(userId));
                 ressoursesheet.GridStructure.RootNodes.Remove(gr.Index);
             }
         }
